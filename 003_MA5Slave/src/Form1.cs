@@ -30,6 +30,13 @@ namespace MA5Slave
             InitializeComponent();
         }
 
+        [STAThread]
+        static void Main()
+        {
+            if (!new jalriTra.StartUp().IsAppRunning("MA5 Slave"))
+                Application.Run(new Form1());
+        }
+
         /// <summary>
         /// Startup runs first so the log path is known before the saved log is shown. It returns
         /// true when the paging alarm flag had to be switched on, and the host is then restarted so

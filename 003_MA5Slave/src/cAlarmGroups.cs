@@ -2,6 +2,7 @@ using Microsoft.VisualBasic;
 using System;
 using System.Collections;
 using System.Windows.Forms;
+using MA5Client;
 
 namespace MA5Slave
 {
@@ -66,8 +67,8 @@ namespace MA5Slave
             try
             {
                 alarm_group = new AlarmGroupStruct();
-                alarm_group.strName = "";
-                alarm_group.strRoster = "";
+                alarm_group._0_strName = "";
+                alarm_group._1_strRoster = "";
                 mintIndex = -1;
             }
             catch { }
@@ -98,24 +99,24 @@ namespace MA5Slave
                             if (strParams.Length > 0)
                             {
                                 item = new AlarmGroupStruct();
-                                item.strName = strParams[0];
+                                item._0_strName = strParams[0];
                                 if (strParams.Length > 1)
                                 {
-                                    item.strRoster = strParams[1];
+                                    item._1_strRoster = strParams[1];
                                 }
                                 else
                                 {
-                                    item.strRoster = "";
+                                    item._1_strRoster = "";
                                 }
                                 if (strParams.Length > 2)
                                 {
                                     // Val reads only the leading number and gives 0 for text, so
                                     // "15 mins" becomes 15 and "abc" becomes 0.
-                                    item.intWaitMins = (int)Conversion.Val(strParams[2]);
+                                    item._2_intWaitMins = (int)Conversion.Val(strParams[2]);
                                 }
                                 else
                                 {
-                                    item.intWaitMins = 0;
+                                    item._2_intWaitMins = 0;
                                 }
                                 maryAlarmGroups.Add(item);
                             }
@@ -150,7 +151,7 @@ namespace MA5Slave
                     {
                         item = (AlarmGroupStruct)maryAlarmGroups[intLoop];
 
-                        strValue = item.strName.Replace(";", ",") + ";" + item.strRoster.Replace(";", ",") + ";" + item.intWaitMins.ToString();
+                        strValue = item._0_strName.Replace(";", ",") + ";" + item._1_strRoster.Replace(";", ",") + ";" + item._2_intWaitMins.ToString();
                         oSW.WriteLine(strValue);
                     }
                 }
@@ -215,7 +216,7 @@ namespace MA5Slave
         {
             get
             {
-                return alarm_group.strName;
+                return alarm_group._0_strName;
             }
             set
             {
@@ -226,7 +227,7 @@ namespace MA5Slave
                     for (int iCnt = 0; iCnt < maryAlarmGroups.Count; iCnt++)
                     {
                         item = (AlarmGroupStruct)maryAlarmGroups[iCnt];
-                        if (item.strName == value)
+                        if (item._0_strName == value)
                         {
                             bolFound = true;
                             mintIndex = iCnt;
@@ -254,7 +255,7 @@ namespace MA5Slave
         {
             get
             {
-                return alarm_group.strName;
+                return alarm_group._0_strName;
             }
         }
 
@@ -262,7 +263,7 @@ namespace MA5Slave
         {
             get
             {
-                return alarm_group.intWaitMins;
+                return alarm_group._2_intWaitMins;
             }
         }
 
@@ -270,7 +271,7 @@ namespace MA5Slave
         {
             get
             {
-                return alarm_group.strRoster;
+                return alarm_group._1_strRoster;
             }
         }
 
@@ -299,7 +300,7 @@ namespace MA5Slave
                         if (intLoop < maryAlarmGroups.Count)
                         {
                             AlarmGroupStruct item = (AlarmGroupStruct)maryAlarmGroups[intLoop];
-                            strValue = item.strName;
+                            strValue = item._0_strName;
                         }
                         else
                         {
@@ -333,7 +334,7 @@ namespace MA5Slave
                 for (int iCnt = 0; iCnt < maryAlarmGroups.Count; iCnt++)
                 {
                     item = (AlarmGroupStruct)maryAlarmGroups[iCnt];
-                    if (item.strName.ToLower() == strName.ToLower())
+                    if (item._0_strName.ToLower() == strName.ToLower())
                     {
                         bolValue = false;
                         iCnt = maryAlarmGroups.Count;

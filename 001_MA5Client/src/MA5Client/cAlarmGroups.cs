@@ -41,8 +41,8 @@ namespace MA5Client
             try
             {
                 alarm_group = new AlarmGroupStruct();
-                alarm_group.strName = "";
-                alarm_group.strRoster = "";
+                alarm_group._0_strName = "";
+                alarm_group._1_strRoster = "";
                 mintIndex = -1;
             }
             catch { }
@@ -70,28 +70,28 @@ namespace MA5Client
                             if (strLine.Length > 0)
                             {
                                 uudtbool = new AlarmGroupStruct();
-                                uudtbool.strName = strLine[0];
+                                uudtbool._0_strName = strLine[0];
 
                                 if (strLine.Length > 1)
                                 {
-                                    uudtbool.strRoster = strLine[1];
+                                    uudtbool._1_strRoster = strLine[1];
                                 }
                                 else
                                 {
-                                    uudtbool.strRoster = "";
+                                    uudtbool._1_strRoster = "";
                                 }
 
                                 if (strLine.Length > 2)
                                 {
                                     // Val reads the leading number and gives 0 for text that is
                                     // not numeric, so a bad wait never throws.
-                                    uudtbool.intWaitMins = (int)Microsoft.VisualBasic.Conversion.Val(strLine[2]);
+                                    uudtbool._2_intWaitMins = (int)Microsoft.VisualBasic.Conversion.Val(strLine[2]);
                                 }
                                 else
                                 {
                                     // A line holding only a name, or a name and a roster, gets an
                                     // empty roster and a wait of 0.
-                                    uudtbool.intWaitMins = 0;
+                                    uudtbool._2_intWaitMins = 0;
                                 }
 
                                 maryAlarmGroups.Add(uudtbool);
@@ -116,8 +116,8 @@ namespace MA5Client
                         uudtbool = (AlarmGroupStruct)maryAlarmGroups[i];
                         // Written as name;roster;minutes. Unlike the other files, no trailing
                         // space line is added.
-                        strGroup = uudtbool.strName.Replace(";", ",") + ";" +
-                                   uudtbool.strRoster.Replace(";", ",") + ";" + uudtbool.intWaitMins.ToString();
+                        strGroup = uudtbool._0_strName.Replace(";", ",") + ";" +
+                                   uudtbool._1_strRoster.Replace(";", ",") + ";" + uudtbool._2_intWaitMins.ToString();
                         sw.WriteLine(strGroup);
                     }
                 }
@@ -162,7 +162,7 @@ namespace MA5Client
         }
         public string IndexByName
         {
-            get { return alarm_group.strName; }
+            get { return alarm_group._0_strName; }
 
             set
             {
@@ -174,7 +174,7 @@ namespace MA5Client
                     {
                         uudt = (AlarmGroupStruct)maryAlarmGroups[i];
                         // Case-sensitive match; the first match wins.
-                        if (uudt.strName == value)
+                        if (uudt._0_strName == value)
                         {
                             bolFound = true;
                             mintIndex = i;
@@ -193,15 +193,15 @@ namespace MA5Client
         }
         public string Name
         {
-            get { return alarm_group.strName; }
+            get { return alarm_group._0_strName; }
         }
         public int WaitMins
         {
-            get { return alarm_group.intWaitMins; }
+            get { return alarm_group._2_intWaitMins; }
         }
         public string Roster
         {
-            get { return alarm_group.strRoster; }
+            get { return alarm_group._1_strRoster; }
         }
         public void UpdateMicroscan()
         {
@@ -229,7 +229,7 @@ namespace MA5Client
                         if (i < maryAlarmGroups.Count)
                         {
                             AlarmGroupStruct alg = (AlarmGroupStruct)maryAlarmGroups[i];
-                            strGroup = alg.strName;
+                            strGroup = alg._0_strName;
                         }
                         else
                         {
@@ -258,7 +258,7 @@ namespace MA5Client
                 {
                     uudt = (AlarmGroupStruct)maryAlarmGroups[i];
                     // Case-insensitive comparison.
-                    if (uudt.strName.ToLower() == strName.ToLower())
+                    if (uudt._0_strName.ToLower() == strName.ToLower())
                     {
                         bolRes = false;
                         i = maryAlarmGroups.Count;

@@ -42,7 +42,7 @@ namespace MA5Client
                 // its current value, which is Agent unless an earlier Update set it.
                 if (MyScada == cScadaData.ScadaBrandEnum.Microscan)
                 {
-                    MA5SvrSet.cSentinel SentLicence = new MA5SvrSet.cSentinel(MyScada);
+                    MA5Client.cSentinel SentLicence = new MA5Client.cSentinel(MyScada);
                     // Wrapping the list in commas lets the IndexOf checks match whole entries
                     // only, so "MA5Lite" never matches ",MA5," and a module at the start or end
                     // still matches.

@@ -41,7 +41,7 @@ namespace MA5Client
             {
                 mintIndex = -1;
                 roster = new RosterStruct();
-                roster.strName = "";
+                roster._0_strName = "";
                 roster.aryShifts = new ArrayList();
             }
             catch { }
@@ -74,7 +74,7 @@ namespace MA5Client
                                 uudtRoster = new RosterStruct();
                                 aryShift = new ArrayList();
                                 strLine = strGroup.Split('|');
-                                uudtRoster.strName = strLine[0];
+                                uudtRoster._0_strName = strLine[0];
 
                                 // Starts at 1 because element 0 is the roster name; a line holding
                                 // only a name gives a roster with no shifts.
@@ -119,7 +119,7 @@ namespace MA5Client
                         uudtRoster = (RosterStruct)maryRosters[i];
                         // ';' and '|' are the file's separators, so they are replaced in names and
                         // users; otherwise a reload would split them into extra shifts or users.
-                        strGroup = uudtRoster.strName.Replace(";", ",").Replace("|", "-");
+                        strGroup = uudtRoster._0_strName.Replace(";", ",").Replace("|", "-");
                         for (int j = 0; j < uudtRoster.aryShifts.Count; j++)
                         {
                             strGroup += "|";
@@ -180,7 +180,7 @@ namespace MA5Client
         }
         public string IndexByName
         {
-            get { return roster.strName; }
+            get { return roster._0_strName; }
 
             set
             {
@@ -191,7 +191,7 @@ namespace MA5Client
                     uudt = (RosterStruct)maryRosters[i];
                     // Matching here is case-sensitive, while IsNameUnique compares
                     // case-insensitively.
-                    if (uudt.strName == value)
+                    if (uudt._0_strName == value)
                     {
                         bolFound = true;
                         mintIndex = i;
@@ -220,7 +220,7 @@ namespace MA5Client
         }
         public string Name
         {
-            get { return roster.strName; }
+            get { return roster._0_strName; }
         }
         public int Count
         {
@@ -234,7 +234,7 @@ namespace MA5Client
             {
                 uudt = (RosterStruct)maryRosters[i];
                 // Case-insensitive, so "Day" and "day" count as the same name.
-                if (uudt.strName.ToLower() == strName.ToLower())
+                if (uudt._0_strName.ToLower() == strName.ToLower())
                 {
                     bolRes = false;
                     i = maryRosters.Count;

@@ -50,11 +50,11 @@ namespace MA5Client
                                 uudtFolder = new AlarmFolderStruct();
                                 // Fields 0 to 3 of the line are name, enabled, folder and
                                 // net-check-only, in the order Save writes them.
-                                uudtFolder.strName = zenlavio.Get(strGroup, 0, "");
-                                uudtFolder.bolEnabled = zenlavio.Get(strGroup, 1, false);
-                                uudtFolder.strFolder = zenlavio.Get(strGroup, 2, "");
+                                uudtFolder._0_strName = zenlavio.Get(strGroup, 0, "");
+                                uudtFolder._1_bolEnabled = zenlavio.Get(strGroup, 1, false);
+                                uudtFolder._2_strFolder = zenlavio.Get(strGroup, 2, "");
                               
-                                uudtFolder.bolNetCheckOnly = zenlavio.Get(strGroup, 3, false);
+                                uudtFolder._3_bolNetCheckOnly = zenlavio.Get(strGroup, 3, false);
                                 // The network error state is not stored in the file; it always
                                 // starts cleared, with the time set to the load time.
                                 uudtFolder.bolNetErr = false;
@@ -80,10 +80,10 @@ namespace MA5Client
                     {
                         // ';' separates the fields, so it is replaced by ',' inside the name and
                         // path; the booleans are written as 1 or 0.
-                        strGroup = maryFolders[i].strName.Replace(";", ",") + ";" +
-                                    Convert.ToInt32(maryFolders[i].bolEnabled).ToString() + ";" +
-                                    maryFolders[i].strFolder.Replace(";", ",") + ";" +
-                                    Convert.ToInt32(maryFolders[i].bolNetCheckOnly).ToString();
+                        strGroup = maryFolders[i]._0_strName.Replace(";", ",") + ";" +
+                                    Convert.ToInt32(maryFolders[i]._1_bolEnabled).ToString() + ";" +
+                                    maryFolders[i]._2_strFolder.Replace(";", ",") + ";" +
+                                    Convert.ToInt32(maryFolders[i]._3_bolNetCheckOnly).ToString();
                        sw.WriteLine(strGroup);
                     }
                     // The trailing one-space line reads back as blank and is skipped.
@@ -139,7 +139,7 @@ namespace MA5Client
                 // DateTime.MinValue.
                 if (mintIndex > -1)
                 {
-                    strRes = maryFolders[mintIndex].strName;
+                    strRes = maryFolders[mintIndex]._0_strName;
                 }
                 return strRes;
             }
@@ -151,7 +151,7 @@ namespace MA5Client
                 bool bolRes = false;
                 if (mintIndex > -1)
                 {
-                    bolRes = maryFolders[mintIndex].bolEnabled;
+                    bolRes = maryFolders[mintIndex]._1_bolEnabled;
                 }
                 return bolRes;
             }
@@ -163,7 +163,7 @@ namespace MA5Client
                 bool bolRes = false;
                 if (mintIndex > -1)
                 {
-                    bolRes = maryFolders[mintIndex].bolNetCheckOnly;
+                    bolRes = maryFolders[mintIndex]._3_bolNetCheckOnly;
                 }
                 return bolRes;
             }
@@ -219,7 +219,7 @@ namespace MA5Client
                 string strRes = "";
                 if (mintIndex > -1)
                 {
-                    strRes = maryFolders[mintIndex].strFolder;
+                    strRes = maryFolders[mintIndex]._2_strFolder;
                 }
                 return strRes;
             }
@@ -230,9 +230,9 @@ namespace MA5Client
             for (int i = 0; i < maryFolders.Count; i++)
             {
                 // Folders are compared case-insensitively; an unknown folder gives an empty name.
-                if (maryFolders[i].strFolder.ToLower() == strFolder.ToLower())
+                if (maryFolders[i]._2_strFolder.ToLower() == strFolder.ToLower())
                 {
-                    strRes = maryFolders[i].strName;
+                    strRes = maryFolders[i]._0_strName;
                     i = maryFolders.Count;
                 }
             }

@@ -53,7 +53,6 @@ namespace MA5Client
 			{
 			}
 		}
-		private bool mbolIsFirstQuickSet;
 		public bool IsFirstQuickSet
 		{
 			get
@@ -321,11 +320,11 @@ namespace MA5Client
                 if (chkQS_RunServer.Checked)
                 {
                     mobjSvrSet.Run_MA5Server();
-                    mobjSvrSet.RemoteAction = MA5SvrSet.MA5SvrSet.eRemoteAction.RUN;
+                    mobjSvrSet.RemoteAction = MA5SvrSet.MA5SvrSet.eRemoteAction.Reload;
                 }
                 else
                 {
-                    mobjSvrSet.RemoteAction = MA5SvrSet.MA5SvrSet.eRemoteAction.STOP;
+                    mobjSvrSet.RemoteAction = MA5SvrSet.MA5SvrSet.eRemoteAction.Close;
                 }
                 //-----------------
                 if (bolGo)
@@ -610,7 +609,6 @@ namespace MA5Client
             {
             }
         }
-		private eSetupType meSetType;
 		/// <summary>
 		/// Both wizard and quick setup modes hide the tab strip, so navigation relies on the
 		/// buttons. Only the remaining mode shows the tabs.
@@ -644,7 +642,6 @@ namespace MA5Client
 		/// <summary>
 		/// The result starts as Cancel, so closing the form by any other route reports Cancel.
 		/// </summary>
-		private System.Windows.Forms.DialogResult dgrResult = System.Windows.Forms.DialogResult.Cancel;
 		public System.Windows.Forms.DialogResult Result
 		{
 			get
@@ -653,7 +650,6 @@ namespace MA5Client
 			}
 		}
 
-		private bool mbolIsMicroscan;
 		public bool IsAcknToClearMicroscan
 		{
 			get
@@ -739,7 +735,6 @@ namespace MA5Client
 			}
 		}
 
-		private string mstrSetupFolder;
 		public string SetupFolder
 		{
 			set
@@ -747,7 +742,6 @@ namespace MA5Client
 				mstrSetupFolder = value;
 			}
 		}
-		private string mstrDataFolder;
 		public string DataFolder
 		{
 			set

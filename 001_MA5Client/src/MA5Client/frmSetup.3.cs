@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 using Microsoft.VisualBasic; 
-using contador;
 
 namespace MA5Client
 {

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
-using Client.cClientConn;
 
-using clsGlobalDLL;
-using clsAlarmXMLDll;
 
 namespace MA5Client 
 {
@@ -276,7 +273,6 @@ namespace MA5Client
         /// Kept in the same order as lstSlaveFolders, so a list box index addresses the matching
         /// folder.
         /// </summary>
-        List<AlarmFolderStruct> mlstSlaveFolders = new List<AlarmFolderStruct>();
         public List<AlarmFolderStruct>
             slaveFolders
         {

@@ -370,7 +370,7 @@ namespace selviTix
 			// Length is set, not just capacity, so the native call gets 256 writable characters;
 			// the size passed must match.
 			strBuf.Length = 256;
-			zenlavioMicroscan.Microscan.GetJobINIFile(strBuf, 256);
+			csoMicroscan.Microscan.GetJobINIFile(strBuf, 256);
 			// The result is the text up to the first null, so the unused part of the buffer does
 			// not show.
 			return strBuf.ToString();

@@ -1056,12 +1056,12 @@ namespace MA5Server
             // closes the form, and Form1_Closing sees the action and skips the prompts. On those
             // ticks the client folders are not scanned.
             action=mySet.RemoteAction;
-            if(action==MA5SvrSet.MA5SvrSet.eRemoteAction.Restart)
+            if(action==MA5SvrSet.MA5SvrSet.eRemoteAction.Reload)
             {
               mySet.Load_Setup();
               GsmServer.ResetCommPort();
             }
-            else if(action==MA5SvrSet.MA5SvrSet.eRemoteAction.Shutdown)
+            else if(action==MA5SvrSet.MA5SvrSet.eRemoteAction.Close)
             {
               this.Close();
             }
@@ -1948,9 +1948,9 @@ namespace MA5Server
         {
           // A remote Shutdown is consumed here and reset to Nothing, so the next start does not
           // close at once.
-          if(mySet.RemoteAction==MA5SvrSet.MA5SvrSet.eRemoteAction.Shutdown)
+          if(mySet.RemoteAction==MA5SvrSet.MA5SvrSet.eRemoteAction.Close)
           {
-            mySet.RemoteAction=MA5SvrSet.MA5SvrSet.eRemoteAction.Nothing;
+            mySet.RemoteAction=MA5SvrSet.MA5SvrSet.eRemoteAction.None;
             e.Cancel=false;
             strRemoteActionLog=" - Closed by Remote Action!";
           }

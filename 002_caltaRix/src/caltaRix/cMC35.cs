@@ -9,10 +9,8 @@ namespace caltaRix
         public zalleDex.cErrorLog ErrLog;
         public MA5SvrSet.MA5SvrSet mySet;
 
-        public delegate void GsmStateEventHandler(GsmStateEventArgs e);
         public event GsmStateEventHandler OnState;
 
-        public delegate void GsmNewMsgEventHandler(GsmNewMsgEventArgs e);
         public event GsmNewMsgEventHandler OnNewMsg;
 
         SerialPort MyComm = new SerialPort();
