@@ -128,7 +128,7 @@ namespace MA5SvrSet
 	 try {
 	  strAppPath = Assembly.GetExecutingAssembly().GetName().CodeBase;
 			
-	  strAppPath =Path.GetDirectoryName(strAppPath);
+	  strAppPath =Path.GetDirectoryName(new Uri(strAppPath).LocalPath);
 			
 	  if (strAppPath.StartsWith("file:\\")) // webserver installed apps!
 	   strAppPath = strAppPath.Substring(6,strAppPath.Length-6);

@@ -393,6 +393,7 @@ namespace MA5Client {
                     else
                         this.MA5Server_SendUsers();
                     this.licence = new cLicence(this.mScada);
+                    this.CreateNewSetupFiles();
                     mnuF_Test.Visible = this.IsDevelopmentMode;
                     this.mbolStartup = false;
                     this.timer1.Enabled = true;
@@ -409,7 +410,7 @@ namespace MA5Client {
             try
             {
                 if (File.Exists(this.mstrIniFile) == false)
-                    this.ShowSetup(frmSetup.eSetupType.QuickSet);
+                    this.ShowSetup(frmSetup.eSetupType.QuickSet, true);
             }
             catch (Exception ex)
             {
@@ -1864,8 +1865,6 @@ namespace MA5Client {
                 this.mstrDataTempFolder = this.mstrDataFolder + "\\Temp";
                 if (!Directory.Exists(this.mstrDataTempFolder))
                     Directory.CreateDirectory(this.mstrDataTempFolder);
-                if (File.Exists(this.mstrIniFile) == false)
-                    this.ShowSetup(frmSetup.eSetupType.QuickSet, true);
             }
             catch (Exception ex)
             {

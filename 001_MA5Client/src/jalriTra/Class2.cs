@@ -69,9 +69,9 @@ namespace jalriTra
 		public string AppPath() 
 		{
 			string strPath = Assembly.GetExecutingAssembly().GetName().CodeBase;
-			strPath = Path.GetDirectoryName(strPath);
-			// CodeBase is a file URI; GetDirectoryName turns its prefix into "file:\", which is
-			// cut off by these 6 characters to leave a plain path.
+			strPath = Path.GetDirectoryName(new Uri(strPath).LocalPath);
+			// CodeBase is a file URI; its LocalPath is the plain path on Windows and under mono, so
+			// the "file:\" prefix below is only cut where a path still carries it.
 			if (strPath.StartsWith(@"file:\"))
 			{
 				strPath = strPath.Substring(6, strPath.Length - 6);

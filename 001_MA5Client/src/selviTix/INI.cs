@@ -104,7 +104,7 @@ namespace selviTix
                         {
                             // Each byte is cast straight to a char, so only single-byte ANSI text
                             // reads back unchanged.
-                            strSection.Append((char)Marshal.ReadByte((IntPtr)((int)ptrReturn + Index)));
+                            strSection.Append((char)Marshal.ReadByte((IntPtr)((long)ptrReturn + Index)));
                             Index ++;
                         }
                         string[] aryStr = strSection.ToString().Split("\0".ToCharArray());
@@ -177,7 +177,7 @@ namespace selviTix
                             int Index = 0;
                             while(Index < (intRetCode -1))
                             {
-                                strSection.Append((char)Marshal.ReadByte((IntPtr)((int)ptrReturn + Index)));
+                                strSection.Append((char)Marshal.ReadByte((IntPtr)((long)ptrReturn + Index)));
                                 Index ++;
                             }
                             string[] astrSections = strSection.ToString().Split("\0".ToCharArray());

@@ -131,7 +131,7 @@ namespace jalriTra
 			try
 			{
 				strPath = Assembly.GetExecutingAssembly().GetName().CodeBase;
-				strPath = System.IO.Path.GetDirectoryName(strPath);
+				strPath = System.IO.Path.GetDirectoryName(new Uri(strPath).LocalPath);
 				if(strPath.StartsWith(@"file:\")) //Remove file protocol from string
 				{
 					strPath = strPath.Substring(6, strPath.Length-6);

@@ -1,0 +1,19 @@
+#!/bin/sh
+# Starts an MA5 program under mono with the stand-ins of stubs/ (see README.md):
+#   sh stubs/run.sh MA5Client | MA5Server | MA5Slave | scadahost
+# The Windows folder (win.ini, HtmlHelp.log) is $WINDIR, by default run/windows; the working
+# folder is run/. Documents handed to the shell go to $MA5_VIEWER (by default stubs/view.sh).
+top=$(cd "$(dirname "$0")/.." && pwd)
+export LD_LIBRARY_PATH="$top/stubs/native/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
+export MONO_IOMAP=all
+export MA5_RUN="${MA5_RUN:-$top/run}"
+export WINDIR="${WINDIR:-$MA5_RUN/windows}"
+export MA5_VIEWER="${MA5_VIEWER:-sh $top/stubs/view.sh}"
+mkdir -p "$WINDIR" && touch "$WINDIR/win.ini" && cd "$MA5_RUN" || exit 1
+case "$1" in
+  MA5Client) exec mono "$top/001_MA5Client/bin/Debug/MA5Client.exe" ;;
+  MA5Server) exec mono "$top/002_caltaRix/bin/Debug/MA5Server.exe" ;;
+  MA5Slave) exec mono "$top/003_MA5Slave/bin/Debug/MA5Slave.exe" ;;
+  scadahost) exec "$top/stubs/native/bin/scadahost" ;;
+  *) echo "usage: sh stubs/run.sh MA5Client|MA5Server|MA5Slave|scadahost" >&2; exit 2 ;;
+esac
