@@ -1828,7 +1828,7 @@ namespace MA5Client {
                 string Value = ini.Value;
                 ini.KeyName = "jobname";
                 string str1 = Value + "\\" + ini.Value;
-                if (Directory.Exists(str1))
+                if (Value != "" && Directory.Exists(str1))
                 {
                     this.mScada = cScadaData.ScadaBrandEnum.Microscan;
                     this.mstrMA5ClientDataFolder = Value + "\\" + appName + "Data";

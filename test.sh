@@ -1,0 +1,17 @@
+#!/bin/sh
+# Installs what is missing (Debian packages), builds everything and runs all the tests under Xvfb.
+set -e
+cd "$(dirname "$0")"
+need=""
+for p in mono-devel xvfb xauth libgdiplus libx11-dev gcc; do
+  dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
+done
+if [ -n "$need" ]; then
+  apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y $need
+fi
+dotnet build MA5.slnx
+export MA5_RUN="$PWD/run/test"
+export WINDIR="$MA5_RUN/windows"
+export LD_LIBRARY_PATH="$PWD/stubs/native/bin" MONO_IOMAP=all MA5_VIEWER="sh $PWD/stubs/view.sh"
+rm -rf "$MA5_RUN" && mkdir -p "$WINDIR"
+xvfb-run -a -s "-screen 0 1024x768x24" dotnet test MA5.slnx --no-build

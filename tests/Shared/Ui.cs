@@ -1,0 +1,111 @@
+// Test helpers: one UI thread for all WinForms work of a test run (as a program has one), the
+// folders the programs keep their files in, and reflection on the forms' private members.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Ui
+{
+    static Control host;
+
+    static Ui()
+    {
+        var ready = new ManualResetEvent(false);
+        Control made = null;
+        var t = new Thread(() =>
+        {
+            try { made = new Control(); made.CreateControl(); }
+            finally { ready.Set(); }
+            Application.Run();
+        });
+        t.IsBackground = true;
+        t.SetApartmentState(ApartmentState.STA);
+        t.Start();
+        ready.WaitOne();
+        host = made;
+    }
+
+    public static T Do<T>(Func<T> f) { return (T)host.Invoke(f); }
+    public static void Do(Action a) { host.Invoke(a); }
+    /// <summary>Starts a that may open a modal dialog, without waiting for it.</summary>
+    public static void Post(Action a) { host.BeginInvoke(a); }
+
+    public static bool Wait(Func<bool> done, int ms = 20000)
+    {
+        var end = DateTime.Now.AddMilliseconds(ms);
+        while (DateTime.Now < end)
+        {
+            if (Do(done)) return true;
+            Thread.Sleep(100);
+        }
+        return false;
+    }
+
+    /// <summary>The open form of type T (a dialog the code opened), or null.</summary>
+    public static Form Open(string type)
+    {
+        return Do(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == type && f.Visible));
+    }
+
+    public static object Get(object o, string name)
+    {
+        var t = o as Type ?? o.GetType();
+        for (; t != null; t = t.BaseType)
+        {
+            var f = t.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            if (f != null) return f.GetValue(o is Type ? null : o);
+            var p = t.GetProperty(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            if (p != null) return p.GetValue(o is Type ? null : o);
+        }
+        throw new MissingMemberException(name);
+    }
+
+    public static void Set(object o, string name, object value)
+    {
+        for (var t = o.GetType(); t != null; t = t.BaseType)
+        {
+            var f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (f != null) { f.SetValue(o, value); return; }
+            var p = t.GetProperty(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (p != null) { p.SetValue(o, value); return; }
+        }
+        throw new MissingMemberException(name);
+    }
+
+    public static object Call(object o, string name, params object[] args)
+    {
+        var m = o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+            .First(x => x.Name == name && x.GetParameters().Length == args.Length);
+        return m.Invoke(o, args);
+    }
+
+    /// <summary>Clicks a menu item by its field name, as the user would.</summary>
+    public static void Click(object form, string item)
+    {
+        Post(() => ((MenuItem)Get(form, item)).PerformClick());
+    }
+
+    /// <summary>The folder the stand-ins' Windows folder is in (WINDIR, set by the test command).</summary>
+    public static string WinDir { get { return Environment.GetEnvironmentVariable("WINDIR"); } }
+
+    public static void Clean(string dir)
+    {
+        if (Directory.Exists(dir)) Directory.Delete(dir, true);
+    }
+
+    /// <summary>win.ini [mscanv5], which makes the client and the slave run with their SCADA host.</summary>
+    public static string MicroscanJob(bool on)
+    {
+        string job = Path.Combine(WinDir, "mscan");
+        File.WriteAllText(Path.Combine(WinDir, "win.ini"), on
+            ? "[mscanv5]\r\ndirectory=" + job + "\r\njobname=Job1\r\njobsetupdir=" + job + "/Job1/Setup\r\njobdatadir=" + job + "/Job1/Data\r\n"
+            : "");
+        if (on) Directory.CreateDirectory(job + "/Job1/Setup");
+        return job;
+    }
+}
