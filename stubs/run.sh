@@ -5,7 +5,7 @@
 # folder is run/. Documents handed to the shell go to $MA5_VIEWER (by default stubs/view.sh).
 top=$(cd "$(dirname "$0")/.." && pwd)
 export LD_LIBRARY_PATH="$top/stubs/native/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
-export MONO_IOMAP=all
+export MONO_IOMAP=all MONO_CONFIG="$top/stubs/native/bin/mono.config"
 export MA5_RUN="${MA5_RUN:-$top/run}"
 export WINDIR="${WINDIR:-$MA5_RUN/windows}"
 export MA5_VIEWER="${MA5_VIEWER:-sh $top/stubs/view.sh}"

@@ -36,10 +36,44 @@ public class SlaveTests : IDisposable
     string[] Log(Form f) { return Ui.Do(() => ((ListBox)Ui.Get(f, "lstInfo")).Items.Cast<object>().Select(o => o.ToString()).ToArray()); }
 
     [Fact]
-    public void L1_Start_WindowAndLog()
+    public void L1_Start_RegistersWithHost_LogSurvivesRestart()
     {
         var f = Start();
         Assert.Equal("MA5 Slave", Ui.Do(() => f.Text));
         Assert.Contains(Log(f), l => l.Contains("MA5 Slave starting..."));
+        string ini = File.ReadAllText(job + "/Job1/Setup/win.ini");
+        Assert.Matches(@"\[Accessory_Setup\]\s+0=.*MA5Slave\.exe,MA5 Slave", ini);
+        Assert.Matches(@"\[Pager\][^\[]*Enable=1[^\[]*mma=1", ini);
+        Assert.Contains("restartdelaytime=15", File.ReadAllText(job + "/Microscan.ini"));
+        Assert.True(Directory.Exists(job + "/Alarms/Setup"));
+        Assert.True(File.Exists(job + "/Job1/Setup/Restart.log"));
+        Assert.Contains("SourceAlarmFolder=" + job, File.ReadAllText(job + "/Job1/Setup/MA5Slave.ini"));
+        Ui.Do(() => { Ui.Set(form, "mbolDebugging", true); form.Dispose(); });
+        f = Start();
+        Assert.Equal(2, Log(f).Count(l => l.Contains("MA5 Slave starting...")));
+    }
+
+    [Fact]
+    public void L4_ExitSendsAppClose_ClosesWhenHostGone()
+    {
+        var f = Start();
+        Ui.Click(f, "mnuF_Exit");
+        Assert.True(host.WaitForExit(10000));
+        Assert.True(Ui.Wait(() => f.IsDisposed || !f.Visible, 20000));
+        Assert.Contains("MA5 Slave closing...", File.ReadAllText(job + "/Job1/Data/MA5Slave/MA5Slave.log"));
+        form = null;
+    }
+
+    [Fact]
+    public void L4_HelpShowsTopic_AboutShowsFolders()
+    {
+        var f = Start();
+        string log = Ui.WinDir + "/HtmlHelp.log";
+        File.Delete(log);
+        Ui.Click(f, "mnuH_Help");
+        Assert.True(Ui.Wait(() => File.Exists(log)));
+        Assert.Matches(@"MA5\.chm\|Slave-Overview\.html\|0", File.ReadAllText(log));
+        Ui.Click(f, "mnuH_About");
+        Assert.Contains("Source Alarms Folder = " + job, Ui.MessageBox("About MA5 Slave"));
     }
 }

@@ -52,6 +52,17 @@ public static class Ui
         return Do(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == type && f.Visible));
     }
 
+    /// <summary>Waits for a message box with this caption; returns its text and closes it.</summary>
+    public static string MessageBox(string caption, int ms = 10000)
+    {
+        Form box = null;
+        Wait(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Text == caption)) != null, ms);
+        if (box == null) return null;
+        string text = Do(() => (string)Get(box, "msgbox_text"));
+        Do(() => box.Close());
+        return text;
+    }
+
     public static object Get(object o, string name)
     {
         var t = o as Type ?? o.GetType();
@@ -87,7 +98,8 @@ public static class Ui
     /// <summary>Clicks a menu item by its field name, as the user would.</summary>
     public static void Click(object form, string item)
     {
-        Post(() => ((MenuItem)Get(form, item)).PerformClick());
+        var menu = Get(form, item);
+        Post(() => { if (menu is MenuItem) ((MenuItem)menu).PerformClick(); else ((ToolStripItem)menu).PerformClick(); });
     }
 
     /// <summary>The folder the stand-ins' Windows folder is in (WINDIR, set by the test command).</summary>

@@ -28,6 +28,7 @@ namespace MA5Client {
         public zalleDex.cErrorLog ErrLog;
         private DateTime mdatMsgs = DateTime.MinValue;
         private bool mbolStartup = true;
+        private bool mbolIsFirstRun = false;
         private bool mbolWindowsClosing = false;
         private bool mbolAutoCloseWithWindows = false;
         private string mstrIniFile = "";
@@ -409,7 +410,7 @@ namespace MA5Client {
         {
             try
             {
-                if (File.Exists(this.mstrIniFile) == false)
+                if (this.mbolIsFirstRun)
                     this.ShowSetup(frmSetup.eSetupType.QuickSet, true);
             }
             catch (Exception ex)
@@ -1865,6 +1866,9 @@ namespace MA5Client {
                 this.mstrDataTempFolder = this.mstrDataFolder + "\\Temp";
                 if (!Directory.Exists(this.mstrDataTempFolder))
                     Directory.CreateDirectory(this.mstrDataTempFolder);
+                // Quick Set opens once the setup objects exist (CreateNewSetupFiles); Startup writes
+                // the ini's defaults before then.
+                this.mbolIsFirstRun = File.Exists(this.mstrIniFile) == false;
             }
             catch (Exception ex)
             {
