@@ -6,14 +6,38 @@ using Xunit;
 
 public class ServerTests : IDisposable
 {
+    /// <summary>MA5Server.ini (MA5SvrSet), and the server's data folder, named after its process.</summary>
     public const string Root = "/usr/share/MA5Server";
+    public static readonly string Data = "/usr/share/" + System.Diagnostics.Process.GetCurrentProcess().ProcessName;
     MA5Server.Form1 form;
 
-    public ServerTests() { Ui.Clean(Root); }
+    public ServerTests() { Ui.Clean(Root); Ui.Clean(Data); }
 
     public void Dispose()
     {
         if (form != null) Ui.Do(() => { Ui.Set(form, "mbolWindowsClosing", true); form.Dispose(); });
+    }
+
+    /// <summary>A client folder C1 listed in Clients.set, and the modem on COM7, fast scans.</summary>
+    string Client(int port = 7)
+    {
+        // the server opens COM<n> in its working folder, where the modem stand-in links it
+        Directory.SetCurrentDirectory(Environment.GetEnvironmentVariable("MA5_RUN"));
+        string folder = Ui.WinDir + "/../C1";
+        Ui.Clean(folder);
+        Directory.CreateDirectory(folder);
+        Directory.CreateDirectory(Root);
+        Directory.CreateDirectory(Data);
+        File.WriteAllText(Data + "/Clients.set", "C1;1;" + folder + "\r\n");
+        File.WriteAllText(Root + "/MA5Server.ini", "[General]\r\nCommPort=" + port + "\r\nScanSecs=1\r\n[MC35]\r\nScanSecs=2\r\nTimeOutSecs=4\r\n");
+        return folder;
+    }
+
+    static string Status(Form f) { return Ui.Do(() => ((StatusBarPanel)Ui.Get(f, "pnlGsm")).Text); }
+
+    static string FromGsm(string folder, string text)
+    {
+        return Directory.GetFiles(folder, "FromGsm*.txt").Select(File.ReadAllText).FirstOrDefault(s => s.Contains(text));
     }
 
     MA5Server.Form1 Start()
@@ -38,6 +62,94 @@ public class ServerTests : IDisposable
         Ui.Do(() => { Ui.Set(form, "mbolWindowsClosing", true); form.Dispose(); });
         f = Start();
         Assert.Equal("for Acme Water", Ui.Do(() => ((Label)Ui.Get(f, "lblCompanyName")).Text));
+    }
+
+    [Fact]
+    public void S2_ModemLink_TextMode_Ready_ReconnectsAfterModemRestart()
+    {
+        Client();
+        using (var modem = new Modem())
+        {
+            var f = Start();
+            Assert.True(Ui.Wait(() => Status(f).StartsWith("GSM Modem is ready on Comm Port 7")));
+            Assert.Contains("-> AT+CMGF=1", modem.Log);
+            modem.Stop();
+            Assert.True(Ui.Wait(() => !Status(f).StartsWith("GSM Modem is ready"), 30000));
+            modem.Start();
+            Assert.True(Ui.Wait(() => Status(f).StartsWith("GSM Modem is ready on Comm Port 7"), 60000));
+        }
+    }
+
+    [Fact]
+    public void S2_CommPortZero_StaysOffline()
+    {
+        Client(0);
+        var f = Start();
+        Assert.True(Ui.Wait(() => Status(f) == "Gsm Modem is OFF Line."));
+    }
+
+    [Fact]
+    public void S3_S6_ClientTextsReachUsersNumbers_UnknownUserComesBack_ErrorFailsOnlyOne()
+    {
+        string folder = Client();
+        using (var modem = new Modem())
+        {
+            File.WriteAllText(folder + "/Users0.txt", "Bob;+4411\r\nAnn;+4422\r\n");
+            var f = Start();
+            Assert.True(Ui.Wait(() => File.Exists(Data + "/Users/C1.txt") && !File.Exists(folder + "/Users0.txt")));
+            Assert.Contains("Ann;+4422", File.ReadAllText(Data + "/Users/C1.txt"));
+            Assert.True(Ui.Wait(() => Status(f).StartsWith("GSM Modem is ready")));
+            File.WriteAllText(folder + "/ToGsm0.txt", "(Bob) Pump 1 failed");
+            File.WriteAllText(folder + "/ToGsm1.txt", "(Ann) Tank low");
+            File.WriteAllText(folder + "/ToGsm2.txt", "(Zed) No such user");
+            Assert.True(Ui.Wait(() => modem.Sent.Contains("+4422\t(C1) Tank low") && modem.Sent.Contains("+4411\t(C1) Pump 1 failed")));
+            Assert.True(Ui.Wait(() => Log(f).Count(l => l.EndsWith("Gsm sent OK")) == 2));
+            Assert.NotNull(FromGsm(folder, "(Zed) No such user"));
+            Assert.Contains(Log(f), l => l.Contains("No such user") && l.EndsWith("Error - MA5 User not found!"));
+            // one modem ERROR fails only the text being sent; the notice reaches the client folder
+            modem.ErrorOnce();
+            File.WriteAllText(folder + "/ToGsm3.txt", "(Bob) first");
+            Assert.True(Ui.Wait(() => Log(f).Any(l => l.Contains("first") && l.EndsWith("Error - GSM Modem Error"))));
+            File.WriteAllText(folder + "/ToGsm4.txt", "(Ann) second");
+            Assert.True(Ui.Wait(() => modem.Sent.Contains("+4422\t(C1) second"), 30000));
+            Assert.DoesNotContain("first", modem.Sent);
+            Assert.True(Ui.Wait(() => FromGsm(folder, "Error - GSM Modem Error (first)") != null));
+        }
+    }
+
+    [Fact]
+    public void S3_GsmToSend_GoesToUsersNumberWhenModemConnects()
+    {
+        Client();
+        Directory.CreateDirectory(Data + "/Users");
+        File.WriteAllText(Data + "/Users/C1.txt", "Bob;+4411\r\n");
+        File.WriteAllText(Data + "/Gsm-" + DateTime.Now.ToString("yyyy-MM") + ".dat",
+            DateTime.Now.ToShortDateString() + ";" + DateTime.Now.ToShortTimeString() + ";0042;C1:Bob;C1;(C1) left over;Gsm to send\r\n");
+        using (var modem = new Modem())
+        {
+            var f = Start();
+            Assert.True(Ui.Wait(() => modem.Sent.Contains("+4411\t(C1) left over"), 30000));
+        }
+    }
+
+    [Fact]
+    public void S4_IncomingTexts_ToClientFolder_AutoReplies_Deleted()
+    {
+        string folder = Client();
+        Directory.CreateDirectory(Data + "/Users");
+        File.WriteAllText(Data + "/Users/C1.txt", "Bob;+4411\r\n");
+        using (var modem = new Modem())
+        {
+            var f = Start();
+            modem.Receive("+4411", "(C1) (AL:0007)");
+            modem.Receive("+9999", "(C1) who am I");
+            modem.Receive("+4411", "(XX) wrong client");
+            Assert.True(Ui.Wait(() => FromGsm(folder, "(Bob)") != null, 30000));
+            Assert.Contains("(AL:0007)", FromGsm(folder, "(Bob)"));
+            Assert.True(Ui.Wait(() => modem.Sent.Contains("+9999\tUn-athorised User") && modem.Sent.Contains("+4411\tError - Unknown or Client Folder"), 30000));
+            Assert.Null(FromGsm(folder, "who am I"));
+            Assert.True(Ui.Wait(() => System.Text.RegularExpressions.Regex.Matches(modem.Log, "-> AT\\+CMGD=").Count == 3));
+        }
     }
 
     [Fact]

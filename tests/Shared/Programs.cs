@@ -36,3 +36,38 @@ public static class Programs
         try { if (!p.HasExited) { p.Kill(); p.WaitForExit(5000); } } catch { }
     }
 }
+
+/// <summary>The GSM modem stand-in on COM7 in the run folder, its files in run/modem.</summary>
+public class Modem : IDisposable
+{
+    public static string Dir { get { return Environment.GetEnvironmentVariable("MA5_RUN") + "/modem"; } }
+    Process p;
+
+    public Modem()
+    {
+        if (Directory.Exists(Dir)) Directory.Delete(Dir, true);
+        Start();
+    }
+
+    public void Start()
+    {
+        p = Programs.Start("gsmmodem");
+        p.StandardOutput.ReadLine();
+    }
+
+    public void Stop() { Programs.Stop(p); }
+    public void Dispose() { Stop(); }
+
+    public string Sent { get { return File.Exists(Dir + "/sent.txt") ? File.ReadAllText(Dir + "/sent.txt") : ""; } }
+    public string Log { get { return File.Exists(Dir + "/modem.log") ? File.ReadAllText(Dir + "/modem.log") : ""; } }
+
+    /// <summary>A text from number, as the modem receives it.</summary>
+    public void Receive(string number, string text)
+    {
+        string f = Dir + "/inbox/" + Guid.NewGuid() + ".txt";
+        File.WriteAllText(f + ".tmp", number + "\n" + text + "\n");
+        File.Move(f + ".tmp", f);
+    }
+
+    public void ErrorOnce() { File.WriteAllText(Dir + "/error_once", ""); }
+}

@@ -1420,7 +1420,6 @@ namespace MA5Server
                 {
                   lvi.SubItems.RemoveAt(6);
                   lvi.SubItems.Add(strResult);
-                  lstLog.Items[i]=lvi;
                   i=this.lstLog.Items.Count;
                 }
               }
@@ -1432,7 +1431,7 @@ namespace MA5Server
             // The stored text carries the "(ClientID)" tag and the stored To carries
             // "ClientID:Name". Both are re-indexed so the failure notice reaches the sender's
             // client folder.
-            clients.IndexByGsmMsg(msg._4_From);
+            clients.IndexByGsmMsg(msg._5_Msg);
             users.IndexByClientandName(clients.ClientID,msg._3_To);
             if(users.Index>-1)
               this.ClientFolder_SendMsg(clients.Folder,msg._6_Result+" ("+msg._5_Msg.Replace("("+msg._4_From+")","").Trim()+")");
@@ -1523,7 +1522,8 @@ namespace MA5Server
                 caltaRix.GsmMsgStruct gsmMsg=new caltaRix.GsmMsgStruct();
                 gsmMsg._0_Date=msg._0_Date;
                 gsmMsg._1_Time=msg._1_Time;
-                gsmMsg._2_Number=msg._3_To;
+                users.IndexByClientandName(msg._4_From,msg._3_To);
+                gsmMsg._2_Number=users.Address;
                 gsmMsg._3_Msg=msg._5_Msg;
                 gsmMsg._4_Ref=msg._2_GsmRef;
                 this.Gsm_AddMsg(gsmMsg);

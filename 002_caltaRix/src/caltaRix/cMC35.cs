@@ -361,24 +361,10 @@ namespace caltaRix
                 else if (IsMC35_ERROR() == true)
                 {
                     SetMsgError("GSM Modem Error");
-
-                    if (maryMsgs.Count > 0)
-                    {
-                        GsmMsgStruct myMsg = (GsmMsgStruct)maryMsgs[0];
-                        State(myMsg._4_Ref, "Error - GSM Modem Error");
-                        maryMsgs.RemoveAt(0);
-                    }
                 }
                 else if (intTimeOutSecsLeft < 1)
                 {
                     SetMsgError("GSM Modem timed out");
-
-                    if (maryMsgs.Count > 0)
-                    {
-                        GsmMsgStruct myMsg = (GsmMsgStruct)maryMsgs[0];
-                        State(myMsg._4_Ref, "Error - GSM Modem timed out");
-                        maryMsgs.RemoveAt(0);
-                    }
                 }
                 else
                 {
@@ -416,24 +402,10 @@ namespace caltaRix
                 else if (IsMC35_ERROR() == true)
                 {
                     SetMsgError("GSM Modem Error");
-
-                    if (maryMsgs.Count > 0)
-                    {
-                        GsmMsgStruct myMsg = (GsmMsgStruct)maryMsgs[0];
-                        State(myMsg._4_Ref, "Error - GSM Modem Error");
-                        maryMsgs.RemoveAt(0);
-                    }
                 }
                 else if (intTimeOutSecsLeft < 1)
                 {
                     SetMsgError("GSM Modem timed Out");
-
-                    if (maryMsgs.Count > 0)
-                    {
-                        GsmMsgStruct myMsg = (GsmMsgStruct)maryMsgs[0];
-                        State(myMsg._4_Ref, "Error - GSM Modem timed out");
-                        maryMsgs.RemoveAt(0);
-                    }
                 }
                 else
                 {
@@ -555,6 +527,8 @@ namespace caltaRix
                 if (mbolUpdating == false)
                 {
                     mbolUpdating = true;
+                    // Mono never raises DataReceived, so each pass takes in what has arrived.
+                    try { if (MyComm.IsOpen && MyComm.BytesToRead > 0) MyComm_CommEvent(MyComm, EventArgs.Empty); } catch (Exception f) { ErrLog.Add(f); }
 
                     // Port 0 means offline. The port is closed, and no open is attempted until a
                     // nonzero port is set.
@@ -609,12 +583,13 @@ namespace caltaRix
                     {
                         State("", "GSM Modem is ready on Comm Port " + CommPort.ToString());
                         SendNextMsg();
-                        // Starts the scan check when the previous pass was not reading, or was
-                        // deleting. The pass right after a read that found nothing therefore waits
+                        // Starts the scan check, while still idle (no send just started), when the
+                        // previous pass was not reading, or was deleting. The pass right after a
+                        // read that found nothing therefore waits
                         // a cycle before checking the timer again.
-                        if ((mintMode.Equals((int)MyMode.mIdle) &&
-                            !mintLastMode.Equals((int)MyMode.mReadingMsgs)) ||
-                            mintLastMode.Equals((int)MyMode.mDeletingMsgs))
+                        if (mintMode.Equals((int)MyMode.mIdle) &&
+                            (!mintLastMode.Equals((int)MyMode.mReadingMsgs) ||
+                            mintLastMode.Equals((int)MyMode.mDeletingMsgs)))
                         {
                             intSecsLeft = GetSecsLeft(mdatLastReadAll, mySet.MC35_ScanSecs);
                             // A result above the scan interval means the last read time lies in
