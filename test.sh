@@ -14,6 +14,7 @@ export MA5_RUN="$PWD/run/test"
 export WINDIR="$MA5_RUN/windows"
 export LD_PRELOAD="$PWD/stubs/native/bin/libptyshim.so" LD_LIBRARY_PATH="$PWD/stubs/native/bin" MONO_IOMAP=all MONO_CONFIG="$PWD/stubs/native/bin/mono.config" MA5_VIEWER="sh $PWD/stubs/view.sh"
 rm -rf "$MA5_RUN" && mkdir -p "$WINDIR"
+sh stubs/run.sh install
 # one test project at a time: the programs share the Windows folder and their data folders
 rc=0
 for p in tests/*/*.Tests.csproj; do

@@ -152,6 +152,72 @@ public class ServerTests : IDisposable
         }
     }
 
+    static string MailDir { get { return Environment.GetEnvironmentVariable("MA5_RUN") + "/mail"; } }
+
+    static string Mail(string text)
+    {
+        return Directory.Exists(MailDir) ? Directory.GetFiles(MailDir, "*.txt").Select(File.ReadAllText).FirstOrDefault(s => s.Contains(text)) : null;
+    }
+
+    [Fact]
+    public void S5_ToEmailFiles_SentThroughBlat_ErrorsLogged()
+    {
+        string folder = Client(0);
+        Ui.Clean(MailDir);
+        var f = Start();
+        File.WriteAllText(folder + "/ToEmail0.txt", "ann@example.com;bob@example.com\r\nPump alarm\r\nPump 1 has failed\r\nat 10:00");
+        File.WriteAllText(folder + "/ToEmail1.txt", "ann@example.com\r\nDaily page\r\n<html><body>Tank low</body></html>");
+        File.WriteAllText(folder + "/ToEmail2.txt", "nobody;+4411\r\nNo address\r\nbody");
+        Assert.True(Ui.Wait(() => Mail("Subject: Pump alarm") != null && Mail("Subject: Daily page") != null));
+        string plain = Mail("Subject: Pump alarm");
+        Assert.Contains("To: ann@example.com,bob@example.com", plain);
+        Assert.Contains("Pump 1 has failed at 10:00", plain);
+        Assert.EndsWith("\n\n<html><body>Tank low</body></html>", Mail("Subject: Daily page"));
+        Assert.True(Ui.Wait(() => Log(f).Any(l => l.Contains("Email - No address") && l.EndsWith("Error - NO email addresses found"))));
+        Assert.Null(Mail("No address"));
+    }
+
+    [Fact]
+    public void S7_MissingClientFolder_ErrorByMailAndText_HourlyReminder()
+    {
+        string folder = Client();
+        Ui.Clean(MailDir);
+        new MA5SvrSet.MA5SvrSet().SendErrorsTo = "admin@example.com;+4499";
+        using (var modem = new Modem())
+        {
+            var f = Start();
+            Assert.True(Ui.Wait(() => Status(f).StartsWith("GSM Modem is ready") && (bool)Ui.Get(Ui.Get(f, "clients"), "LastConnected")));
+            Directory.Delete(folder);
+            // five minutes without the folder: the clock of the client's last connection is moved
+            Ui.Do(() => Ui.Set(Ui.Get(f, "clients"), "LastTimeConnected", DateTime.Now.AddMinutes(-6)));
+            Assert.True(Ui.Wait(() => Mail("Client Folder NOT found!") != null && modem.Sent.Contains("+4499\tMA5 Server ERROR\\nClient Folder NOT found!"), 30000));
+            Assert.Contains("To: admin@example.com", Mail("Client Folder NOT found!"));
+            Ui.Do(() => Ui.Set(f, "mintLastHour", -1));
+            Assert.True(Ui.Wait(() => Mail("(Hourly reminder)") != null && modem.Sent.Contains("NOT found! (Hourly reminder)"), 30000));
+        }
+    }
+
+    [Fact]
+    public void S5_SetupSmtp_StartsBlatConfig_OrNamesTheMissingFile()
+    {
+        Client(0);
+        var f = Start();
+        Ui.Click(f, "mnuS_Setup");
+        Assert.True(Ui.Wait(() => Ui.Open("frmSetup") != null));
+        var setup = Ui.Open("frmSetup");
+        Ui.Post(() => ((Button)Ui.Get(setup, "cmdSmtp")).PerformClick());
+        Assert.True(Ui.Wait(() => MA5SvrSet.MA5SvrSet.FindWindow(null, "BlatConfig") > 0));
+        System.Diagnostics.Process.Start("pkill", "-f BlatConfig.exe").WaitForExit();
+        File.Move("/BlatConfig.exe", "/BlatConfig.exe.away");
+        try
+        {
+            Ui.Post(() => ((Button)Ui.Get(setup, "cmdSmtp")).PerformClick());
+            Assert.Equal("Error - File NOT found: \\BlatConfig.exe", Ui.MessageBox("Smtp Setup"));
+        }
+        finally { File.Move("/BlatConfig.exe.away", "/BlatConfig.exe"); }
+        Ui.Do(() => setup.Close());
+    }
+
     [Fact]
     public void S1_SecondStart_ExitsWhileOneRuns()
     {

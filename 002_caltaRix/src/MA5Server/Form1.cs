@@ -890,15 +890,16 @@ namespace MA5Server
                         {
                           // send it
                           jalsaVo.cBlat oBlat=new jalsaVo.cBlat();
+                          string strResult;
                           if(strFile.StartsWith("<html>"))
                           {
                             ArrayList aryAttach=new ArrayList();
                             // save file as html
                             string strPath=this.Html_GetNewFile();
                             using(System.IO.StreamWriter sw=new System.IO.StreamWriter(strPath,false)) { sw.Write(strFile); }
-                            oBlat.SendEmail(aryRecs,strSubject,strPath,aryAttach,aryAttach);
+                            strResult=oBlat.SendEmail(aryRecs,strSubject,strPath,aryAttach,aryAttach);
                           }
-                          else oBlat.SendTextEmail(aryRecs,strSubject,strFile);
+                          else strResult=oBlat.SendTextEmail(aryRecs,strSubject,strFile);
                           // log it
                           MsgStruct msg=new MsgStruct();
                           msg._0_Date=System.DateTime.Now.ToShortDateString();
@@ -907,7 +908,7 @@ namespace MA5Server
                           msg._3_To="MA5 Server";
                           msg._4_From=strClient;
                           msg._5_Msg="Email - "+strSubject;
-                          msg._6_Result="";
+                          msg._6_Result=strResult;
                           Log_Add(msg);
                         }
                       }
