@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -152,5 +153,179 @@ public class ClientStartTests : IDisposable
         string about = Ui.MessageBox("About MA5 Client");
         Assert.Contains("MA5Client.exe", about);
         Assert.Contains("Licence Type = Agent Mode", about);
+    }
+}
+
+/// <summary>Alarms paged and replies answered: the client with users Ann (e-mail) and Bob, Cy (GSM) on duty.</summary>
+public class ClientPagingTests : IDisposable
+{
+    Form1 form;
+    System.Diagnostics.Process host, server;
+    string root = ClientTests.Root, setup = ClientTests.Setup;
+
+    public ClientPagingTests()
+    {
+        Ui.MicroscanJob(false);
+        Ui.Clean(ClientTests.Root);
+    }
+
+    public void Dispose()
+    {
+        if (form != null) Ui.Do(() => { Ui.Set(form, "mbolWindowsClosing", true); Ui.Set(form, "mScada", cScadaData.ScadaBrandEnum.None); form.Dispose(); });
+        if (host != null) Programs.Stop(host);
+        if (server != null) Programs.Stop(server);
+    }
+
+    /// <summary>Setup files as the setup dialog writes them, then the client started.</summary>
+    Form1 Start(string wait = "0", string rights = "1;1;1;1", bool microscan = false)
+    {
+        if (microscan)
+        {
+            string job = Ui.MicroscanJob(true);
+            Ui.Clean(job);
+            Ui.MicroscanJob(true);
+            root = job;
+            setup = job + "/Job1/Setup/MA5Client";
+            File.WriteAllText(job + "/Job1/Setup/IO.txt", "TT1;Tank temp;DegC;21.5;1;30;40;5;10;Tank high\r\n");
+            host = Programs.StartHost();
+        }
+        Directory.CreateDirectory(setup);
+        File.WriteAllText(setup + "/MA5Client.ini", "[General]\r\nBatchMsgs_Max=10\r\n");
+        File.WriteAllText(setup + "/Users.set", "Ann;ann@example.com;1;1;1;1\r\nBob;+4411;" + rights + "\r\nCy;+4422;1;1;1;1\r\n");
+        File.WriteAllText(setup + "/Shifts.set", "All;00:00;;1111111\r\n");
+        File.WriteAllText(setup + "/Rosters.set", "R1|Ann;Bob;Cy\r\nR2|Bob;Cy\r\n");
+        File.WriteAllText(setup + "/AlarmGroups.set", "G1;R1;0\r\nG2;R2;" + wait + "\r\n");
+        form = Ui.Do(() => { var f = new Form1(); f.Show(); return f; });
+        Ui.Do(() => { form.BatchMsgs_Max = 10; form.Warning_Email = new System.Collections.Generic.List<string> { "warn@example.com" }; });
+        return form;
+    }
+
+    string Data { get { return root + "/MA5ClientData"; } }
+
+    void Alarm(string name, string group, string text)
+    {
+        File.WriteAllText(root + "/Alarms/" + name + ".tmp", "To:<" + group + ">\r\nFrom:Pump station\r\n\r\n" + text + "\r\nValue=1\r\nSource=Tank high\r\n");
+        File.Move(root + "/Alarms/" + name + ".tmp", root + "/Alarms/" + name + ".txt");
+    }
+
+    string Sent(string kind, string text)
+    {
+        return Directory.GetFiles(Data, kind + "*.txt").Select(File.ReadAllText).FirstOrDefault(s => s.Contains(text));
+    }
+
+    void Reply(string text) { File.WriteAllText(Data + "/FromGsm9.txt", text); }
+
+    [Fact]
+    public void C3_Alarm_PagedByMailAndText_ThroughTheServer_Logged()
+    {
+        // the server lists the client's MA5ClientData folder, with the modem and mail stand-ins
+        Directory.CreateDirectory("/usr/share/MA5Server");
+        Ui.Clean("/usr/share/MA5Server");
+        Directory.CreateDirectory("/usr/share/MA5Server");
+        File.WriteAllText("/usr/share/MA5Server/MA5Server.ini", "[General]\r\nCommPort=7\r\nScanSecs=1\r\n[MC35]\r\nScanSecs=2\r\nTimeOutSecs=4\r\n");
+        File.WriteAllText("/usr/share/MA5Server/Clients.set", "MA5;1;" + root + "/MA5ClientData\r\n");
+        string mail = Environment.GetEnvironmentVariable("MA5_RUN") + "/mail";
+        Ui.Clean(mail);
+        using (var modem = new Modem())
+        {
+            server = Programs.Start("MA5Server");
+            var f = Start();
+            Alarm("A1", "G1", "Tank 3 level high");
+            Assert.True(Ui.Wait(() => modem.Sent.Contains("+4411\t(MA5) ") && modem.Sent.Contains("Tank 3 level high"), 60000));
+            Assert.Contains("(AL:", modem.Sent);
+            Assert.True(Ui.Wait(() => Directory.Exists(mail) && Directory.GetFiles(mail).Select(File.ReadAllText).Any(m => m.Contains("To: ann@example.com") && m.Contains("Tank 3 level high")), 30000));
+            Assert.False(File.Exists(root + "/Alarms/A1.txt"));
+            string month = DateTime.Now.ToString("yyyy-MM");
+            Assert.Contains("Tank 3 level high", File.ReadAllText(root + "/Data/MA5Client/MA5-Rec-" + month + ".dat"));
+            Assert.Contains("Tank 3 level high", File.ReadAllText(root + "/Data/MA5Client/MA5-" + month + ".dat"));
+        }
+    }
+
+    [Fact]
+    public void C3_WaitMins_SecondUserPagedOnlyAfterTheWait_C5_AcknCancelsIt()
+    {
+        var f = Start("1");
+        Alarm("A1", "G2", "Pump 2 tripped");
+        Assert.True(Ui.Wait(() => Sent("ToGsm", "Pump 2 tripped") != null, 30000));
+        string first = Sent("ToGsm", "Pump 2 tripped");
+        Assert.StartsWith("(Bob) ", first);
+        Assert.True(File.Exists(Data + "/ToGsm0.txt"));
+        Thread.Sleep(3000);
+        Assert.Equal(1, Directory.GetFiles(Data, "ToGsm*.txt").Length);
+        string al = first.Substring(first.IndexOf("(AL:"), 9);
+        // Bob acknowledges: logged, thank-you text, Cy's queued page cancelled
+        File.Delete(Data + "/ToGsm0.txt");
+        Reply("(Bob) " + al);
+        Assert.True(Ui.Wait(() => Sent("ToGsm", "(Bob)") != null, 30000));
+        var queued = Ui.Get(form, "alarmsToSend");
+        Assert.Equal(0, Ui.Do(() => (int)Ui.Get(queued, "Count")));
+    }
+
+    [Fact]
+    public void C3_WaitMins_QueuedPageGoesOutAfterTheWait()
+    {
+        var f = Start("1");
+        Alarm("A1", "G2", "Pump 2 tripped");
+        Assert.True(Ui.Wait(() => Sent("ToGsm", "(Bob)") != null, 30000));
+        Assert.Null(Sent("ToGsm", "(Cy)"));
+        Assert.True(Ui.Wait(() => Sent("ToGsm", "(Cy)") != null, 100000));
+        Assert.Contains("Pump 2 tripped", Sent("ToGsm", "(Cy)"));
+    }
+
+    [Fact]
+    public void C4_Batch_OneMailAndWarning_ExemptGroupStillPages()
+    {
+        var f = Start();
+        Ui.Do(() => { form.BatchMsgs_Max = 3; form.BatchMsgs_AlarmGroup = "G2"; form.BatchMsgs_ExemptGrp = "G1"; });
+        for (int i = 0; i < 4; i++) Alarm("B" + i, "G2", "Batch alarm " + i);
+        Alarm("E1", "G1", "Exempt alarm");
+        Assert.True(Ui.Wait(() => Sent("ToEmail", "Batch alarm 3") != null, 30000));
+        Assert.True(Ui.Wait(() => Sent("ToGsm", "Exempt alarm") != null, 30000));
+        Assert.Equal(1, Directory.GetFiles(Data, "ToEmail*.txt").Select(File.ReadAllText).Count(s => s.Contains("Batch alarm 0")));
+        Assert.StartsWith("warn@example.com", Sent("ToEmail", "Batch alarm 3"));
+        Assert.Null(Sent("ToGsm", "Batch alarm 1"));
+    }
+
+    [Fact]
+    public void C5_GetSetAndUnknownService_InMicroscanMode()
+    {
+        var f = Start(microscan: true);
+        Reply("(Bob) (Get) TT1");
+        Assert.True(Ui.Wait(() => Sent("ToGsm", "TT1: Tank temp Value = 21.5 DegC") != null, 30000));
+        Reply("(Bob) (Set) TT1.AL1.SP=35");
+        Assert.True(Ui.Wait(() => File.ReadAllText(root + "/Job1/Setup/IO.txt").Contains(";35;"), 30000));
+        Reply("(Bob) (Dance)");
+        Assert.True(Ui.Wait(() => Sent("ToGsm", "(Bob) MA5 Service NOT recognised") != null, 30000));
+    }
+
+    [Fact]
+    public void C5_UserWithoutRight_GetsRefusal()
+    {
+        var f = Start(rights: "1;0;0;0");
+        Reply("(Bob) (Get) TT1");
+        Assert.True(Ui.Wait(() => Sent("ToGsm", "(Bob) You are NOT enabled for Get Access") != null, 30000));
+    }
+
+    [Fact]
+    public void C5_Ackn_ClearsTheScadaAlarm_InMicroscanMode()
+    {
+        var f = Start(microscan: true);
+        Ui.Do(() => form.ClearScadaAlarms = true);
+        Alarm("A1", "G1", "Tank high");
+        Assert.True(Ui.Wait(() => Sent("ToGsm", "(Bob)") != null, 30000));
+        string page = Sent("ToGsm", "(Bob)");
+        Reply("(Bob) " + page.Substring(page.IndexOf("(AL:"), 9));
+        Assert.True(Ui.Wait(() => File.ReadAllText(root + "/Job1/Setup/IO.txt").TrimEnd().EndsWith(";"), 30000));
+    }
+
+    [Fact]
+    public void C7_UsersFileForTheServer_AtStart()
+    {
+        var f = Start();
+        Assert.True(Ui.Wait(() => Directory.GetFiles(Data, "Users*.txt").Length > 0));
+        string users = File.ReadAllText(Directory.GetFiles(Data, "Users*.txt")[0]);
+        Assert.Contains("Bob;+4411", users);
+        Assert.Contains("Cy;+4422", users);
+        Assert.DoesNotContain("Ann", users);
     }
 }

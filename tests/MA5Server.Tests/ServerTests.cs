@@ -219,6 +219,36 @@ public class ServerTests : IDisposable
     }
 
     [Fact]
+    public void S10_RemoteReload_ReopensModemAndIsReset_RemoteClose_ClosesLogged()
+    {
+        Client(0);
+        using (var modem = new Modem())
+        {
+            var f = Start();
+            Assert.True(Ui.Wait(() => Status(f) == "Gsm Modem is OFF Line."));
+            var set = new MA5SvrSet.MA5SvrSet();
+            set.CommPort = 7;
+            set.RemoteAction = MA5SvrSet.MA5SvrSet.eRemoteAction.Reload;
+            Assert.True(Ui.Wait(() => Status(f).StartsWith("GSM Modem is ready on Comm Port 7"), 30000));
+            Assert.Equal(MA5SvrSet.MA5SvrSet.eRemoteAction.None, set.RemoteAction);
+            set.RemoteAction = MA5SvrSet.MA5SvrSet.eRemoteAction.Close;
+            Assert.True(Ui.Wait(() => f.IsDisposed || !f.Visible, 30000));
+            Assert.Contains("Application Closing - Closed by Remote Action!", File.ReadAllText(Data + "/Gsm-" + DateTime.Now.ToString("yyyy-MM") + ".dat"));
+            form = null;
+        }
+    }
+
+    [Fact]
+    public void S11_FileExit_AsksAndCloses()
+    {
+        Client(0);
+        var f = Start();
+        Ui.Click(f, "menuItem2");
+        Assert.Equal("Please confirm to close MA5 Server?", Ui.MessageBox("MA5 Server"));
+        Assert.True(Ui.Wait(() => f.Visible));
+    }
+
+    [Fact]
     public void S1_SecondStart_ExitsWhileOneRuns()
     {
         var first = Programs.Start("MA5Server");

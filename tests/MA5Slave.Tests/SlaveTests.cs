@@ -54,6 +54,34 @@ public class SlaveTests : IDisposable
     }
 
     [Fact]
+    public void L2_AlarmGroupNames_ToJobIni_Logged_FileRemoved()
+    {
+        var f = Start();
+        File.WriteAllText(job + "/Alarms/Setup/AlarmGroups.set", "North;R1;0\r\nSouth;R2;5\r\n");
+        Assert.True(Ui.Wait(() => !File.Exists(job + "/Alarms/Setup/AlarmGroups.set"), 30000));
+        string ini = File.ReadAllText(job + "/Job1/Setup/win.ini");
+        Assert.Matches(@"\[Pager\][^\[]*Pager0=North\s+Pager1=South\s+Pager2=\s", ini);
+        Assert.Matches(@"\[Pager.Name\][^\[]*Pager0=North\s+Pager1=South", ini);
+        Assert.Contains(Log(f), l => l.EndsWith("North;South"));
+        Assert.Contains("North;South", File.ReadAllText(job + "/Job1/Data/MA5Slave/MA5Slave.log"));
+    }
+
+    [Fact]
+    public void L3_AlarmFiles_MovedToTarget_LowestFreeNumber()
+    {
+        string target = job + "/Shared";
+        Directory.CreateDirectory(target);
+        File.WriteAllText(target + "/Alarm0.txt", "taken");
+        File.WriteAllText(job + "/Job1/Setup/MA5Slave.ini", "[General]\r\nTargetAlarmFolder=" + target + "\r\n");
+        var f = Start();
+        Directory.CreateDirectory(job + "/Alarms");
+        File.WriteAllText(job + "/Alarms/x.txt", "To:<North>\r\nFrom:\r\n\r\nTank high\r\nValue=1\r\nSource=TT1\r\n");
+        Assert.True(Ui.Wait(() => File.Exists(target + "/Alarm1.txt"), 30000));
+        Assert.Contains("Tank high", File.ReadAllText(target + "/Alarm1.txt"));
+        Assert.False(File.Exists(job + "/Alarms/x.txt"));
+    }
+
+    [Fact]
     public void L4_ExitSendsAppClose_ClosesWhenHostGone()
     {
         var f = Start();

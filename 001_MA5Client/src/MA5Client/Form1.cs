@@ -3106,7 +3106,6 @@ namespace MA5Client {
                                             {
                                                 listViewItem.SubItems.RemoveAt(7);
                                                 listViewItem.SubItems.Add(maryMsg1._7_Result);
-                                                this.lstLog.Items[index3] = listViewItem;
                                                 index3 = this.lstLog.Items.Count;
                                             }
                                         }
@@ -3333,7 +3332,7 @@ namespace MA5Client {
             {
                 for (int index1 = 0; index1 < di.Count; ++index1)
                 {
-                    bool flag = di[index1].FullName.ToLower() != this.AlarmFolder.ToLower();
+                    bool flag = di[index1].FullName.ToLower() != new DirectoryInfo(this.AlarmFolder).FullName.ToLower();
                     string strFrom = this.MA5ClientFolderRefName;
                     if (flag)
                         strFrom = this.slaveFolders.GetName(di[index1].FullName);

@@ -216,6 +216,7 @@ namespace MA5Server
       //
       this.menuItem2.Index = 0;
       this.menuItem2.Text = "Exit";
+      this.menuItem2.Click += new System.EventHandler(this.menuItem2_Click);
       //
       // menuItem3
       //
@@ -1061,6 +1062,7 @@ namespace MA5Server
             {
               mySet.Load_Setup();
               GsmServer.ResetCommPort();
+              mySet.RemoteAction=MA5SvrSet.MA5SvrSet.eRemoteAction.None;
             }
             else if(action==MA5SvrSet.MA5SvrSet.eRemoteAction.Close)
             {
@@ -1899,6 +1901,11 @@ namespace MA5Server
       catch (Exception error) {ErrLog.Add(error);}
     }
 
+    private void menuItem2_Click(object sender, System.EventArgs e)
+    {
+      this.Close();
+    }
+
     private void menuItem8_Click(object sender, System.EventArgs e)
     {
       jalriTra.App oApp=new jalriTra.App();
@@ -1999,7 +2006,8 @@ namespace MA5Server
           msg._3_To="";
           msg._4_From="MA5 Server";
           msg._5_Msg="Application Closing";
-          if(mbolWindowsClosing) msg._5_Msg+=" - Windows Closing"+strRemoteActionLog;
+          if(mbolWindowsClosing) msg._5_Msg+=" - Windows Closing";
+          msg._5_Msg+=strRemoteActionLog;
           msg._6_Result="";
           Log_Add(msg);
         }
