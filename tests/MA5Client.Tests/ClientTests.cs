@@ -329,3 +329,75 @@ public class ClientPagingTests : IDisposable
         Assert.DoesNotContain("Ann", users);
     }
 }
+
+public class ClientReportTests : IDisposable
+{
+    Form1 form;
+    string viewed = Environment.GetEnvironmentVariable("MA5_RUN") + "/viewed";
+
+    public ClientReportTests()
+    {
+        Ui.MicroscanJob(false);
+        Ui.Clean(ClientTests.Root);
+        Ui.Clean(viewed);
+        Directory.CreateDirectory(ClientTests.Setup);
+        File.WriteAllText(ClientTests.Setup + "/MA5Client.ini", "");
+        // a message logged yesterday
+        DateTime y = DateTime.Now.AddDays(-1);
+        Directory.CreateDirectory(ClientTests.Root + "/Data/MA5Client");
+        File.AppendAllText(ClientTests.Root + "/Data/MA5Client/MA5-" + y.ToString("yyyy-MM") + ".dat",
+            y.ToShortDateString() + ";09:00;0007;G1;MA5;;Yesterday's alarm;Send Alarm Msg\r\n");
+        form = Ui.Do(() => { var f = new Form1(); f.Show(); return f; });
+    }
+
+    public void Dispose()
+    {
+        Ui.Do(() => { Ui.Set(form, "mbolWindowsClosing", true); form.Dispose(); });
+    }
+
+    string[] Log() { return Ui.Do(() => ((ListView)Ui.Get(form, "lstLog")).Items.Cast<ListViewItem>().Select(i => i.SubItems[6].Text).ToArray()); }
+
+    [Fact]
+    public void C8_DatePicker_ShowsThatDay_TodayComesBack()
+    {
+        var picker = (DateTimePicker)Ui.Get(form, "dateTimePicker1");
+        Ui.Do(() => picker.Value = DateTime.Now.AddDays(-1));
+        Assert.Equal(new[] { "Yesterday's alarm" }, Log());
+        Ui.Do(() => ((Button)Ui.Get(form, "cmToday")).PerformClick());
+        Assert.Contains("Application Starting.", Log());
+        Assert.DoesNotContain("Yesterday's alarm", Log());
+    }
+
+    [Fact]
+    public void C9_DayReport_ViewedAndEmailed_CancelSendsNothing()
+    {
+        Ui.Click(form, "mnuRD_View");
+        Assert.True(Ui.Wait(() => Directory.Exists(viewed) && Directory.GetFiles(viewed, "MA5_Report*.html").Length > 0));
+        Assert.Contains("Application Starting.", File.ReadAllText(Directory.GetFiles(viewed, "MA5_Report*.html")[0]));
+        Ui.Click(form, "mnuRD_Email");
+        Assert.True(Ui.Wait(() => Ui.Open("frmInputBox") != null));
+        var box = Ui.Open("frmInputBox");
+        Ui.Do(() => { ((TextBox)Ui.Get(box, "txtInputBox")).Text = "boss@example.com"; ((Button)Ui.Get(box, "cmdOK")).PerformClick(); });
+        Assert.True(Ui.Wait(() => ClientTests.Sent("ToEmail", "boss@example.com") != null));
+        Assert.Contains("Application Starting.", ClientTests.Sent("ToEmail", "boss@example.com"));
+        foreach (var f in Directory.GetFiles(ClientTests.Root + "/MA5ClientData", "ToEmail*.txt")) File.Delete(f);
+        // the last addresses are offered again; cancelling sends nothing
+        Ui.Click(form, "mnuRD_Email");
+        Assert.True(Ui.Wait(() => Ui.Open("frmInputBox") != null));
+        box = Ui.Open("frmInputBox");
+        Assert.Equal("boss@example.com", Ui.Do(() => ((TextBox)Ui.Get(box, "txtInputBox")).Text));
+        Ui.Do(() => ((Button)Ui.Get(box, "cmdCancel")).PerformClick());
+        Thread.Sleep(1000);
+        Assert.Null(ClientTests.Sent("ToEmail", "boss@example.com"));
+    }
+
+    [Fact]
+    public void C9_AlarmFilesReport_Viewed()
+    {
+        File.WriteAllText(ClientTests.Root + "/Alarms/A1.txt", "To:<G1>\r\nFrom:\r\n\r\nRecorded alarm\r\nValue=1\r\nSource=TT1\r\n");
+        Assert.True(Ui.Wait(() => !File.Exists(ClientTests.Root + "/Alarms/A1.txt"), 30000));
+        Ui.Click(form, "mnuRA_View");
+        Assert.True(Ui.Wait(() => Directory.Exists(viewed) && Directory.GetFiles(viewed, "MA5-Rec*.html").Length > 0));
+        Assert.Contains("Recorded alarm", File.ReadAllText(Directory.GetFiles(viewed, "MA5-Rec*.html")[0]));
+    }
+}

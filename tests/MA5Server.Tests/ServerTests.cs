@@ -249,6 +249,25 @@ public class ServerTests : IDisposable
     }
 
     [Fact]
+    public void S8_DayReport_ViewedAndEmailed()
+    {
+        Client(0);
+        string viewed = Environment.GetEnvironmentVariable("MA5_RUN") + "/viewed";
+        Ui.Clean(viewed);
+        Ui.Clean(MailDir);
+        var f = Start();
+        Ui.Click(f, "mnuRDay_View");
+        Assert.True(Ui.Wait(() => Directory.Exists(viewed) && Directory.GetFiles(viewed).Length > 0));
+        Assert.Contains("Application Starting", File.ReadAllText(Directory.GetFiles(viewed)[0]));
+        Ui.Click(f, "mnuRDay_Email");
+        Assert.True(Ui.Wait(() => Ui.Open("frmInputBox") != null));
+        var box = Ui.Open("frmInputBox");
+        Ui.Do(() => { ((TextBox)Ui.Get(box, "txtInputBox")).Text = "boss@example.com"; ((Button)Ui.Get(box, "cmdOK")).PerformClick(); });
+        Assert.True(Ui.Wait(() => Mail("To: boss@example.com") != null));
+        Assert.Contains("Application Starting", Mail("To: boss@example.com"));
+    }
+
+    [Fact]
     public void S1_SecondStart_ExitsWhileOneRuns()
     {
         var first = Programs.Start("MA5Server");
