@@ -319,6 +319,43 @@ public class ClientPagingTests : IDisposable
     }
 
     [Fact]
+    public void C11_FileUnreadByServer_SetsScadaAlarm_ThenClears()
+    {
+        var f = Start(microscan: true);
+        Ui.Do(() => form.ScadaAlarmRef = "TT1");
+        foreach (var old in Directory.GetFiles(Data)) File.Delete(old);
+        File.WriteAllText(Data + "/ToGsm5.txt", "(Bob) unread");
+        File.SetLastWriteTime(Data + "/ToGsm5.txt", DateTime.Now.AddMinutes(-6));
+        Assert.True(Ui.Wait(() => File.ReadAllText(root + "/Job1/Setup/IO.txt").StartsWith("TT1;Tank temp;DegC;1;"), 30000));
+        File.Delete(Data + "/ToGsm5.txt");
+        Assert.True(Ui.Wait(() => File.ReadAllText(root + "/Job1/Setup/IO.txt").StartsWith("TT1;Tank temp;DegC;0;"), 30000));
+    }
+
+    [Fact]
+    public void C10_SetupOk_CopiesAlarmGroupsToSlaveFolder_MissingFolderRaisesNetworkAlarm()
+    {
+        string slave = root + "/Site2";
+        Directory.CreateDirectory(slave);
+        Directory.CreateDirectory(setup);
+        File.WriteAllText(setup + "/NonActiveAlarmFolders.set", "Site2;1;" + slave + ";0\r\n");
+        var f = Start();
+        Ui.Do(() => { form.NetErr_AlarmGroupIndex = 1; form.NetErr_AlarmDelayMins = 5; });
+        Ui.Click(form, "mnuS_Setup");
+        Assert.True(Ui.Wait(() => Ui.Open("frmSetup") != null));
+        var dlg = Ui.Open("frmSetup");
+        Ui.Post(() => ((Button)Ui.Get(dlg, "cmdPrevious")).PerformClick());
+        Assert.True(Ui.Wait(() => File.Exists(slave + "/Setup/AlarmGroups.set")));
+        Assert.Contains("G2;R2", File.ReadAllText(slave + "/Setup/AlarmGroups.set"));
+        Directory.Delete(slave, true);
+        Thread.Sleep(12000);
+        Assert.Null(Sent("ToGsm", "Network Error"));
+        // five minutes without the folder: its clock is moved back
+        var folders = Ui.Get(form, "slaveFolders");
+        Ui.Do(() => { Ui.Set(folders, "Index", 0); Ui.Set(folders, "NetErr_Time", DateTime.Now.AddMinutes(-6)); });
+        Assert.True(Ui.Wait(() => Sent("ToGsm", "Network Error - Folder NOT Found. Name=Site2") != null, 30000));
+    }
+
+    [Fact]
     public void C7_UsersFileForTheServer_AtStart()
     {
         var f = Start();
