@@ -356,6 +356,26 @@ public class ClientPagingTests : IDisposable
     }
 
     [Fact]
+    public void C6_Logging_SendsValuesToItsUsers()
+    {
+        var f = Start(microscan: true);
+        File.WriteAllText(setup + "/Logging.set", "Daily;0;23:59;00:00|TT1|Bob;Ann\r\n");
+        // the logging's send time has come: its clock is moved back
+        Ui.Do(() =>
+        {
+            var logging = new cLogging(setup);
+            var list = (System.Collections.ArrayList)Ui.Get(logging, "maryLogging");
+            object item = list[0];
+            item.GetType().GetField("datNextSendTime").SetValue(item, DateTime.Now.AddMinutes(-1));
+            list[0] = item;
+            Ui.Set(form, "logging", logging);
+        });
+        Assert.True(Ui.Wait(() => Sent("ToGsm", "(Bob)") != null && Sent("ToEmail", "ann@example.com") != null, 30000));
+        Assert.Contains("21.5", Sent("ToGsm", "(Bob)"));
+        Assert.Contains("21.5", Sent("ToEmail", "ann@example.com"));
+    }
+
+    [Fact]
     public void C7_UsersFileForTheServer_AtStart()
     {
         var f = Start();
