@@ -458,3 +458,95 @@ public class ClientReportTests : IDisposable
         Assert.Contains("Recorded alarm", File.ReadAllText(Directory.GetFiles(viewed, "MA5-Rec*.html")[0]));
     }
 }
+
+public class ClientSetupTests : IDisposable
+{
+    Form1 form;
+
+    public ClientSetupTests()
+    {
+        Ui.MicroscanJob(false);
+        Ui.Clean(ClientTests.Root);
+        Directory.CreateDirectory(ClientTests.Setup);
+        File.WriteAllText(ClientTests.Setup + "/MA5Client.ini", "");
+        form = Ui.Do(() => { var f = new Form1(); f.Show(); return f; });
+    }
+
+    public void Dispose()
+    {
+        foreach (var name in new[] { "frmSetup", "frmInputBox" }) { var o = Ui.Open(name); if (o != null) Ui.Do(() => o.Close()); }
+        Ui.Do(() => { Ui.Set(form, "mbolWindowsClosing", true); form.Dispose(); });
+    }
+
+    frmSetup OpenSetup(string item)
+    {
+        Ui.Click(form, item);
+        Assert.True(Ui.Wait(() => Ui.Open("frmSetup") != null));
+        return (frmSetup)Ui.Open("frmSetup");
+    }
+
+    void Answer(string text)
+    {
+        Assert.True(Ui.Wait(() => Ui.Open("frmInputBox") != null));
+        var box = Ui.Open("frmInputBox");
+        Ui.Do(() => { ((TextBox)Ui.Get(box, "txtInputBox")).Text = text; ((Button)Ui.Get(box, "cmdOK")).PerformClick(); });
+    }
+
+    [Fact]
+    public void C2_Password_WrongRefused_RightOpensTabbedSetup_WizardPages()
+    {
+        Ui.Do(() => form.Pwd = "secret");
+        Ui.Click(form, "mnuS_Setup");
+        Answer("wrong");
+        Assert.Equal("Incorrect Password - please try again !", Ui.MessageBox("MA5 Password"));
+        Assert.Null(Ui.Open("frmSetup"));
+        Ui.Click(form, "mnuS_Setup");
+        Answer("secret");
+        Assert.True(Ui.Wait(() => Ui.Open("frmSetup") != null));
+        var setup = (frmSetup)Ui.Open("frmSetup");
+        Assert.Equal(frmSetup.eSetupType.Tabbed, Ui.Do(() => setup.meSetType));
+        Ui.Do(() => ((Button)Ui.Get(setup, "cmdNext")).PerformClick());   // Cancel in tab mode
+        Assert.True(Ui.Wait(() => Ui.Open("frmSetup") == null));
+        Ui.Do(() => form.Pwd = "");
+        var wizard = OpenSetup("mnuS_Wizard");
+        var tabs = (TabControl)Ui.Get(wizard, "tabSetup");
+        Ui.Do(() => ((Button)Ui.Get(wizard, "cmdNext")).PerformClick());
+        Assert.Equal(1, Ui.Do(() => tabs.SelectedIndex));
+        Ui.Do(() => ((Button)Ui.Get(wizard, "cmdPrevious")).PerformClick());
+        Assert.Equal(0, Ui.Do(() => tabs.SelectedIndex));
+        Assert.Equal("Cancel", Ui.Do(() => ((Button)Ui.Get(wizard, "cmdPrevious")).Text));
+        Ui.Do(() => ((Button)Ui.Get(wizard, "cmdPrevious")).PerformClick());
+        Assert.True(Ui.Wait(() => Ui.Open("frmSetup") == null));
+    }
+
+    [Fact]
+    public void C2_QuickSet_InvalidStaysOpen_ValidWritesClientAndServerSettings()
+    {
+        var setup = OpenSetup("mnuS_Quick");
+        Ui.Do(() =>
+        {
+            ((TextBox)Ui.Get(setup, "txtQS_CompanyName")).Text = "";
+            ((TextBox)Ui.Get(setup, "txtQS_AdminEmail")).Text = "not-an-address";
+        });
+        Ui.Post(() => ((Button)Ui.Get(setup, "cmdPrevious")).PerformClick());
+        Assert.NotNull(Ui.MessageBox("MA5 Quick Set"));
+        string errors = Ui.Do(() => ((TextBox)Ui.Get(setup, "txtQS_Error")).Text);
+        Assert.Contains("Company Name is required.", errors);
+        Assert.Contains("Admin Email - Incorrect Format", errors);
+        Assert.NotNull(Ui.Open("frmSetup"));
+        Ui.Do(() =>
+        {
+            ((TextBox)Ui.Get(setup, "txtQS_CompanyName")).Text = "Acme Water";
+            ((TextBox)Ui.Get(setup, "txtQS_AdminName")).Text = "Ann";
+            ((TextBox)Ui.Get(setup, "txtQS_AdminEmail")).Text = "ann@example.com";
+            ((TextBox)Ui.Get(setup, "txtQS_User1Name")).Text = "Bob";
+            ((TextBox)Ui.Get(setup, "txtQS_User1Address")).Text = "+4411";
+            ((CheckBox)Ui.Get(setup, "chkQS_RunServer")).Checked = false;
+        });
+        Ui.Post(() => ((Button)Ui.Get(setup, "cmdPrevious")).PerformClick());
+        Assert.True(Ui.Wait(() => File.Exists(ClientTests.Setup + "/Users.set") && File.ReadAllText(ClientTests.Setup + "/Users.set").Contains("Bob;+4411")));
+        Assert.Equal("Acme Water", Ui.Do(() => form.Company_Name));
+        // read from the file: a new MA5SvrSet would reset the action as it loads
+        Assert.Contains("RemoteAction=Close", File.ReadAllText("/usr/share/MA5Server/MA5Server.ini"));
+    }
+}
