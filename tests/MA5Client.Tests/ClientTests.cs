@@ -39,11 +39,7 @@ public class ClientTests : IDisposable
         return Directory.GetFiles(Root + "/MA5ClientData", kind + "*.txt").Select(File.ReadAllText).FirstOrDefault(s => s.Contains(text));
     }
 
-    static string[] Log(Form1 f)
-    {
-        return Ui.Do(() => ((ListView)Ui.Get(f, "lstLog")).Items.Cast<ListViewItem>()
-            .Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToArray());
-    }
+    static string[] Log(Form1 f) { return Ui.LogLines(f); }
 
     [Fact]
     public void C1_Start_WindowFoldersAndTodaysLog()
@@ -144,11 +140,7 @@ public class ClientStartTests : IDisposable
         Directory.CreateDirectory(ClientTests.Setup);
         File.WriteAllText(ClientTests.Setup + "/MA5Client.ini", "");
         form = Ui.Do(() => { var f = new Form1(); f.Show(); return f; });
-        string log = Ui.WinDir + "/HtmlHelp.log";
-        File.Delete(log);
-        Ui.Click(form, "mnuH_Help");
-        Assert.True(Ui.Wait(() => File.Exists(log)));
-        Assert.Matches(@"MA5\.chm\|Client-Main\.html\|0", File.ReadAllText(log));
+        Assert.Matches(@"MA5\.chm\|Client-Main\.html\|0", Ui.Help(form, "mnuH_Help"));
         Ui.Click(form, "mnuH_About");
         string about = Ui.MessageBox("About MA5 Client");
         Assert.Contains("MA5Client.exe", about);

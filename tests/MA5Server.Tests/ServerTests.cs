@@ -46,11 +46,7 @@ public class ServerTests : IDisposable
         return form;
     }
 
-    static string[] Log(Form f)
-    {
-        return Ui.Do(() => ((ListView)Ui.Get(f, "lstLog")).Items.Cast<ListViewItem>()
-            .Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToArray());
-    }
+    static string[] Log(Form f) { return Ui.LogLines(f); }
 
     [Fact]
     public void S1_Start_WindowAndTodaysLog_SettingsSurviveRestart()
@@ -285,11 +281,7 @@ public class ServerTests : IDisposable
     public void S11_HelpShowsTopic_AboutShowsProgram()
     {
         var f = Start();
-        string log = Ui.WinDir + "/HtmlHelp.log";
-        File.Delete(log);
-        Ui.Click(f, "mnuH_Help");
-        Assert.True(Ui.Wait(() => File.Exists(log)));
-        Assert.Matches(@"MA5\.chm\|Server-Main\.html\|0", File.ReadAllText(log));
+        Assert.Matches(@"MA5\.chm\|Server-Main\.html\|0", Ui.Help(f, "mnuH_Help"));
         Ui.Click(f, "menuItem8");
         Assert.Contains("MA5Server", Ui.MessageBox("About MA5 Server"));
     }

@@ -96,11 +96,7 @@ public class SlaveTests : IDisposable
     public void L4_HelpShowsTopic_AboutShowsFolders()
     {
         var f = Start();
-        string log = Ui.WinDir + "/HtmlHelp.log";
-        File.Delete(log);
-        Ui.Click(f, "mnuH_Help");
-        Assert.True(Ui.Wait(() => File.Exists(log)));
-        Assert.Matches(@"MA5\.chm\|Slave-Overview\.html\|0", File.ReadAllText(log));
+        Assert.Matches(@"MA5\.chm\|Slave-Overview\.html\|0", Ui.Help(f, "mnuH_Help"));
         Ui.Click(f, "mnuH_About");
         Assert.Contains("Source Alarms Folder = " + job, Ui.MessageBox("About MA5 Slave"));
     }

@@ -52,6 +52,22 @@ public static class Ui
         return Do(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == type && f.Visible));
     }
 
+    /// <summary>Clicks the Help menu item; returns what the HtmlHelp stand-in was asked to show.</summary>
+    public static string Help(object form, string item)
+    {
+        string log = WinDir + "/HtmlHelp.log";
+        File.Delete(log);
+        Click(form, item);
+        return Wait(() => File.Exists(log)) ? File.ReadAllText(log) : null;
+    }
+
+    /// <summary>The rows of a main window's log list, their columns joined by "|".</summary>
+    public static string[] LogLines(Form f)
+    {
+        return Do(() => ((ListView)Get(f, "lstLog")).Items.Cast<ListViewItem>()
+            .Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToArray());
+    }
+
     /// <summary>Waits for a message box with this caption; returns its text and closes it.</summary>
     public static string MessageBox(string caption, int ms = 10000)
     {
