@@ -263,6 +263,44 @@ public class ServerTests : IDisposable
         Assert.Contains("Application Starting", Mail("To: boss@example.com"));
     }
 
+    static void Answer(string text)
+    {
+        Assert.True(Ui.Wait(() => Ui.Open("frmInputBox") != null));
+        var box = Ui.Open("frmInputBox");
+        Ui.Do(() => { ((TextBox)Ui.Get(box, "txtInputBox")).Text = text; ((Button)Ui.Get(box, "cmdOK")).PerformClick(); });
+        Assert.True(Ui.Wait(() => Ui.Open("frmInputBox") == null));
+    }
+
+    [Fact]
+    public void S9_Setup_BehindPassword_GeneralAndClientFolders_SavedAndLoadedBack()
+    {
+        Client(0);
+        new MA5SvrSet.MA5SvrSet().Pwd = "pw";
+        var f = Start();
+        Ui.Click(f, "mnuS_Setup");
+        Answer("wrong");
+        Assert.Equal("Incorrect Password!", Ui.MessageBox(""));
+        Assert.Null(Ui.Open("frmSetup"));
+        Ui.Click(f, "mnuS_Setup");
+        Answer("pw");
+        Assert.True(Ui.Wait(() => Ui.Open("frmSetup") != null));
+        var setup = Ui.Open("frmSetup");
+        Ui.Post(() => ((Button)Ui.Get(setup, "cmdCompanyName")).PerformClick());
+        Answer("Acme Water");
+        Ui.Do(() => ((TabControl)Ui.Get(setup, "tabControl1")).SelectedTab = (TabPage)Ui.Get(setup, "tabClientFolders"));
+        Ui.Do(() => ((Button)Ui.Get(setup, "cmdClientAdd")).PerformClick());
+        Assert.Equal(2, Ui.Do(() => ((ListBox)Ui.Get(setup, "lstClients")).Items.Count));
+        Ui.Do(() => ((Button)Ui.Get(setup, "cmdOK")).PerformClick());
+        Assert.True(Ui.Wait(() => Ui.Open("frmSetup") == null));
+        Assert.True(Ui.Wait(() => File.ReadAllText(Data + "/Clients.set").Contains("NewClient0")));
+        Assert.Contains("CompanyName=Acme Water", File.ReadAllText(Root + "/MA5Server.ini"));
+        Ui.Do(() => { Ui.Set(form, "mbolWindowsClosing", true); form.Dispose(); });
+        f = Start();
+        Assert.Equal("for Acme Water", Ui.Do(() => ((Label)Ui.Get(f, "lblCompanyName")).Text));
+        Assert.Equal(2, Ui.Do(() => (int)Ui.Get(Ui.Get(f, "clients"), "Count")));
+        new MA5SvrSet.MA5SvrSet().Pwd = "";
+    }
+
     [Fact]
     public void S1_SecondStart_ExitsWhileOneRuns()
     {
