@@ -512,6 +512,20 @@ public class ClientSetupTests : IDisposable
     }
 
     [Fact]
+    public void C14_FileExit_AsksPwdToClose_WrongKeepsOpen_RightCloses()
+    {
+        Ui.Do(() => form.PwdToClose = "bye");
+        Ui.Click(form, "mnuF_Exit");
+        Answer("wrong");
+        Assert.Equal("Incorrect Password - try again.", Ui.MessageBox("MA5 Client"));
+        Assert.True(Ui.Do(() => form.Visible));
+        Ui.Click(form, "mnuF_Exit");
+        Answer("bye");
+        Assert.True(Ui.Wait(() => form.IsDisposed || !form.Visible));
+        Assert.Contains("Application Closing.", File.ReadAllText(ClientTests.Root + "/Data/MA5Client/MA5-" + DateTime.Now.ToString("yyyy-MM") + ".dat"));
+    }
+
+    [Fact]
     public void C2_QuickSet_InvalidStaysOpen_ValidWritesClientAndServerSettings()
     {
         var setup = OpenSetup("mnuS_Quick");

@@ -1054,7 +1054,7 @@ namespace MA5Server
           {
             // remote actions
             MA5SvrSet.MA5SvrSet.eRemoteAction action;
-            // A Restart action reloads settings and reopens the comm port. A Shutdown action
+            // A Reload action reloads settings, reopens the comm port and is reset. A Close action
             // closes the form, and Form1_Closing sees the action and skips the prompts. On those
             // ticks the client folders are not scanned.
             action=mySet.RemoteAction;
