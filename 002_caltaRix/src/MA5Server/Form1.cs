@@ -1054,15 +1054,14 @@ namespace MA5Server
           {
             // remote actions
             MA5SvrSet.MA5SvrSet.eRemoteAction action;
-            // A Reload action reloads settings, reopens the comm port and is reset. A Close action
-            // closes the form, and Form1_Closing sees the action and skips the prompts. On those
-            // ticks the client folders are not scanned.
+            // A Reload action reloads settings (which resets the action) and reopens the comm
+            // port. A Close action closes the form, and Form1_Closing sees the action and skips
+            // the prompts. On those ticks the client folders are not scanned.
             action=mySet.RemoteAction;
             if(action==MA5SvrSet.MA5SvrSet.eRemoteAction.Reload)
             {
               mySet.Load_Setup();
               GsmServer.ResetCommPort();
-              mySet.RemoteAction=MA5SvrSet.MA5SvrSet.eRemoteAction.None;
             }
             else if(action==MA5SvrSet.MA5SvrSet.eRemoteAction.Close)
             {
