@@ -424,16 +424,14 @@ public class ClientReportTests : IDisposable
         Assert.True(Ui.Wait(() => Directory.Exists(viewed) && Directory.GetFiles(viewed, "MA5_Report*.html").Length > 0));
         Assert.Contains("Application Starting.", File.ReadAllText(Directory.GetFiles(viewed, "MA5_Report*.html")[0]));
         Ui.Click(form, "mnuRD_Email");
-        Assert.True(Ui.Wait(() => Ui.Open("frmInputBox") != null));
-        var box = Ui.Open("frmInputBox");
-        Ui.Do(() => { ((TextBox)Ui.Get(box, "txtInputBox")).Text = "boss@example.com"; ((Button)Ui.Get(box, "cmdOK")).PerformClick(); });
+        Ui.Answer("boss@example.com");
         Assert.True(Ui.Wait(() => ClientTests.Sent("ToEmail", "boss@example.com") != null));
         Assert.Contains("Application Starting.", ClientTests.Sent("ToEmail", "boss@example.com"));
         foreach (var f in Directory.GetFiles(ClientTests.Root + "/MA5ClientData", "ToEmail*.txt")) File.Delete(f);
         // the last addresses are offered again; cancelling sends nothing
         Ui.Click(form, "mnuRD_Email");
         Assert.True(Ui.Wait(() => Ui.Open("frmInputBox") != null));
-        box = Ui.Open("frmInputBox");
+        var box = Ui.Open("frmInputBox");
         Assert.Equal("boss@example.com", Ui.Do(() => ((TextBox)Ui.Get(box, "txtInputBox")).Text));
         Ui.Do(() => ((Button)Ui.Get(box, "cmdCancel")).PerformClick());
         Thread.Sleep(1000);
@@ -477,23 +475,17 @@ public class ClientSetupTests : IDisposable
         return (frmSetup)Ui.Open("frmSetup");
     }
 
-    void Answer(string text)
-    {
-        Assert.True(Ui.Wait(() => Ui.Open("frmInputBox") != null));
-        var box = Ui.Open("frmInputBox");
-        Ui.Do(() => { ((TextBox)Ui.Get(box, "txtInputBox")).Text = text; ((Button)Ui.Get(box, "cmdOK")).PerformClick(); });
-    }
 
     [Fact]
     public void C2_Password_WrongRefused_RightOpensTabbedSetup_WizardPages()
     {
         Ui.Do(() => form.Pwd = "secret");
         Ui.Click(form, "mnuS_Setup");
-        Answer("wrong");
+        Ui.Answer("wrong");
         Assert.Equal("Incorrect Password - please try again !", Ui.MessageBox("MA5 Password"));
         Assert.Null(Ui.Open("frmSetup"));
         Ui.Click(form, "mnuS_Setup");
-        Answer("secret");
+        Ui.Answer("secret");
         Assert.True(Ui.Wait(() => Ui.Open("frmSetup") != null));
         var setup = (frmSetup)Ui.Open("frmSetup");
         Assert.Equal(frmSetup.eSetupType.Tabbed, Ui.Do(() => setup.meSetType));
@@ -516,11 +508,11 @@ public class ClientSetupTests : IDisposable
     {
         Ui.Do(() => form.PwdToClose = "bye");
         Ui.Click(form, "mnuF_Exit");
-        Answer("wrong");
+        Ui.Answer("wrong");
         Assert.Equal("Incorrect Password - try again.", Ui.MessageBox("MA5 Client"));
         Assert.True(Ui.Do(() => form.Visible));
         Ui.Click(form, "mnuF_Exit");
-        Answer("bye");
+        Ui.Answer("bye");
         Assert.True(Ui.Wait(() => form.IsDisposed || !form.Visible));
         Assert.Contains("Application Closing.", File.ReadAllText(ClientTests.Root + "/Data/MA5Client/MA5-" + DateTime.Now.ToString("yyyy-MM") + ".dat"));
     }

@@ -256,20 +256,11 @@ public class ServerTests : IDisposable
         Assert.True(Ui.Wait(() => Directory.Exists(viewed) && Directory.GetFiles(viewed).Length > 0));
         Assert.Contains("Application Starting", File.ReadAllText(Directory.GetFiles(viewed)[0]));
         Ui.Click(f, "mnuRDay_Email");
-        Assert.True(Ui.Wait(() => Ui.Open("frmInputBox") != null));
-        var box = Ui.Open("frmInputBox");
-        Ui.Do(() => { ((TextBox)Ui.Get(box, "txtInputBox")).Text = "boss@example.com"; ((Button)Ui.Get(box, "cmdOK")).PerformClick(); });
+        Ui.Answer("boss@example.com");
         Assert.True(Ui.Wait(() => Mail("To: boss@example.com") != null));
         Assert.Contains("Application Starting", Mail("To: boss@example.com"));
     }
 
-    static void Answer(string text)
-    {
-        Assert.True(Ui.Wait(() => Ui.Open("frmInputBox") != null));
-        var box = Ui.Open("frmInputBox");
-        Ui.Do(() => { ((TextBox)Ui.Get(box, "txtInputBox")).Text = text; ((Button)Ui.Get(box, "cmdOK")).PerformClick(); });
-        Assert.True(Ui.Wait(() => Ui.Open("frmInputBox") == null));
-    }
 
     [Fact]
     public void S9_Setup_BehindPassword_GeneralAndClientFolders_SavedAndLoadedBack()
@@ -278,15 +269,15 @@ public class ServerTests : IDisposable
         new MA5SvrSet.MA5SvrSet().Pwd = "pw";
         var f = Start();
         Ui.Click(f, "mnuS_Setup");
-        Answer("wrong");
+        Ui.Answer("wrong");
         Assert.Equal("Incorrect Password!", Ui.MessageBox(""));
         Assert.Null(Ui.Open("frmSetup"));
         Ui.Click(f, "mnuS_Setup");
-        Answer("pw");
+        Ui.Answer("pw");
         Assert.True(Ui.Wait(() => Ui.Open("frmSetup") != null));
         var setup = Ui.Open("frmSetup");
         Ui.Post(() => ((Button)Ui.Get(setup, "cmdCompanyName")).PerformClick());
-        Answer("Acme Water");
+        Ui.Answer("Acme Water");
         Ui.Do(() => ((TabControl)Ui.Get(setup, "tabControl1")).SelectedTab = (TabPage)Ui.Get(setup, "tabClientFolders"));
         Ui.Do(() => ((Button)Ui.Get(setup, "cmdClientAdd")).PerformClick());
         Assert.Equal(2, Ui.Do(() => ((ListBox)Ui.Get(setup, "lstClients")).Items.Count));

@@ -68,6 +68,15 @@ public static class Ui
             .Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToArray());
     }
 
+    /// <summary>Types text into the open input box and presses OK.</summary>
+    public static void Answer(string text)
+    {
+        Xunit.Assert.True(Wait(() => Open("frmInputBox") != null));
+        var box = Open("frmInputBox");
+        Do(() => { ((TextBox)Get(box, "txtInputBox")).Text = text; ((Button)Get(box, "cmdOK")).PerformClick(); });
+        Xunit.Assert.True(Wait(() => Open("frmInputBox") == null));
+    }
+
     /// <summary>Waits for a message box with this caption; returns its text and closes it.</summary>
     public static string MessageBox(string caption, int ms = 10000)
     {
