@@ -475,6 +475,13 @@ public class ClientSetupTests : IDisposable
         return (frmSetup)Ui.Open("frmSetup");
     }
 
+    /// <summary>Shows the tab of the button's frame (the frames stand beside the tabs, one per tab) and clicks it.</summary>
+    static void Press(frmSetup setup, string button)
+    {
+        var frames = (System.Collections.ArrayList)Ui.Get(setup, "maryFrames");
+        Ui.Do(() => { for (var c = (Control)Ui.Get(setup, button); c != null; c = c.Parent) if (frames.Contains(c)) ((TabControl)Ui.Get(setup, "tabSetup")).SelectedIndex = frames.IndexOf(c); });
+        Ui.Press(setup, button);
+    }
 
     [Fact]
     public void C2_Password_WrongRefused_RightOpensTabbedSetup_WizardPages()
@@ -501,6 +508,58 @@ public class ClientSetupTests : IDisposable
         Assert.Equal("Cancel", Ui.Do(() => ((Button)Ui.Get(wizard, "cmdPrevious")).Text));
         Ui.Do(() => ((Button)Ui.Get(wizard, "cmdPrevious")).PerformClick());
         Assert.True(Ui.Wait(() => Ui.Open("frmSetup") == null));
+    }
+
+    [Fact]
+    public void C2_TabbedSetup_AddsAndEdits_OkSavesAndLoadsBack_CancelKeepsOld()
+    {
+        string alarms = ClientTests.Root + "/AlarmsB", slave = ClientTests.Root + "/PC1";
+        Directory.CreateDirectory(alarms);
+        Directory.CreateDirectory(slave);
+        var setup = OpenSetup("mnuS_Setup");
+        Press(setup, "cmdUserAdd"); Ui.Answer("Carol");
+        Press(setup, "cmdUserName"); Ui.Answer("Caroline");
+        Press(setup, "cmdUserAddress"); Ui.Answer("+4477");
+        Press(setup, "cmdUserAlarms"); Ui.MessageBox("User Setup", answer: DialogResult.Yes);
+        Press(setup, "cmdShiftAdd"); Ui.Answer("Day");
+        Press(setup, "cmdShiftStart"); Ui.Answer("07:30");
+        Press(setup, "cmdRosterAdd"); Ui.Answer("Crew");
+        Press(setup, "cmdAssignAdd"); Ui.Pick("Caroline (+4477)");
+        Press(setup, "cmdALGrpAdd"); Ui.Answer("Pumps");
+        Press(setup, "cmdALGrp_Roster"); Ui.Pick("Crew");
+        Press(setup, "cmdAlGrpWaitMins"); Ui.Answer("5");
+        Press(setup, "cmdAlarmFolder"); Ui.Folder(alarms);
+        Press(setup, "cmdAlarmFoldersAdd"); Ui.Answer("PC1");
+        Press(setup, "cmdAlarmFoldersFolder"); Ui.Folder(slave);
+        Ui.Do(() => ((CheckBox)Ui.Get(setup, "chkAlarmFoldersEnable")).Checked = true);
+        Press(setup, "cmdLog_Add"); Ui.Answer("Levels");
+        Press(setup, "cmdLog_Send"); Ui.Answer("02:00");
+        Press(setup, "cmdLog_MsgsAdd"); Ui.Answer("TT1");
+        Press(setup, "cmdLog_UsersAdd"); Ui.Pick("Caroline");
+        Press(setup, "cmdPrevious");
+        Func<string, string> set = name => File.Exists(ClientTests.Setup + "/" + name) ? File.ReadAllText(ClientTests.Setup + "/" + name) : "";
+        Assert.True(Ui.Wait(() => set("Logging.set").Contains("Levels;0;02:00:00;00:00:00|TT1=TT1|Caroline")));
+        Assert.Contains("Caroline;+4477;1", set("Users.set"));
+        Assert.Contains("Day;07:30", set("Shifts.set"));
+        Assert.Contains("Crew|Caroline", set("Rosters.set"));
+        Assert.Contains("Pumps;Crew;5", set("AlarmGroups.set"));
+        Assert.Contains("PC1;1;" + slave, set("NonActiveAlarmFolders.set"));
+        Assert.Contains(alarms, set("MA5Client.ini"));
+        Func<string> files = () => string.Join("\n", Directory.GetFiles(ClientTests.Setup, "*.set").OrderBy(f => f).Select(File.ReadAllText));
+        string before = files();
+
+        Ui.Do(() => { Ui.Set(form, "mbolWindowsClosing", true); form.Dispose(); });
+        form = Ui.Do(() => { var f = new Form1(); f.Show(); return f; });
+        setup = OpenSetup("mnuS_Setup");
+        Assert.Equal(new object[] { "Caroline", "Day", "Crew", "Levels", "PC1", alarms },
+            Ui.Do(() => new[] { "lstUsers", "lstShifts", "lstRosters", "lstLogging", "lstSlaveFolders" }
+                .Select(l => (object)((ListBox)Ui.Get(setup, l)).Items.Cast<object>().Last().ToString().Split(' ')[0])
+                .Concat(new[] { ((TextBox)Ui.Get(setup, "txtAlarmFolder")).Text }).ToArray()));
+        Press(setup, "cmdUserAdd"); Ui.Answer("Dave");
+        Press(setup, "cmdNext");
+        Assert.True(Ui.Wait(() => Ui.Open("frmSetup") == null));
+        Thread.Sleep(1000);
+        Assert.Equal(before, files());
     }
 
     [Fact]

@@ -77,14 +77,57 @@ public static class Ui
         Xunit.Assert.True(Wait(() => Open("frmInputBox") == null));
     }
 
-    /// <summary>Waits for a message box with this caption; returns its text and closes it.</summary>
-    public static string MessageBox(string caption, int ms = 10000)
+    /// <summary>Picks the entry with this text in the open list box and presses OK.</summary>
+    public static void Pick(string text)
+    {
+        Xunit.Assert.True(Wait(() => Open("frmListBox") != null));
+        var box = Open("frmListBox");
+        Do(() => { var list = (ListBox)Get(box, "listBox1"); list.SelectedIndex = list.Items.IndexOf(text); ((Button)Get(box, "cmdOK")).PerformClick(); });
+        Xunit.Assert.True(Wait(() => Open("frmListBox") == null));
+    }
+
+    /// <summary>Opens the tree of the open folder browser down to path, selects it and presses OK.</summary>
+    public static void Folder(string path)
+    {
+        Form box = null;
+        Xunit.Assert.True(Wait(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Browse For Folder" && f.Visible)) != null));
+        Do(() =>
+        {
+            var tree = box.Controls.OfType<TreeView>().First();
+            Func<TreeNode, string> real = n => (string)Get(n, "realPath");
+            var nodes = tree.Nodes;
+            for (TreeNode next = null; nodes != null; nodes = next == null ? null : next.Nodes)
+            {
+                next = null;
+                foreach (TreeNode n in nodes)
+                {
+                    if (real(n) == path) { tree.SelectedNode = n; nodes = null; break; }
+                    if (n.Text == "Desktop" || n.Text == "My Computer" || (real(n) != null && path.StartsWith(real(n).TrimEnd('/') + "/"))) next = n;
+                }
+                if (nodes == null) break;
+                if (next != null) next.Expand();
+            }
+            box.Controls.OfType<Button>().First(x => x.Text == "OK").PerformClick();
+        });
+        Xunit.Assert.True(Wait(() => !box.Visible));
+    }
+
+    /// <summary>Brings the button's tab pages to the front, as the user would, and clicks it.</summary>
+    public static void Press(Form form, string button)
+    {
+        var b = (Button)Get(form, button);
+        Do(() => { for (Control c = b; c != null; c = c.Parent) if (c is TabPage) ((TabControl)c.Parent).SelectedTab = (TabPage)c; });
+        Post(() => b.PerformClick());
+    }
+
+    /// <summary>Waits for a message box with this caption; returns its text and closes it, with answer when one is given.</summary>
+    public static string MessageBox(string caption, int ms = 10000, DialogResult answer = DialogResult.None)
     {
         Form box = null;
         Wait(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Text == caption)) != null, ms);
         if (box == null) return null;
         string text = Do(() => (string)Get(box, "msgbox_text"));
-        Do(() => box.Close());
+        Do(() => { if (answer == DialogResult.None) box.Close(); else box.DialogResult = answer; });
         return text;
     }
 

@@ -1569,7 +1569,8 @@ namespace MA5Client {
                         ini.FileName = this.mstrIniFile;
                         ini.AppName = "General";
                         ini.KeyName = "AlarmFolder";
-                        this.mstrAlarmFolder = ini.Value;
+                        if (ini.Value != "")
+                            this.mstrAlarmFolder = ini.Value;
                     }
                 }
                 catch (Exception ex)
@@ -1853,6 +1854,7 @@ namespace MA5Client {
                 if (!Directory.Exists(this.mstrSetupFolder))
                     Directory.CreateDirectory(this.mstrSetupFolder);
                 this.mstrIniFile = this.mstrSetupFolder + "\\" + appName + ".ini";
+                this.mstrAlarmFolder = this.AlarmFolder;
                 this.mstrDataFolder = str1 + "\\Data";
                 if (!Directory.Exists(this.mstrDataFolder))
                     Directory.CreateDirectory(this.mstrDataFolder);
