@@ -439,13 +439,44 @@ public class ClientReportTests : IDisposable
     }
 
     [Fact]
-    public void C9_AlarmFilesReport_Viewed()
+    public void C9_AlarmFilesReport_ViewedAndEmailed()
     {
         File.WriteAllText(ClientTests.Root + "/Alarms/A1.txt", "To:<G1>\r\nFrom:\r\n\r\nRecorded alarm\r\nValue=1\r\nSource=TT1\r\n");
         Assert.True(Ui.Wait(() => !File.Exists(ClientTests.Root + "/Alarms/A1.txt"), 30000));
         Ui.Click(form, "mnuRA_View");
         Assert.True(Ui.Wait(() => Directory.Exists(viewed) && Directory.GetFiles(viewed, "MA5-Rec*.html").Length > 0));
         Assert.Contains("Recorded alarm", File.ReadAllText(Directory.GetFiles(viewed, "MA5-Rec*.html")[0]));
+        Ui.Click(form, "mnuRA_Email");
+        Ui.Answer("rec@example.com");
+        Assert.True(Ui.Wait(() => ClientTests.Sent("ToEmail", "rec@example.com") != null));
+        Assert.Contains("Recorded alarm", ClientTests.Sent("ToEmail", "rec@example.com"));
+    }
+
+    [Fact]
+    public void C9_MonthReport_ViewedAndEmailed_YesterdaysReportAtDayChange()
+    {
+        DateTime y = DateTime.Now.AddDays(-1);
+        string old = ClientTests.Root + "/Data/MA5Client/MA5-" + DateTime.Now.AddMonths(-13).ToString("yyyy-MM") + ".dat";
+        File.WriteAllText(old, "");
+        Ui.Do(() => ((DateTimePicker)Ui.Get(form, "dateTimePicker1")).Value = y.Date.AddDays(1 - y.Day));
+        Ui.Click(form, "mnuRM_View");
+        Assert.True(Ui.Wait(() => Directory.Exists(viewed) && Directory.GetFiles(viewed, "MA5_Report*.html").Length > 0));
+        Assert.Contains("Yesterday's alarm", File.ReadAllText(Directory.GetFiles(viewed, "MA5_Report*.html")[0]));
+        Ui.Click(form, "mnuRM_Email");
+        Ui.Answer("month@example.com");
+        Assert.True(Ui.Wait(() => ClientTests.Sent("ToEmail", "month@example.com") != null));
+        Assert.Contains(y.ToString("MMMM yyyy"), ClientTests.Sent("ToEmail", "month@example.com"));
+        Assert.Contains("Yesterday's alarm", ClientTests.Sent("ToEmail", "month@example.com"));
+        // the day changes: yesterday's report to the daily addresses, logs older than the months kept deleted
+        Ui.Do(() =>
+        {
+            form.Report_EmailDailyTo = new System.Collections.Generic.List<string> { "daily@example.com" };
+            form.Report_LastDateSent = y.AddDays(-1);
+            Ui.Set(form, "mintLastDay", 0);
+        });
+        Assert.True(Ui.Wait(() => ClientTests.Sent("ToEmail", "daily@example.com") != null));
+        Assert.Contains("Yesterday's alarm", ClientTests.Sent("ToEmail", "daily@example.com"));
+        Assert.False(File.Exists(old));
     }
 }
 
@@ -574,6 +605,16 @@ public class ClientSetupTests : IDisposable
         Ui.Answer("bye");
         Assert.True(Ui.Wait(() => form.IsDisposed || !form.Visible));
         Assert.Contains("Application Closing.", File.ReadAllText(ClientTests.Root + "/Data/MA5Client/MA5-" + DateTime.Now.ToString("yyyy-MM") + ".dat"));
+    }
+
+    [Fact]
+    public void C14_FileTest_OnlyInDevelopmentMode_WritesBatchTestFiles()
+    {
+        Assert.False(Ui.Do(() => ((MenuItem)Ui.Get(form, "mnuF_Test")).Visible));
+        Ui.Do(() => form.BatchMsgs_Max = 2);
+        Ui.Click(form, "mnuF_Test");
+        string rec = ClientTests.Root + "/Data/MA5Client/MA5-Rec-" + DateTime.Now.ToString("yyyy-MM") + ".dat";
+        Assert.True(Ui.Wait(() => File.Exists(rec) && File.ReadAllText(rec).Contains("Test Batch Msg Alarms 3"), 30000));
     }
 
     [Fact]

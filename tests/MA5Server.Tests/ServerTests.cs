@@ -261,6 +261,98 @@ public class ServerTests : IDisposable
         Assert.Contains("Application Starting", Mail("To: boss@example.com"));
     }
 
+    /// <summary>Yesterday's line in the server's log of its month.</summary>
+    static DateTime LogYesterday()
+    {
+        DateTime y = DateTime.Now.AddDays(-1);
+        File.AppendAllText(Data + "/Gsm-" + y.ToString("yyyy-MM") + ".dat", y.ToShortDateString() + ";09:00;0007;C1:Bob;C1;Yesterday's text;Gsm sent OK\r\n");
+        return y;
+    }
+
+    [Fact]
+    public void S8_MonthReport_ViewedAndEmailed_DailyReportAtNine_WarnsOfDisabledFolders()
+    {
+        string folder = Client(0);
+        File.AppendAllText(Data + "/Clients.set", "C2;0;" + folder + "2\r\n");
+        DateTime y = LogYesterday();
+        var set = new MA5SvrSet.MA5SvrSet();
+        set.SendErrorsTo = "admin@example.com";
+        set.Report_EmailDailyTo = new System.Collections.ArrayList { "daily@example.com" };
+        string viewed = Environment.GetEnvironmentVariable("MA5_RUN") + "/viewed";
+        Ui.Clean(viewed);
+        Ui.Clean(MailDir);
+        var f = Start();
+        Ui.Do(() => ((DateTimePicker)Ui.Get(f, "dateTimePicker1")).Value = y.Date.AddDays(1 - y.Day));
+        Ui.Click(f, "mnuRMonth_View");
+        Assert.True(Ui.Wait(() => Directory.Exists(viewed) && Directory.GetFiles(viewed).Length > 0));
+        Assert.Contains("Yesterday's text", File.ReadAllText(Directory.GetFiles(viewed)[0]));
+        Ui.Click(f, "mnuRMonth_Email");
+        Ui.Answer("month@example.com");
+        Assert.True(Ui.Wait(() => Mail("To: month@example.com") != null));
+        Assert.Contains("for " + y.ToString("MMMM yyyy"), Mail("To: month@example.com"));
+        Assert.Contains("Yesterday's text", Mail("To: month@example.com"));
+        // what the timer runs when the hour turns to 9
+        Ui.Do(() => Ui.Call(f, "CheckDailyReports"));
+        Assert.True(Ui.Wait(() => Mail("To: daily@example.com") != null && Mail("To: admin@example.com") != null));
+        Assert.Contains("Yesterday's text", Mail("To: daily@example.com"));
+        Assert.Contains("Client Folder: 'C2'", Mail("To: admin@example.com"));
+    }
+
+    [Fact]
+    public void S11_LogViewByDate_OldLogsDeletedAtDayChange()
+    {
+        Client(0);
+        DateTime y = LogYesterday();
+        var f = Start();
+        Ui.Do(() => ((DateTimePicker)Ui.Get(f, "dateTimePicker1")).Value = y);
+        Assert.True(Ui.Wait(() => Log(f).Length == 1 && Log(f)[0].Contains("Yesterday's text")));
+        Ui.Do(() => ((Button)Ui.Get(f, "cmToday")).PerformClick());
+        Assert.Contains(Log(f), l => l.Contains("Application Starting"));
+        Assert.DoesNotContain(Log(f), l => l.Contains("Yesterday's text"));
+        string old = Data + "/Gsm-" + DateTime.Now.AddMonths(-13).ToString("yyyy-MM") + ".dat", kept = Data + "/Gsm-" + DateTime.Now.AddMonths(-12).ToString("yyyy-MM") + ".dat";
+        File.WriteAllText(old, "");
+        File.WriteAllText(kept, "");
+        Ui.Do(() => Ui.Set(f, "mintLastDay", 0));
+        Assert.True(Ui.Wait(() => !File.Exists(old)));
+        Assert.True(File.Exists(kept));
+    }
+
+    [Fact]
+    public void S11_SendTestTxtMsg_OnlyToPlusNumbers()
+    {
+        Client();
+        using (var modem = new Modem())
+        {
+            var f = Start();
+            Assert.True(Ui.Wait(() => Status(f).StartsWith("GSM Modem is ready")));
+            Ui.Click(f, "mnuS_Test");
+            Ui.Answer("4411");
+            Assert.Equal("Must be a GSM type phone number starting with '+'", Ui.MessageBox("GSM Phone Number"));
+            Ui.Click(f, "mnuS_Test");
+            Ui.Answer("+4411");
+            Ui.Answer("Test from the server");
+            Assert.True(Ui.Wait(() => modem.Sent.Contains("+4411\tTest from the server"), 30000));
+        }
+    }
+
+    [Fact]
+    public void S11_TrayRestoreAndClose_AsksPwdToClose()
+    {
+        Client(0);
+        new MA5SvrSet.MA5SvrSet().PwdToClose = "bye";
+        var f = Start();
+        // hidden, as minimising leaves it (Xvfb has no window manager to minimise it)
+        Ui.Do(() => f.Hide());
+        Ui.Click(f, "mnuContext_Restore");
+        Assert.True(Ui.Wait(() => f.Visible && f.WindowState == FormWindowState.Normal));
+        Ui.Click(f, "mnuContext_Close");
+        Ui.Answer("wrong");
+        Assert.Equal("Incorrect Password - try again.", Ui.MessageBox("MA5 Server"));
+        Assert.True(Ui.Do(() => f.Visible));
+        Ui.Click(f, "mnuContext_Close");
+        Ui.Answer("bye");
+        Assert.True(Ui.Wait(() => f.IsDisposed || !f.Visible));
+    }
 
     [Fact]
     public void S9_Setup_BehindPassword_GeneralAndClientFolders_SavedAndLoadedBack()

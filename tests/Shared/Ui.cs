@@ -73,8 +73,10 @@ public static class Ui
     {
         Xunit.Assert.True(Wait(() => Open("frmInputBox") != null));
         var box = Open("frmInputBox");
-        Do(() => { ((TextBox)Get(box, "txtInputBox")).Text = text; ((Button)Get(box, "cmdOK")).PerformClick(); });
-        Xunit.Assert.True(Wait(() => Open("frmInputBox") == null));
+        var input = (TextBox)Get(box, "txtInputBox");
+        Do(() => { input.Text = text; ((Button)Get(box, "cmdOK")).PerformClick(); });
+        // closed, or shown again for the next answer
+        Xunit.Assert.True(Wait(() => !box.Visible || input.Text != text));
     }
 
     /// <summary>Picks the entry with this text in the open list box and presses OK.</summary>
