@@ -568,7 +568,8 @@ public class ClientSetupTests : IDisposable
         Press(setup, "cmdLog_MsgsAdd"); Ui.Answer("TT1");
         Press(setup, "cmdLog_UsersAdd"); Ui.Pick("Caroline");
         Press(setup, "cmdPrevious");
-        Func<string, string> set = name => File.Exists(ClientTests.Setup + "/" + name) ? File.ReadAllText(ClientTests.Setup + "/" + name) : "";
+        // read on the client's thread, which rewrites its ini as it logs
+        Func<string, string> set = name => Ui.Do(() => File.Exists(ClientTests.Setup + "/" + name) ? File.ReadAllText(ClientTests.Setup + "/" + name) : "");
         Assert.True(Ui.Wait(() => set("Logging.set").Contains("Levels;0;02:00:00;00:00:00|TT1=TT1|Caroline")));
         Assert.Contains("Caroline;+4477;1", set("Users.set"));
         Assert.Contains("Day;07:30", set("Shifts.set"));
@@ -576,7 +577,7 @@ public class ClientSetupTests : IDisposable
         Assert.Contains("Pumps;Crew;5", set("AlarmGroups.set"));
         Assert.Contains("PC1;1;" + slave, set("NonActiveAlarmFolders.set"));
         Assert.Contains(alarms, set("MA5Client.ini"));
-        Func<string> files = () => string.Join("\n", Directory.GetFiles(ClientTests.Setup, "*.set").OrderBy(f => f).Select(File.ReadAllText));
+        Func<string> files = () => string.Join("\n", Directory.GetFiles(ClientTests.Setup, "*.set").OrderBy(f => f).Select(f => set(Path.GetFileName(f))));
         string before = files();
 
         Ui.Do(() => { Ui.Set(form, "mbolWindowsClosing", true); form.Dispose(); });
@@ -646,5 +647,10 @@ public class ClientSetupTests : IDisposable
         Assert.Equal("Acme Water", Ui.Do(() => form.Company_Name));
         // read from the file: a new MA5SvrSet would reset the action as it loads
         Assert.Contains("RemoteAction=Close", File.ReadAllText("/usr/share/MA5Server/MA5Server.ini"));
+        // with "run server" ticked the running server is asked to reload
+        setup = OpenSetup("mnuS_Quick");
+        Ui.Do(() => ((CheckBox)Ui.Get(setup, "chkQS_RunServer")).Checked = true);
+        Ui.Post(() => ((Button)Ui.Get(setup, "cmdPrevious")).PerformClick());
+        Assert.True(Ui.Wait(() => File.ReadAllText("/usr/share/MA5Server/MA5Server.ini").Contains("RemoteAction=Reload")));
     }
 }

@@ -46,10 +46,10 @@ public static class Ui
         return false;
     }
 
-    /// <summary>The open form of type T (a dialog the code opened), or null.</summary>
+    /// <summary>The open form of this type (a dialog the code opened) once its Load is over and it is shown, or null.</summary>
     public static Form Open(string type)
     {
-        return Do(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == type && f.Visible));
+        return Do(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == type && f.Visible && (bool)Get(f, "shown_raised")));
     }
 
     /// <summary>Clicks the Help menu item; returns what the HtmlHelp stand-in was asked to show.</summary>
@@ -126,7 +126,7 @@ public static class Ui
     public static string MessageBox(string caption, int ms = 10000, DialogResult answer = DialogResult.None)
     {
         Form box = null;
-        Wait(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Text == caption)) != null, ms);
+        Wait(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Text == caption && f.Visible && (bool)Get(f, "shown_raised"))) != null, ms);
         if (box == null) return null;
         string text = Do(() => (string)Get(box, "msgbox_text"));
         Do(() => { if (answer == DialogResult.None) box.Close(); else box.DialogResult = answer; });
@@ -175,9 +175,12 @@ public static class Ui
     /// <summary>The folder the stand-ins' Windows folder is in (WINDIR, set by the test command).</summary>
     public static string WinDir { get { return Environment.GetEnvironmentVariable("WINDIR"); } }
 
+    /// <summary>Deletes dir, waiting a little while a program that is ending still writes in it.</summary>
     public static void Clean(string dir)
     {
-        if (Directory.Exists(dir)) Directory.Delete(dir, true);
+        for (int i = 0; Directory.Exists(dir); i++)
+            try { Directory.Delete(dir, true); }
+            catch (IOException) when (i < 20) { Thread.Sleep(250); }
     }
 
     /// <summary>win.ini [mscanv5], which makes the client and the slave run with their SCADA host.</summary>
