@@ -598,13 +598,7 @@ public class ClientSetupTests : IDisposable
     public void C14_FileExit_AsksPwdToClose_WrongKeepsOpen_RightCloses()
     {
         Ui.Do(() => form.PwdToClose = "bye");
-        Ui.Click(form, "mnuF_Exit");
-        Ui.Answer("wrong");
-        Assert.Equal("Incorrect Password - try again.", Ui.MessageBox("MA5 Client"));
-        Assert.True(Ui.Do(() => form.Visible));
-        Ui.Click(form, "mnuF_Exit");
-        Ui.Answer("bye");
-        Assert.True(Ui.Wait(() => form.IsDisposed || !form.Visible));
+        Ui.CloseWithPassword(form, "mnuF_Exit", "MA5 Client", "bye");
         Assert.Contains("Application Closing.", File.ReadAllText(ClientTests.Root + "/Data/MA5Client/MA5-" + DateTime.Now.ToString("yyyy-MM") + ".dat"));
     }
 

@@ -345,13 +345,7 @@ public class ServerTests : IDisposable
         Ui.Do(() => f.Hide());
         Ui.Click(f, "mnuContext_Restore");
         Assert.True(Ui.Wait(() => f.Visible && f.WindowState == FormWindowState.Normal));
-        Ui.Click(f, "mnuContext_Close");
-        Ui.Answer("wrong");
-        Assert.Equal("Incorrect Password - try again.", Ui.MessageBox("MA5 Server"));
-        Assert.True(Ui.Do(() => f.Visible));
-        Ui.Click(f, "mnuContext_Close");
-        Ui.Answer("bye");
-        Assert.True(Ui.Wait(() => f.IsDisposed || !f.Visible));
+        Ui.CloseWithPassword(f, "mnuContext_Close", "MA5 Server", "bye");
     }
 
     [Fact]

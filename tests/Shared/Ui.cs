@@ -79,6 +79,18 @@ public static class Ui
         Xunit.Assert.True(Wait(() => !box.Visible || input.Text != text));
     }
 
+    /// <summary>Closes form by its menu item, which asks the password to close: a wrong one is refused and keeps it open, pwd closes it.</summary>
+    public static void CloseWithPassword(Form form, string item, string caption, string pwd)
+    {
+        Click(form, item);
+        Answer("wrong");
+        Xunit.Assert.Equal("Incorrect Password - try again.", MessageBox(caption));
+        Xunit.Assert.True(Do(() => form.Visible));
+        Click(form, item);
+        Answer(pwd);
+        Xunit.Assert.True(Wait(() => form.IsDisposed || !form.Visible));
+    }
+
     /// <summary>Picks the entry with this text in the open list box and presses OK.</summary>
     public static void Pick(string text)
     {
