@@ -21,7 +21,7 @@ public class ClientTests : IDisposable
 
     public void Dispose()
     {
-        if (form != null) Ui.Do(() => { Ui.Set(form, "mbolWindowsClosing", true); form.Dispose(); });
+        if (form != null) Ui.End(form);
     }
 
     /// <summary>Starts the client as Main does, with an existing MA5Client.ini so no first Quick Set opens.</summary>
@@ -29,8 +29,17 @@ public class ClientTests : IDisposable
     {
         Directory.CreateDirectory(Setup);
         if (!File.Exists(Setup + "/MA5Client.ini")) File.WriteAllText(Setup + "/MA5Client.ini", "");
-        form = Ui.Do(() => { var f = new Form1(); f.Show(); return f; });
+        form = ClientTests.NewClient();
         return form;
+    }
+
+    /// <summary>Starts the client as Main does and waits for its first timer tick (the day change at start): a
+    /// dialog opened while a tick writes its log closes at once under mono (Log_Add calls DoEvents).</summary>
+    public static Form1 NewClient()
+    {
+        var f = Ui.Do(() => { var c = new Form1(); c.Show(); return c; });
+        Assert.True(Ui.Wait(() => (int)Ui.Get(f, "mintLastDay") == DateTime.Now.Day && !(bool)Ui.Get(f, "mbolUpdatingTimer")));
+        return f;
     }
 
     /// <summary>The first ToGsm / ToEmail file for the server that holds text, or null.</summary>
@@ -66,7 +75,7 @@ public class ClientStartTests : IDisposable
 
     public void Dispose()
     {
-        if (form != null) Ui.Do(() => { Ui.Set(form, "mbolWindowsClosing", true); Ui.Set(form, "mScada", cScadaData.ScadaBrandEnum.None); form.Dispose(); });
+        if (form != null) Ui.End(form, () => Ui.Set(form, "mScada", cScadaData.ScadaBrandEnum.None));
         if (host != null) Programs.Stop(host);
     }
 
@@ -89,8 +98,8 @@ public class ClientStartTests : IDisposable
         Ui.Post(() => ((Button)Ui.Get(setup, "cmdPrevious")).PerformClick());
         Assert.True(Ui.Wait(() => Ui.Open("frmSetup") == null && !(bool)Ui.Get(form, "mbolStartup")));
         Assert.True(File.Exists(ClientTests.Setup + "/MA5Client.ini"));
-        Ui.Do(() => { Ui.Set(form, "mbolWindowsClosing", true); form.Dispose(); });
-        form = Ui.Do(() => { var f = new Form1(); f.Show(); return f; });
+        Ui.End(form);
+        form = ClientTests.NewClient();
         Assert.Equal("Acme Water", Ui.Do(() => ((Label)Ui.Get(form, "lblCompanyName")).Text));
     }
 
@@ -99,7 +108,7 @@ public class ClientStartTests : IDisposable
     {
         Directory.CreateDirectory(ClientTests.Setup);
         File.WriteAllText(ClientTests.Setup + "/MA5Client.ini", "");
-        form = Ui.Do(() => { var f = new Form1(); f.Show(); return f; });
+        form = ClientTests.NewClient();
         var panel = (StatusBarPanel)Ui.Get(form, "pnlGsmServer");
         Assert.True(Ui.Wait(() => panel.Text.StartsWith("Agent Mode - 0")));
         Assert.Matches(@"Agent Mode - 0[34]:\d\d:\d\d to go\.", Ui.Do(() => panel.Text));
@@ -122,7 +131,7 @@ public class ClientStartTests : IDisposable
         Directory.CreateDirectory(job + "/Job1/Setup/MA5Client");
         File.WriteAllText(job + "/Job1/Setup/MA5Client/MA5Client.ini", "");
         host = Programs.StartHost();
-        form = Ui.Do(() => { var f = new Form1(); f.Show(); return f; });
+        form = ClientTests.NewClient();
         string ini = File.ReadAllText(job + "/Job1/Setup/win.ini");
         Assert.Matches(@"\[Accessory_Setup\]\s+0=.*MA5Client\.exe,MA5 Client", ini);
         Assert.Contains("[Accessory_Run]", ini);
@@ -139,7 +148,7 @@ public class ClientStartTests : IDisposable
     {
         Directory.CreateDirectory(ClientTests.Setup);
         File.WriteAllText(ClientTests.Setup + "/MA5Client.ini", "");
-        form = Ui.Do(() => { var f = new Form1(); f.Show(); return f; });
+        form = ClientTests.NewClient();
         Assert.Matches(@"MA5\.chm\|Client-Main\.html\|0", Ui.Help(form, "mnuH_Help"));
         Ui.Click(form, "mnuH_About");
         string about = Ui.MessageBox("About MA5 Client");
@@ -163,7 +172,7 @@ public class ClientPagingTests : IDisposable
 
     public void Dispose()
     {
-        if (form != null) Ui.Do(() => { Ui.Set(form, "mbolWindowsClosing", true); Ui.Set(form, "mScada", cScadaData.ScadaBrandEnum.None); form.Dispose(); });
+        if (form != null) Ui.End(form, () => Ui.Set(form, "mScada", cScadaData.ScadaBrandEnum.None));
         if (host != null) Programs.Stop(host);
         if (server != null) Programs.Stop(server);
     }
@@ -187,7 +196,7 @@ public class ClientPagingTests : IDisposable
         File.WriteAllText(setup + "/Shifts.set", "All;00:00;;1111111\r\n");
         File.WriteAllText(setup + "/Rosters.set", "R1|Ann;Bob;Cy\r\nR2|Bob;Cy\r\n");
         File.WriteAllText(setup + "/AlarmGroups.set", "G1;R1;0\r\nG2;R2;" + wait + "\r\n");
-        form = Ui.Do(() => { var f = new Form1(); f.Show(); return f; });
+        form = ClientTests.NewClient();
         Ui.Do(() => { form.BatchMsgs_Max = 10; form.Warning_Email = new System.Collections.Generic.List<string> { "warn@example.com" }; });
         return form;
     }
@@ -396,12 +405,12 @@ public class ClientReportTests : IDisposable
         Directory.CreateDirectory(ClientTests.Root + "/Data/MA5Client");
         File.AppendAllText(ClientTests.Root + "/Data/MA5Client/MA5-" + y.ToString("yyyy-MM") + ".dat",
             y.ToShortDateString() + ";09:00;0007;G1;MA5;;Yesterday's alarm;Send Alarm Msg\r\n");
-        form = Ui.Do(() => { var f = new Form1(); f.Show(); return f; });
+        form = ClientTests.NewClient();
     }
 
     public void Dispose()
     {
-        Ui.Do(() => { Ui.Set(form, "mbolWindowsClosing", true); form.Dispose(); });
+        Ui.End(form);
     }
 
     string[] Log() { return Ui.Do(() => ((ListView)Ui.Get(form, "lstLog")).Items.Cast<ListViewItem>().Select(i => i.SubItems[6].Text).ToArray()); }
@@ -490,13 +499,13 @@ public class ClientSetupTests : IDisposable
         Ui.Clean(ClientTests.Root);
         Directory.CreateDirectory(ClientTests.Setup);
         File.WriteAllText(ClientTests.Setup + "/MA5Client.ini", "");
-        form = Ui.Do(() => { var f = new Form1(); f.Show(); return f; });
+        form = ClientTests.NewClient();
     }
 
     public void Dispose()
     {
         foreach (var name in new[] { "frmSetup", "frmInputBox" }) { var o = Ui.Open(name); if (o != null) Ui.Do(() => o.Close()); }
-        Ui.Do(() => { Ui.Set(form, "mbolWindowsClosing", true); form.Dispose(); });
+        Ui.End(form);
     }
 
     frmSetup OpenSetup(string item)
@@ -580,8 +589,8 @@ public class ClientSetupTests : IDisposable
         Func<string> files = () => string.Join("\n", Directory.GetFiles(ClientTests.Setup, "*.set").OrderBy(f => f).Select(f => set(Path.GetFileName(f))));
         string before = files();
 
-        Ui.Do(() => { Ui.Set(form, "mbolWindowsClosing", true); form.Dispose(); });
-        form = Ui.Do(() => { var f = new Form1(); f.Show(); return f; });
+        Ui.End(form);
+        form = ClientTests.NewClient();
         setup = OpenSetup("mnuS_Setup");
         Assert.Equal(new object[] { "Caroline", "Day", "Crew", "Levels", "PC1", alarms },
             Ui.Do(() => new[] { "lstUsers", "lstShifts", "lstRosters", "lstLogging", "lstSlaveFolders" }

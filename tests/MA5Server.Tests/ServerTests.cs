@@ -15,7 +15,7 @@ public class ServerTests : IDisposable
 
     public void Dispose()
     {
-        if (form != null) Ui.Do(() => { Ui.Set(form, "mbolWindowsClosing", true); form.Dispose(); });
+        if (form != null) Ui.End(form);
     }
 
     /// <summary>A client folder C1 listed in Clients.set, and the modem on COM7, fast scans.</summary>
@@ -55,7 +55,7 @@ public class ServerTests : IDisposable
         Assert.Equal("MA5 Server", Ui.Do(() => f.Text));
         Assert.Contains(Log(f), l => l.Contains("Application Starting"));
         new MA5SvrSet.MA5SvrSet().Company_Name = "Acme Water";
-        Ui.Do(() => { Ui.Set(form, "mbolWindowsClosing", true); form.Dispose(); });
+        Ui.End(form);
         f = Start();
         Assert.Equal("for Acme Water", Ui.Do(() => ((Label)Ui.Get(f, "lblCompanyName")).Text));
     }
@@ -371,7 +371,7 @@ public class ServerTests : IDisposable
         Assert.True(Ui.Wait(() => Ui.Open("frmSetup") == null));
         Assert.True(Ui.Wait(() => File.ReadAllText(Data + "/Clients.set").Contains("NewClient0")));
         Assert.Contains("CompanyName=Acme Water", File.ReadAllText(Root + "/MA5Server.ini"));
-        Ui.Do(() => { Ui.Set(form, "mbolWindowsClosing", true); form.Dispose(); });
+        Ui.End(form);
         f = Start();
         Assert.Equal("for Acme Water", Ui.Do(() => ((Label)Ui.Get(f, "lblCompanyName")).Text));
         Assert.Equal(2, Ui.Do(() => (int)Ui.Get(Ui.Get(f, "clients"), "Count")));

@@ -32,8 +32,21 @@ public static class Ui
 
     public static T Do<T>(Func<T> f) { return (T)host.Invoke(f); }
     public static void Do(Action a) { host.Invoke(a); }
+    static int busy;
     /// <summary>Starts a that may open a modal dialog, without waiting for it.</summary>
-    public static void Post(Action a) { host.BeginInvoke(a); }
+    public static void Post(Action a)
+    {
+        Interlocked.Increment(ref busy);
+        host.BeginInvoke((Action)(() => { try { a(); } finally { Interlocked.Decrement(ref busy); } }));
+    }
+
+    /// <summary>Disposes a program's main window, asking nothing as at Windows shutdown, once what Post started
+    /// has returned: a handler still running on a disposed window upsets mono's nested dialog loops.</summary>
+    public static void End(Form f, Action before = null)
+    {
+        Wait(() => busy == 0, 10000);
+        Do(() => { Set(f, "mbolWindowsClosing", true); if (before != null) before(); f.Dispose(); });
+    }
 
     public static bool Wait(Func<bool> done, int ms = 20000)
     {
@@ -75,8 +88,8 @@ public static class Ui
         var box = Open("frmInputBox");
         var input = (TextBox)Get(box, "txtInputBox");
         Do(() => { input.Text = text; ((Button)Get(box, "cmdOK")).PerformClick(); });
-        // closed, or shown again for the next answer
-        Xunit.Assert.True(Wait(() => !box.Visible || input.Text != text));
+        // its modal loop over (what is posted later must not run inside it), or shown again for the next answer
+        Xunit.Assert.True(Wait(() => Ended(box) || (box.Visible && input.Text != text)));
     }
 
     /// <summary>Closes form by its menu item, which asks the password to close: a wrong one is refused and keeps it open, pwd closes it.</summary>
@@ -91,13 +104,16 @@ public static class Ui
         Xunit.Assert.True(Wait(() => form.IsDisposed || !form.Visible));
     }
 
+    /// <summary>True once the dialog's modal loop has ended.</summary>
+    static bool Ended(Form box) { return !(bool)Get(box, "is_modal"); }
+
     /// <summary>Picks the entry with this text in the open list box and presses OK.</summary>
     public static void Pick(string text)
     {
         Xunit.Assert.True(Wait(() => Open("frmListBox") != null));
         var box = Open("frmListBox");
         Do(() => { var list = (ListBox)Get(box, "listBox1"); list.SelectedIndex = list.Items.IndexOf(text); ((Button)Get(box, "cmdOK")).PerformClick(); });
-        Xunit.Assert.True(Wait(() => Open("frmListBox") == null));
+        Xunit.Assert.True(Wait(() => Ended(box)));
     }
 
     /// <summary>Opens the tree of the open folder browser down to path, selects it and presses OK.</summary>
@@ -123,7 +139,7 @@ public static class Ui
             }
             box.Controls.OfType<Button>().First(x => x.Text == "OK").PerformClick();
         });
-        Xunit.Assert.True(Wait(() => !box.Visible));
+        Xunit.Assert.True(Wait(() => Ended(box)));
     }
 
     /// <summary>Brings the button's tab pages to the front, as the user would, and clicks it.</summary>
@@ -142,6 +158,7 @@ public static class Ui
         if (box == null) return null;
         string text = Do(() => (string)Get(box, "msgbox_text"));
         Do(() => { if (answer == DialogResult.None) box.Close(); else box.DialogResult = answer; });
+        Wait(() => Ended(box));
         return text;
     }
 
