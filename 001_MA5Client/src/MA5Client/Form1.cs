@@ -1569,8 +1569,9 @@ namespace MA5Client {
                         ini.FileName = this.mstrIniFile;
                         ini.AppName = "General";
                         ini.KeyName = "AlarmFolder";
-                        if (ini.Value != "")
-                            this.mstrAlarmFolder = ini.Value;
+                        string Value = ini.Value;
+                        if (Value != "")
+                            this.mstrAlarmFolder = Value;
                     }
                 }
                 catch (Exception ex)
