@@ -527,14 +527,7 @@ public class ClientSetupTests : IDisposable
     public void C2_Password_WrongRefused_RightOpensTabbedSetup_WizardPages()
     {
         Ui.Do(() => form.Pwd = "secret");
-        Ui.Click(form, "mnuS_Setup");
-        Ui.Answer("wrong");
-        Assert.Equal("Incorrect Password - please try again !", Ui.MessageBox("MA5 Password"));
-        Assert.Null(Ui.Open("frmSetup"));
-        Ui.Click(form, "mnuS_Setup");
-        Ui.Answer("secret");
-        Assert.True(Ui.Wait(() => Ui.Open("frmSetup") != null));
-        var setup = (frmSetup)Ui.Open("frmSetup");
+        var setup = (frmSetup)Ui.OpenWithPassword(form, "mnuS_Setup", "MA5 Password", "Incorrect Password - please try again !", "secret");
         Assert.Equal(frmSetup.eSetupType.Tabbed, Ui.Do(() => setup.meSetType));
         Ui.Do(() => ((Button)Ui.Get(setup, "cmdNext")).PerformClick());   // Cancel in tab mode
         Assert.True(Ui.Wait(() => Ui.Open("frmSetup") == null));

@@ -354,14 +354,7 @@ public class ServerTests : IDisposable
         Client(0);
         new MA5SvrSet.MA5SvrSet().Pwd = "pw";
         var f = Start();
-        Ui.Click(f, "mnuS_Setup");
-        Ui.Answer("wrong");
-        Assert.Equal("Incorrect Password!", Ui.MessageBox(""));
-        Assert.Null(Ui.Open("frmSetup"));
-        Ui.Click(f, "mnuS_Setup");
-        Ui.Answer("pw");
-        Assert.True(Ui.Wait(() => Ui.Open("frmSetup") != null));
-        var setup = Ui.Open("frmSetup");
+        var setup = Ui.OpenWithPassword(f, "mnuS_Setup", "", "Incorrect Password!", "pw");
         Ui.Post(() => ((Button)Ui.Get(setup, "cmdCompanyName")).PerformClick());
         Ui.Answer("Acme Water");
         Ui.Do(() => ((TabControl)Ui.Get(setup, "tabControl1")).SelectedTab = (TabPage)Ui.Get(setup, "tabClientFolders"));

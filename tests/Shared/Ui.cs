@@ -62,8 +62,11 @@ public static class Ui
     /// <summary>The open form of this type (a dialog the code opened) once its Load is over and it is shown, or null.</summary>
     public static Form Open(string type)
     {
-        return Do(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == type && f.Visible && (bool)Get(f, "shown_raised")));
+        return Do(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == type && Shown(f)));
     }
+
+    /// <summary>True once the form's Load is over and it is shown.</summary>
+    static bool Shown(Form f) { return f.Visible && (bool)Get(f, "shown_raised"); }
 
     /// <summary>Clicks the Help menu item; returns what the HtmlHelp stand-in was asked to show.</summary>
     public static string Help(object form, string item)
@@ -90,6 +93,20 @@ public static class Ui
         Do(() => { input.Text = text; ((Button)Get(box, "cmdOK")).PerformClick(); });
         // its modal loop over (what is posted later must not run inside it), or shown again for the next answer
         Xunit.Assert.True(Wait(() => Ended(box) || (box.Visible && input.Text != text)));
+    }
+
+    /// <summary>Opens a dialog by the form's menu item behind a password: a wrong one gets refusal in a message box
+    /// with caption and opens nothing, pwd opens the dialog, which is returned.</summary>
+    public static Form OpenWithPassword(Form form, string item, string caption, string refusal, string pwd)
+    {
+        Click(form, item);
+        Answer("wrong");
+        Xunit.Assert.Equal(refusal, MessageBox(caption));
+        Xunit.Assert.Null(Open("frmSetup"));
+        Click(form, item);
+        Answer(pwd);
+        Xunit.Assert.True(Wait(() => Open("frmSetup") != null));
+        return Open("frmSetup");
     }
 
     /// <summary>Closes form by its menu item, which asks the password to close: a wrong one is refused and keeps it open, pwd closes it.</summary>
@@ -154,7 +171,7 @@ public static class Ui
     public static string MessageBox(string caption, int ms = 10000, DialogResult answer = DialogResult.None)
     {
         Form box = null;
-        Wait(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Text == caption && f.Visible && (bool)Get(f, "shown_raised"))) != null, ms);
+        Wait(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Text == caption && Shown(f))) != null, ms);
         if (box == null) return null;
         string text = Do(() => (string)Get(box, "msgbox_text"));
         Do(() => { if (answer == DialogResult.None) box.Close(); else box.DialogResult = answer; });
