@@ -318,7 +318,7 @@ namespace MA5Slave
                     INI.IniStruct iniItem = (INI.IniStruct)colList[iCnt];
                     if ((iniItem.strValue.ToLower().IndexOf(strFile.ToLower()) > -1))
                     {
-                        iItem = iCnt;
+                        iItem = (int)Conversion.Val(iniItem.strKey);
                         iCnt = colList.Count;
                     }
                 }

@@ -104,10 +104,11 @@ public class ClientStartTests : IDisposable
     }
 
     [Fact]
-    public void C12_AgentMode_ShowsTimeLeft_ThenAlarmsSayExpired()
+    public void C12_AgentMode_ShowsTimeLeft_ThenAlarmsSayExpired_NoticeMailedAtDayChange()
     {
         Directory.CreateDirectory(ClientTests.Setup);
         File.WriteAllText(ClientTests.Setup + "/MA5Client.ini", "");
+        File.WriteAllText(ClientTests.Setup + "/Users.set", "Ann;ann@example.com;1;1;1;1\r\n");
         form = ClientTests.NewClient();
         var panel = (StatusBarPanel)Ui.Get(form, "pnlGsmServer");
         Assert.True(Ui.Wait(() => panel.Text.StartsWith("Agent Mode - 0")));
@@ -120,6 +121,10 @@ public class ClientStartTests : IDisposable
         string mail = null;
         Assert.True(Ui.Wait(() => (mail = ClientTests.Sent("ToEmail", "High level")) != null, 30000));
         Assert.Contains("MA5 Licence has expired!", mail);
+        // at the day change the notice goes to alarm users, with a subject (the server refuses a mail without one)
+        Ui.Do(() => Ui.Set(form, "mintLastDay", 0));
+        Assert.True(Ui.Wait(() => (mail = ClientTests.Sent("ToEmail", "ann@example.com")) != null, 30000));
+        Assert.Equal("Agent Mode - Agent Mode Expired ! to go.", mail.Split('\n')[1].Trim());
     }
 
     [Fact]
@@ -130,10 +135,16 @@ public class ClientStartTests : IDisposable
         Ui.MicroscanJob(true);
         Directory.CreateDirectory(job + "/Job1/Setup/MA5Client");
         File.WriteAllText(job + "/Job1/Setup/MA5Client/MA5Client.ini", "");
+        // the host's accessories hold keys 0 and 2: the client takes 1 and keeps it on the next start
+        File.WriteAllText(job + "/Job1/Setup/win.ini", "[Accessory_Setup]\r\n0=C:\\Host\\Trend.exe,Trend\r\n2=C:\\Host\\Report.exe,Report\r\n");
         host = Programs.StartHost();
         form = ClientTests.NewClient();
+        Ui.End(form, () => Ui.Set(form, "mScada", cScadaData.ScadaBrandEnum.None));
+        form = ClientTests.NewClient();
         string ini = File.ReadAllText(job + "/Job1/Setup/win.ini");
-        Assert.Matches(@"\[Accessory_Setup\]\s+0=.*MA5Client\.exe,MA5 Client", ini);
+        Assert.Matches(@"\[Accessory_Setup\][^\[]*\s1=.*MA5Client\.exe,MA5 Client", ini);
+        Assert.Contains("2=C:\\Host\\Report.exe,Report", ini);
+        Assert.Single(ini.Split('\n'), l => l.Contains("MA5Client.exe,MA5 Client"));
         Assert.Contains("[Accessory_Run]", ini);
         Assert.Matches(@"\[Pager\][^\[]*mma=1", ini);
         Assert.Contains("accessoryclosetime=30", File.ReadAllText(job + "/Microscan.ini"));
@@ -254,10 +265,12 @@ public class ClientPagingTests : IDisposable
         Thread.Sleep(3000);
         Assert.Equal(1, Directory.GetFiles(Data, "ToGsm*.txt").Length);
         string al = first.Substring(first.IndexOf("(AL:"), 9);
-        // Bob acknowledges: logged, thank-you text, Cy's queued page cancelled
+        // Bob acknowledges (plain mode, the alarm carried Source=): logged, thank-you text, Cy's queued page cancelled
         File.Delete(Data + "/ToGsm0.txt");
         Reply("(Bob) " + al);
         Assert.True(Ui.Wait(() => Sent("ToGsm", "(Bob)") != null, 30000));
+        Assert.Contains("Ackn rec'd thank you.", Sent("ToGsm", "(Bob)"));
+        Assert.True(Ui.Wait(() => File.ReadAllText(root + "/Data/MA5Client/MA5-" + DateTime.Now.ToString("yyyy-MM") + ".dat").Contains(";Ackn'd by Bob at ")));
         var queued = Ui.Get(form, "alarmsToSend");
         Assert.Equal(0, Ui.Do(() => (int)Ui.Get(queued, "Count")));
     }
@@ -274,7 +287,17 @@ public class ClientPagingTests : IDisposable
     }
 
     [Fact]
-    public void C4_Batch_OneMailAndWarning_ExemptGroupStillPages()
+    public void C3_UnknownGroup_WarningMailHoldsTheAlarm_AlsoAsText()
+    {
+        var f = Start();
+        Ui.Do(() => form.Email_IsText = true);
+        Alarm("A1", "G9", "Valve 4 open");
+        Assert.True(Ui.Wait(() => Sent("ToEmail", "Valve 4 open") != null, 30000));
+        Assert.StartsWith("warn@example.com", Sent("ToEmail", "Valve 4 open"));
+    }
+
+    [Fact]
+    public void C4_Batch_OneMailAndWarning_ExemptGroupStillPages_NeverPagesAsUsual()
     {
         var f = Start();
         Ui.Do(() => { form.BatchMsgs_Max = 3; form.BatchMsgs_AlarmGroup = "G2"; form.BatchMsgs_ExemptGrp = "G1"; });
@@ -285,6 +308,12 @@ public class ClientPagingTests : IDisposable
         Assert.Equal(1, Directory.GetFiles(Data, "ToEmail*.txt").Select(File.ReadAllText).Count(s => s.Contains("Batch alarm 0")));
         Assert.StartsWith("warn@example.com", Sent("ToEmail", "Batch alarm 3"));
         Assert.Null(Sent("ToGsm", "Batch alarm 1"));
+        // batch maximum "Never" (0): no batch mail, the alarm pages as usual
+        foreach (var old in Directory.GetFiles(Data, "ToEmail*.txt")) File.Delete(old);
+        Ui.Do(() => form.BatchMsgs_Max = 0);
+        Alarm("N1", "G2", "Single alarm");
+        Assert.True(Ui.Wait(() => Sent("ToGsm", "Single alarm") != null, 30000));
+        Assert.Null(Sent("ToEmail", "Batch"));
     }
 
     [Fact]

@@ -38,11 +38,13 @@ public class SlaveTests : IDisposable
     [Fact]
     public void L1_Start_RegistersWithHost_LogSurvivesRestart()
     {
+        // the host's accessories hold keys 0 and 2: the slave takes 1 and keeps it on the next start
+        File.WriteAllText(job + "/Job1/Setup/win.ini", "[Accessory_Setup]\r\n0=C:\\Host\\Trend.exe,Trend\r\n2=C:\\Host\\Report.exe,Report\r\n");
         var f = Start();
         Assert.Equal("MA5 Slave", Ui.Do(() => f.Text));
         Assert.Contains(Log(f), l => l.Contains("MA5 Slave starting..."));
         string ini = File.ReadAllText(job + "/Job1/Setup/win.ini");
-        Assert.Matches(@"\[Accessory_Setup\]\s+0=.*MA5Slave\.exe,MA5 Slave", ini);
+        Assert.Matches(@"\[Accessory_Setup\][^\[]*\s1=.*MA5Slave\.exe,MA5 Slave", ini);
         Assert.Matches(@"\[Pager\][^\[]*Enable=1[^\[]*mma=1", ini);
         Assert.Contains("restartdelaytime=15", File.ReadAllText(job + "/Microscan.ini"));
         Assert.True(Directory.Exists(job + "/Alarms/Setup"));
@@ -51,6 +53,9 @@ public class SlaveTests : IDisposable
         Ui.Do(() => { Ui.Set(form, "mbolDebugging", true); form.Dispose(); });
         f = Start();
         Assert.Equal(2, Log(f).Count(l => l.Contains("MA5 Slave starting...")));
+        ini = File.ReadAllText(job + "/Job1/Setup/win.ini");
+        Assert.Contains("2=C:\\Host\\Report.exe,Report", ini);
+        Assert.Single(ini.Split('\n'), l => l.Contains("MA5Slave.exe,MA5 Slave"));
     }
 
     [Fact]

@@ -936,7 +936,7 @@ namespace MA5Client {
                     {
                         if (((INI.IniStruct)section[index]).strValue.ToLower().IndexOf(str1.ToLower()) > -1)
                         {
-                            num5 = index;
+                            num5 = (int)Conversion.Val(((INI.IniStruct)section[index]).strKey);
                             index = section.Count;
                         }
                     }
@@ -1246,6 +1246,7 @@ namespace MA5Client {
                 if (!this.licence.IsOK)
                 {
                     string strBody = this.licence.Status();
+                    strSubject = strBody;
                     for (int index = 0; index < this.users.Count; ++index)
                     {
                         this.users.Index = index;
@@ -3080,7 +3081,7 @@ namespace MA5Client {
                             {
                                 if (maryMsg1._7_Result == "")
                                 {
-                                    if (maryMsg1._5_DataRef != "" && this.ClearScadaAlarms)
+                                    if (maryMsg1._5_DataRef != "" && this.ClearScadaAlarms && this.mScada == cScadaData.ScadaBrandEnum.Microscan)
                                     {
                                         if (this.scadaData.Clear_Alarm(maryMsg1._5_DataRef, "MA5." + strUser, this.mScada))
                                         {
@@ -3235,7 +3236,7 @@ namespace MA5Client {
                     }
                     else
                     {
-                        this.MA5Server_SendEmail(this.mlstWarningEmails, "MA5 - " + msg1._7_Result, cHtml.Source);
+                        this.MA5Server_SendEmail(this.mlstWarningEmails, "MA5 - " + msg1._7_Result, Text);
                         this.Log_Add(msg1._3_To, msg1._4_From, msg1._5_DataRef, msg1._6_Msg, msg1._7_Result);
                     }
                 }
@@ -3253,7 +3254,7 @@ namespace MA5Client {
             int count = msgs.Count;
             try
             {
-                if (msgs.Count >= this.BatchMsgs_Max && this.mlstWarningEmails.Count > 0)
+                if (this.BatchMsgs_Max > 0 && msgs.Count >= this.BatchMsgs_Max && this.mlstWarningEmails.Count > 0)
                     flag = true;
                 if (flag)
                 {
