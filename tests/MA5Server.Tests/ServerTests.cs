@@ -114,9 +114,10 @@ public class ServerTests : IDisposable
     }
 
     [Fact]
-    public void S3_GsmToSend_GoesToUsersNumberWhenModemConnects()
+    public void S3_GsmToSend_GoesToUsersNumberWhenModemConnects_WaitingTextSentOnce()
     {
-        Client();
+        string folder = Client();
+        File.WriteAllText(folder + "/ToGsm0.txt", "(Bob) waiting");
         Directory.CreateDirectory(Data + "/Users");
         File.WriteAllText(Data + "/Users/C1.txt", "Bob;+4411\r\n");
         File.WriteAllText(Data + "/Gsm-" + DateTime.Now.ToString("yyyy-MM") + ".dat",
@@ -125,6 +126,11 @@ public class ServerTests : IDisposable
         {
             var f = Start();
             Assert.True(Ui.Wait(() => modem.Sent.Contains("+4411\t(C1) left over"), 30000));
+            // the text waiting in the client folder when the modem connects goes out once
+            Assert.True(Ui.Wait(() => modem.Sent.Contains("+4411\t(C1) waiting"), 30000));
+            Assert.True(Ui.Wait(() => Log(f).Count(l => l.EndsWith("Gsm sent OK")) == 2));
+            System.Threading.Thread.Sleep(6000);
+            Assert.Single(modem.Sent.Split('\n'), l => l.Contains("(C1) waiting"));
         }
     }
 
@@ -358,6 +364,9 @@ public class ServerTests : IDisposable
         Ui.Post(() => ((Button)Ui.Get(setup, "cmdCompanyName")).PerformClick());
         Ui.Answer("Acme Water");
         Ui.Do(() => ((TabControl)Ui.Get(setup, "tabControl1")).SelectedTab = (TabPage)Ui.Get(setup, "tabClientFolders"));
+        Ui.Do(() => ((ListBox)Ui.Get(setup, "lstClients")).SelectedIndex = 0);
+        Ui.Post(() => ((Button)Ui.Get(setup, "cmdClientFolderTest")).PerformClick());
+        Assert.EndsWith("GsmServer Client Folder is OK.", Ui.MessageBox("Test GsmServer Client Folder"));
         Ui.Do(() => ((Button)Ui.Get(setup, "cmdClientAdd")).PerformClick());
         Assert.Equal(2, Ui.Do(() => ((ListBox)Ui.Get(setup, "lstClients")).Items.Count));
         Ui.Do(() => ((Button)Ui.Get(setup, "cmdOK")).PerformClick());

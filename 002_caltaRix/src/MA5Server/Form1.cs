@@ -1069,11 +1069,6 @@ namespace MA5Server
             }
             else
             {
-              // check folders
-              ClientFolders_CheckNewMsgs();
-              // update ...
-              this.pnlScan.Text="Scanning complete";
-              this.mdatLastScan=System.DateTime.Now;
               // check Gsm Phone comms
               if(this.GsmServer.CommPort>0)
               {
@@ -1098,6 +1093,11 @@ namespace MA5Server
                   }
                 }
               }
+              // check folders
+              ClientFolders_CheckNewMsgs();
+              // update ...
+              this.pnlScan.Text="Scanning complete";
+              this.mdatLastScan=System.DateTime.Now;
             }
           }
           else

@@ -908,9 +908,9 @@ namespace MA5Server {
                             // do nothing
                         }
 
-                        // WriteLine ends the line with "\r\n", so a correct read back returns
-                        // exactly "test\r\n".
-                        if (strText == "test\r\n") {
+                        // WriteLine ends the line with "\r\n" on Windows and "\n" under mono, so a
+                        // correct read back returns exactly "test" and that line end.
+                        if (strText.TrimEnd('\r', '\n') == "test") {
                             strReport += "Read access is enabled and is required.\r\n\r\nGsmServer Client Folder is OK.";
                         } else {
                             strReport += "Read access is NOT enabled and is required.\r\n\r\nGsmServer Client Folder is NOT OK.";
