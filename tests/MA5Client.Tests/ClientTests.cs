@@ -444,6 +444,20 @@ public class ClientReportTests : IDisposable
 
     string[] Log() { return Ui.Do(() => ((ListView)Ui.Get(form, "lstLog")).Items.Cast<ListViewItem>().Select(i => i.SubItems[6].Text).ToArray()); }
 
+    /// <summary>Report ▸ menu ▸ View hands the shell an HTML file (file) holding text; ▸ Email sends the report,
+    /// holding text, to the address entered. Returns that mail.</summary>
+    string ViewedAndEmailed(string menu, string file, string to, string text)
+    {
+        Ui.Click(form, "mnu" + menu + "_View");
+        Assert.True(Ui.Wait(() => Directory.Exists(viewed) && Directory.GetFiles(viewed, file).Length > 0));
+        Assert.Contains(text, File.ReadAllText(Directory.GetFiles(viewed, file)[0]));
+        Ui.Click(form, "mnu" + menu + "_Email");
+        Ui.Answer(to);
+        Assert.True(Ui.Wait(() => ClientTests.Sent("ToEmail", to) != null));
+        Assert.Contains(text, ClientTests.Sent("ToEmail", to));
+        return ClientTests.Sent("ToEmail", to);
+    }
+
     [Fact]
     public void C8_DatePicker_ShowsThatDay_TodayComesBack()
     {
@@ -458,13 +472,7 @@ public class ClientReportTests : IDisposable
     [Fact]
     public void C9_DayReport_ViewedAndEmailed_CancelSendsNothing()
     {
-        Ui.Click(form, "mnuRD_View");
-        Assert.True(Ui.Wait(() => Directory.Exists(viewed) && Directory.GetFiles(viewed, "MA5_Report*.html").Length > 0));
-        Assert.Contains("Application Starting.", File.ReadAllText(Directory.GetFiles(viewed, "MA5_Report*.html")[0]));
-        Ui.Click(form, "mnuRD_Email");
-        Ui.Answer("boss@example.com");
-        Assert.True(Ui.Wait(() => ClientTests.Sent("ToEmail", "boss@example.com") != null));
-        Assert.Contains("Application Starting.", ClientTests.Sent("ToEmail", "boss@example.com"));
+        ViewedAndEmailed("RD", "MA5_Report*.html", "boss@example.com", "Application Starting.");
         foreach (var f in Directory.GetFiles(ClientTests.Root + "/MA5ClientData", "ToEmail*.txt")) File.Delete(f);
         // the last addresses are offered again; cancelling sends nothing
         Ui.Click(form, "mnuRD_Email");
@@ -481,13 +489,7 @@ public class ClientReportTests : IDisposable
     {
         File.WriteAllText(ClientTests.Root + "/Alarms/A1.txt", "To:<G1>\r\nFrom:\r\n\r\nRecorded alarm\r\nValue=1\r\nSource=TT1\r\n");
         Assert.True(Ui.Wait(() => !File.Exists(ClientTests.Root + "/Alarms/A1.txt"), 30000));
-        Ui.Click(form, "mnuRA_View");
-        Assert.True(Ui.Wait(() => Directory.Exists(viewed) && Directory.GetFiles(viewed, "MA5-Rec*.html").Length > 0));
-        Assert.Contains("Recorded alarm", File.ReadAllText(Directory.GetFiles(viewed, "MA5-Rec*.html")[0]));
-        Ui.Click(form, "mnuRA_Email");
-        Ui.Answer("rec@example.com");
-        Assert.True(Ui.Wait(() => ClientTests.Sent("ToEmail", "rec@example.com") != null));
-        Assert.Contains("Recorded alarm", ClientTests.Sent("ToEmail", "rec@example.com"));
+        ViewedAndEmailed("RA", "MA5-Rec*.html", "rec@example.com", "Recorded alarm");
     }
 
     [Fact]
@@ -497,14 +499,7 @@ public class ClientReportTests : IDisposable
         string old = ClientTests.Root + "/Data/MA5Client/MA5-" + DateTime.Now.AddMonths(-13).ToString("yyyy-MM") + ".dat";
         File.WriteAllText(old, "");
         Ui.Do(() => ((DateTimePicker)Ui.Get(form, "dateTimePicker1")).Value = y.Date.AddDays(1 - y.Day));
-        Ui.Click(form, "mnuRM_View");
-        Assert.True(Ui.Wait(() => Directory.Exists(viewed) && Directory.GetFiles(viewed, "MA5_Report*.html").Length > 0));
-        Assert.Contains("Yesterday's alarm", File.ReadAllText(Directory.GetFiles(viewed, "MA5_Report*.html")[0]));
-        Ui.Click(form, "mnuRM_Email");
-        Ui.Answer("month@example.com");
-        Assert.True(Ui.Wait(() => ClientTests.Sent("ToEmail", "month@example.com") != null));
-        Assert.Contains(y.ToString("MMMM yyyy"), ClientTests.Sent("ToEmail", "month@example.com"));
-        Assert.Contains("Yesterday's alarm", ClientTests.Sent("ToEmail", "month@example.com"));
+        Assert.Contains(y.ToString("MMMM yyyy"), ViewedAndEmailed("RM", "MA5_Report*.html", "month@example.com", "Yesterday's alarm"));
         // the day changes: yesterday's report to the daily addresses, logs older than the months kept deleted
         Ui.Do(() =>
         {

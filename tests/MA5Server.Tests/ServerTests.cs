@@ -254,17 +254,26 @@ public class ServerTests : IDisposable
     public void S8_DayReport_ViewedAndEmailed()
     {
         Client(0);
-        string viewed = Environment.GetEnvironmentVariable("MA5_RUN") + "/viewed";
-        Ui.Clean(viewed);
+        Ui.Clean(Viewed);
         Ui.Clean(MailDir);
         var f = Start();
-        Ui.Click(f, "mnuRDay_View");
-        Assert.True(Ui.Wait(() => Directory.Exists(viewed) && Directory.GetFiles(viewed).Length > 0));
-        Assert.Contains("Application Starting", File.ReadAllText(Directory.GetFiles(viewed)[0]));
-        Ui.Click(f, "mnuRDay_Email");
-        Ui.Answer("boss@example.com");
-        Assert.True(Ui.Wait(() => Mail("To: boss@example.com") != null));
-        Assert.Contains("Application Starting", Mail("To: boss@example.com"));
+        ViewedAndEmailed(f, "Day", "boss@example.com", "Application Starting");
+    }
+
+    static readonly string Viewed = Environment.GetEnvironmentVariable("MA5_RUN") + "/viewed";
+
+    /// <summary>Report ▸ menu ▸ View hands the shell a file holding text; ▸ Email mails the report, holding text,
+    /// to the address entered. Returns that mail.</summary>
+    static string ViewedAndEmailed(Form f, string menu, string to, string text)
+    {
+        Ui.Click(f, "mnuR" + menu + "_View");
+        Assert.True(Ui.Wait(() => Directory.Exists(Viewed) && Directory.GetFiles(Viewed).Length > 0));
+        Assert.Contains(text, File.ReadAllText(Directory.GetFiles(Viewed)[0]));
+        Ui.Click(f, "mnuR" + menu + "_Email");
+        Ui.Answer(to);
+        Assert.True(Ui.Wait(() => Mail("To: " + to) != null));
+        Assert.Contains(text, Mail("To: " + to));
+        return Mail("To: " + to);
     }
 
     /// <summary>Yesterday's line in the server's log of its month.</summary>
@@ -284,19 +293,11 @@ public class ServerTests : IDisposable
         var set = new MA5SvrSet.MA5SvrSet();
         set.SendErrorsTo = "admin@example.com";
         set.Report_EmailDailyTo = new System.Collections.ArrayList { "daily@example.com" };
-        string viewed = Environment.GetEnvironmentVariable("MA5_RUN") + "/viewed";
-        Ui.Clean(viewed);
+        Ui.Clean(Viewed);
         Ui.Clean(MailDir);
         var f = Start();
         Ui.Do(() => ((DateTimePicker)Ui.Get(f, "dateTimePicker1")).Value = y.Date.AddDays(1 - y.Day));
-        Ui.Click(f, "mnuRMonth_View");
-        Assert.True(Ui.Wait(() => Directory.Exists(viewed) && Directory.GetFiles(viewed).Length > 0));
-        Assert.Contains("Yesterday's text", File.ReadAllText(Directory.GetFiles(viewed)[0]));
-        Ui.Click(f, "mnuRMonth_Email");
-        Ui.Answer("month@example.com");
-        Assert.True(Ui.Wait(() => Mail("To: month@example.com") != null));
-        Assert.Contains("for " + y.ToString("MMMM yyyy"), Mail("To: month@example.com"));
-        Assert.Contains("Yesterday's text", Mail("To: month@example.com"));
+        Assert.Contains("for " + y.ToString("MMMM yyyy"), ViewedAndEmailed(f, "Month", "month@example.com", "Yesterday's text"));
         // what the timer runs when the hour turns to 9
         Ui.Do(() => Ui.Call(f, "CheckDailyReports"));
         Assert.True(Ui.Wait(() => Mail("To: daily@example.com") != null && Mail("To: admin@example.com") != null));
