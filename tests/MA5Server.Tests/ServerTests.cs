@@ -167,12 +167,13 @@ public class ServerTests : IDisposable
         string folder = Client(0);
         Ui.Clean(MailDir);
         var f = Start();
-        File.WriteAllText(folder + "/ToEmail0.txt", "ann@example.com;bob@example.com\r\nPump alarm\r\nPump 1 has failed\r\nat 10:00");
+        File.WriteAllText(folder + "/ToEmail0.txt", "Ann Smith <ann@example.com>;bob@example.com\r\nPump alarm\r\nPump 1 has failed\r\nat 10:00");
         File.WriteAllText(folder + "/ToEmail1.txt", "ann@example.com\r\nDaily page\r\n<html><body>Tank low</body></html>");
         File.WriteAllText(folder + "/ToEmail2.txt", "nobody;+4411\r\nNo address\r\nbody");
         Assert.True(Ui.Wait(() => Mail("Subject: Pump alarm") != null && Mail("Subject: Daily page") != null));
         string plain = Mail("Subject: Pump alarm");
-        Assert.Contains("To: ann@example.com,bob@example.com", plain);
+        // an address with a display name stays one recipient
+        Assert.Contains("To: Ann Smith <ann@example.com>,bob@example.com", plain);
         Assert.Contains("Pump 1 has failed at 10:00", plain);
         Assert.EndsWith("\n\n<html><body>Tank low</body></html>", Mail("Subject: Daily page"));
         Assert.True(Ui.Wait(() => Log(f).Any(l => l.Contains("Email - No address") && l.EndsWith("Error - NO email addresses found"))));

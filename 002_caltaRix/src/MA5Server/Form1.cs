@@ -1153,7 +1153,8 @@ namespace MA5Server
           this.mbolUpdating=false;
         }
       }
-      catch (Exception error) {ErrLog.Add(error);}
+      // A pass that fails still ends, so the next tick scans again.
+      catch (Exception error) {ErrLog.Add(error); this.mbolUpdating=false;}
     }
 
     private void Log_AutoDeleteFiles()
@@ -1947,7 +1948,7 @@ namespace MA5Server
         // Closes with no password or confirmation prompt only when Windows is ending the session
         // and auto-close is enabled. Every other close goes through the remote-action, password or
         // confirm checks below.
-        if(mbolWindowsClosing && this.mbolAutoCloseWithWindows)
+        if(mbolWindowsClosing && this.mySet.AutoCloseWithWindows)
         {
           e.Cancel=false;
         }

@@ -443,8 +443,8 @@ namespace MA5Server {
                     BoxDefault = MessageBoxDefaultButton.Button2;
                 }
                 DialogResult Answer = MessageBox.Show("Auto Close when Windows shuts dowm?", "Auto Close", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, BoxDefault);
-                // Any answer other than Yes, including Cancel, stores No.
-                this.AutoCloseWithWindows = (Answer == DialogResult.Yes);
+                // Yes stores Yes, No stores No, and Cancel keeps the setting.
+                if (Answer != DialogResult.Cancel) this.AutoCloseWithWindows = (Answer == DialogResult.Yes);
             } catch (Exception e) {
                 ErrLog.Add(e);
             }
@@ -664,8 +664,8 @@ namespace MA5Server {
             } catch (Exception excp) {
                 this.ErrLog.Add(excp);
             }
-            // Returns true when no existing client has this ID. The ID being edited counts too, so
-            // re-entering the current ID is rejected.
+            // Returns true when no existing client has this ID. The ID being edited counts too; its
+            // edit lets its own ID through before asking.
             return !bolReturn;
         }
         #endregion
@@ -682,11 +682,10 @@ namespace MA5Server {
                 frm.Text = "Enter Client ID";
                 frm.ShowDialog();
                 if ((frm.ButtonResult() == DialogResult.OK)) {
-                    if (this.ClientIDisUnique(frm.Answer)) {
-                        // Semicolons become colons only after the uniqueness check, so an ID that
-                        // differs from an existing one only by ';' versus ':' can pass the check
-                        // and then collide.
-                        frm.Answer = frm.Answer.Replace(";", ":");
+                    // Semicolons become colons before the uniqueness check, so the ID checked is
+                    // the one stored. The client's own ID, in any case, is not a clash.
+                    frm.Answer = frm.Answer.Replace(";", ":");
+                    if (frm.Answer.ToLower() == lstClients.Text.ToLower() || this.ClientIDisUnique(frm.Answer)) {
                         int intClient = lstClients.SelectedIndex;
                         ixdaLix.cClients.ClientStruct ClientStruct = (ixdaLix.cClients.ClientStruct)this.maryClients[intClient];
                         ClientStruct.strClientID = frm.Answer;
@@ -870,12 +869,12 @@ namespace MA5Server {
                 if (System.IO.Directory.Exists(strFolder)) {
                     strReport += "Folder IS found.\r\n";
                     DirectoryInfo dir = new DirectoryInfo(strFolder);
-                    // Leftover test files from earlier runs are removed first. A file that cannot
-                    // be deleted is skipped.
+                    // Leftover test files (Test<n>.dat) from earlier runs are removed first. A file
+                    // that cannot be deleted is skipped.
                     FileInfo[] fileinfo = dir.GetFiles("Test*.dat");
                     foreach (FileInfo fileItem in fileinfo) {
                         try {
-                            fileItem.Delete();
+                            if (System.Text.RegularExpressions.Regex.IsMatch(fileItem.Name, @"^Test\d+\.dat$", System.Text.RegularExpressions.RegexOptions.IgnoreCase)) fileItem.Delete();
                         } catch {
                             // do nothing
                         }

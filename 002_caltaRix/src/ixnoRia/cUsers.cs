@@ -107,6 +107,8 @@ namespace ixnoRia
 			}
 			catch
 			{
+				// A failed write reaches the caller, which logs it; the users stay in memory.
+				throw;
 			}
 		}
 

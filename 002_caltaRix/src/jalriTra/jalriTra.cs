@@ -181,7 +181,7 @@ namespace jalriTra
 						strRetMsg += " " + strCmdLine;
 					}
 				}
-				else if(iRet<32) //Greater than 32 is good - MSDN reference
+				else if(iRet<=32) //Greater than 32 is good - MSDN reference
 				{
 					strRetMsg = "Error ShellExecute - Unspecified error(" + iRet.ToString() + "): " + strFile;
 					if(strCmdLine!=null)
@@ -431,7 +431,7 @@ namespace jalriTra
 					string strValue = "";
 					RegistryKey key;
 					//SOFTWARE\Microsoft\Windows\CurrentVersion\Run
-					key = Registry.LocalMachine.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
+					key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
 					string[] strValueNames = key.GetValueNames();
 					for(int i=0; i<strValueNames.Length; i++)
 					{
@@ -446,6 +446,7 @@ namespace jalriTra
 							}
 						}
 					}
+					key.Close();
 				}
 				catch
 				{
@@ -489,6 +490,7 @@ namespace jalriTra
 					{
 						key.SetValue(strApp, strExe);
 					}
+					key.Close();
 				}
 				catch
 				{

@@ -78,14 +78,14 @@ namespace jalsaVo
 				}
 				else
 				{
-					// Line breaks become spaces and double quotes become single quotes, so each
-					// text stays one quoted argument. Example: He said "hi"<CRLF>Bye becomes -body
-					// "He said 'hi' Bye".
-					string strParms = @"-body """ + strBody.Replace("\r\n"," ").Replace("\"","'") + @""" -Subject """ + (strSubject ?? "").Replace("\"","'") + @""" -To ";
+					// Line breaks become spaces and each text is one quoted argument (see Quote).
+					// Example: He said "hi"<CRLF>Bye becomes -body "He said 'hi' Bye".
+					string strParms = @"-body " + Quote(strBody.Replace("\r\n"," ")) + @" -Subject " + Quote(strSubject ?? "") + @" -To ";
 					for(int i=0; i<aryTo.Count; i++)
 					{
 						if(i>0) strParms += ",";
-						strParms += aryTo[i].ToString();
+						// Each address is quoted on its own, as in "Ann <a@b.com>","c@d.com".
+						strParms += Quote(aryTo[i].ToString());
 					}
 					jalriTra.App mApp = new jalriTra.App();
 					strRetMsg = mApp.RunApp(strFile, strParms);
@@ -139,11 +139,11 @@ namespace jalsaVo
 				else
 				{
 					// The body file path is the first, quoted argument, ahead of the switches.
-					string strParms = @"""" + strBodyFile + @""" -Subject """ + (strSubject ?? "").Replace("\"","'") + @""" -To ";
+					string strParms = @"""" + strBodyFile + @""" -Subject " + Quote(strSubject ?? "") + @" -To ";
 					for(int i=0; i<aryTo.Count; i++)
 					{
 						if(i>0) strParms += ",";
-						strParms += aryTo[i].ToString();
+						strParms += Quote(aryTo[i].ToString());
 					}
 					//Add file to embed
 					if(aryEmbedFiles.Count>0)
@@ -177,6 +177,16 @@ namespace jalsaVo
 				strRetMsg = ex.Message;
 			}
 			return strRetMsg;
+		}
+		/// <summary>
+		/// One text as one quoted command-line argument: double quotes become single quotes and
+		/// the backslashes before the closing quote are doubled, so the text cannot end the quoting
+		/// and add switches. Example: a@b.com\ becomes "a@b.com\\".
+		/// </summary>
+		private static string Quote(string strText)
+		{
+			strText = strText.Replace("\"","'");
+			return @"""" + strText + strText.Substring(strText.TrimEnd('\\').Length) + @"""";
 		}
 	}
 }

@@ -98,6 +98,7 @@ namespace selviTix
 					strFile = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
 					Process p = Process.GetCurrentProcess();
 					string strApp = p.ProcessName;
+					p.Dispose();
 					strFile += @"\" + strApp;
 					if(!System.IO.Directory.Exists(strFile)) System.IO.Directory.CreateDirectory(strFile);
 					strFile += @"\" + strApp + ".ini";

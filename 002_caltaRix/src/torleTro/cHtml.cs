@@ -146,6 +146,8 @@ namespace torleTro
 			// & show as text.
 			Add_TableRow( EncodeText( strTitle )  , true , 2 , Color.White , Color.Red);
 			Add_TableEnd();
+			// The banner's red stays on Table.BackColor; the data table starts from none.
+			Table.BackColor.color = Color.Transparent;
 
 			// These font settings stay in force for the header and every data cell below, because
 			// nothing resets them in between.
@@ -178,15 +180,12 @@ namespace torleTro
 
 				for( int x = 0 ; x < strRow.Length ; x++ )
 				{
-					// The shading flips on every cell rather than every row, so a row with an even
-					// number of columns begins each row on white.
+					// Every cell of a row takes the row's shade; the shade flips once a row.
 					if( bRowAlternate )
 						Table.BackColor.color = System.Drawing.Color.White;
 					else
 						Table.BackColor.color = RowBackColor;
 
-					bRowAlternate= !bRowAlternate;
-				
 					Table.CellStart();
 
 						Add.Text( EncodeText( strRow[x] ) );
@@ -195,6 +194,7 @@ namespace torleTro
 
 				}
 
+				bRowAlternate= !bRowAlternate;
 				Table.RowEnd();
 			}
 
@@ -262,8 +262,8 @@ namespace torleTro
 			{
 				FileInfo MyFileInfo = new FileInfo( mstrFile );
 
-				// When the folder is missing nothing is written, and any exception is swallowed,
-				// so a failed save gives no sign to the caller.
+				// When the folder is missing nothing is written; a failed write reaches the
+				// caller.
 				if( Directory.Exists( MyFileInfo.DirectoryName ) == true )
 				{
 					using( StreamWriter MyWriter = new StreamWriter( ( MyFileInfo.FullName ) , false ) )
@@ -272,7 +272,10 @@ namespace torleTro
 					}
 				}
 			}
-			catch{}
+			catch
+			{
+				throw;
+			}
 		}
 
 		
@@ -680,14 +683,14 @@ namespace torleTro
 						" bordercolorlight=" + strQuote + BorderLightColor.RGB_HexCode() + strQuote + 
 						" bordercolordark=" + strQuote + BorderDarkColor.RGB_HexCode() + strQuote + ">\r\n";
 				else
-					html.Source += "\r\n<table width=" + strQuote  +"100%" + strQuote + " border=" + strQuote + "0" + strQuote + 
+					html.Source += "\r\n<div>\r\n<table width=" + strQuote  +"100%" + strQuote + " border=" + strQuote + "0" + strQuote + 
 						" bgcolor=" + BackColor.RGB_HexCode() +">\r\n";
 					
 			}
 
 			public void TableEnd()
 			{
-				// A closing </div> is written even for a heading table, which opened no div.
+				// Every table, a heading table too, opens in a <div>.
 				html.Source += "</table>\r\n</div>\r\n\r\n";
 				html.CreatingTable = false;
 			}

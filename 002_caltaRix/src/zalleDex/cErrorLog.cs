@@ -49,7 +49,7 @@ namespace zalleDex
 					objLog.WriteLine(DateTime.Now.ToShortDateString()
 						+ ";" + DateTime.Now.ToString("HH:mm:ss")
 						+ ";" + ex.Message.Replace(";", ",").Trim()
-						+ ";" + ex.StackTrace.Replace(";", ",").Trim());
+						+ ";" + (ex.StackTrace ?? "").Replace(";", ",").Trim());
 				}
 			}
 			catch
