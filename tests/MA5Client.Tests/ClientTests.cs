@@ -279,11 +279,14 @@ public class ClientPagingTests : IDisposable
     public void C3_WaitMins_QueuedPageGoesOutAfterTheWait()
     {
         var f = Start("1");
-        Alarm("A1", "G2", "Pump 2 tripped");
+        Alarm("A1", "G2", "Pump 2 tripped; reset it");
         Assert.True(Ui.Wait(() => Sent("ToGsm", "(Bob)") != null, 30000));
         Assert.Null(Sent("ToGsm", "(Cy)"));
+        // a restart reads the queued page, ';' in its text, back from its file
+        Ui.End(form);
+        form = ClientTests.NewClient();
         Assert.True(Ui.Wait(() => Sent("ToGsm", "(Cy)") != null, 100000));
-        Assert.Contains("Pump 2 tripped", Sent("ToGsm", "(Cy)"));
+        Assert.Contains("Pump 2 tripped; reset it", Sent("ToGsm", "(Cy)"));
     }
 
     [Fact]
@@ -332,8 +335,15 @@ public class ClientPagingTests : IDisposable
     public void C5_UserWithoutRight_GetsRefusal()
     {
         var f = Start(rights: "1;0;0;0");
-        Reply("(Bob) (Get) TT1");
-        Assert.True(Ui.Wait(() => Sent("ToGsm", "(Bob) You are NOT enabled for Get Access") != null, 30000));
+        // read in one scan with Cy's allowed Get: each reply gets its own answer
+        File.WriteAllText(Data + "/FromGsm8.tmp", "(Cy) (Get) TT1");
+        File.WriteAllText(Data + "/FromGsm9.tmp", "(Bob) (Get) TT1");
+        File.Move(Data + "/FromGsm8.tmp", Data + "/FromGsm8.txt");
+        File.Move(Data + "/FromGsm9.tmp", Data + "/FromGsm9.txt");
+        Assert.True(Ui.Wait(() => Sent("ToGsm", "(Bob) You are NOT enabled for Get Access") != null && Sent("ToGsm", "(Cy) |Scada Data") != null, 30000));
+        Thread.Sleep(2000);
+        Assert.Single(Directory.GetFiles(Data, "ToGsm*.txt").Select(File.ReadAllText), s => s.Contains("NOT enabled for Get Access"));
+        Assert.Null(Sent("ToGsm", "(Bob) |"));
     }
 
     [Fact]
@@ -553,6 +563,10 @@ public class ClientSetupTests : IDisposable
         Ui.Do(() => form.Pwd = "secret");
         var setup = (frmSetup)Ui.OpenWithPassword(form, "mnuS_Setup", "MA5 Password", "Incorrect Password - please try again !", "secret");
         Assert.Equal(frmSetup.eSetupType.Tabbed, Ui.Do(() => setup.meSetType));
+        // the password shows only with Show ticked
+        Assert.Equal("*********", Ui.Do(() => ((Label)Ui.Get(setup, "lblPwd")).Text));
+        Ui.Do(() => ((CheckBox)Ui.Get(setup, "chkPwd")).Checked = true);
+        Assert.Equal("secret", Ui.Do(() => ((Label)Ui.Get(setup, "lblPwd")).Text));
         Ui.Do(() => ((Button)Ui.Get(setup, "cmdNext")).PerformClick());   // Cancel in tab mode
         Assert.True(Ui.Wait(() => Ui.Open("frmSetup") == null));
         Ui.Do(() => form.Pwd = "");

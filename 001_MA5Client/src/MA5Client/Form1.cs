@@ -440,6 +440,10 @@ namespace MA5Client {
                         bool flag1 = false;
                         strFrom = "MA5 Client";
                         strUser = "";
+                        // each file gets its own reply, result and data request
+                        strResult = "";
+                        strOutboxMsg = "";
+                        bolDataProcessed = false;
                         for (int Index = 0; Index < this.users.Count; ++Index)
                         {
                             this.users.Index = Index;
@@ -1169,7 +1173,7 @@ namespace MA5Client {
             }
             catch (Exception ex)
             {
-                string message = ex.Message;
+                this.ErrLog.Add(ex);
             }
         }
 
@@ -2641,7 +2645,7 @@ namespace MA5Client {
                 else
                 {
                     string pwdToClose = this.PwdToClose;
-                    if (this.mbolWindowsClosing && this.mbolAutoCloseWithWindows)
+                    if (this.mbolWindowsClosing && this.AutoCloseWithWindows)
                         e.Cancel = false;
                     else if (pwdToClose != "")
                     {

@@ -64,10 +64,9 @@ namespace MA5Client
                         while (sr.Peek() >= 0)
                         {
                             strGroup = sr.ReadLine().Trim();
-                            // Blank lines are not skipped here: Split always returns at least one
-                            // element, so a blank line loads as a group with an empty name.
+                            // Blank lines are skipped, so no group has an empty name.
                             strLine = strGroup.Split(';');
-                            if (strLine.Length > 0)
+                            if (strGroup != "")
                             {
                                 uudtbool = new AlarmGroupStruct();
                                 uudtbool._0_strName = strLine[0];
@@ -133,6 +132,8 @@ namespace MA5Client
             // is only updated when the caller runs it.
             set
             {
+                // A copy is taken first: the value may be this very list.
+                value = new ArrayList(value);
                 maryAlarmGroups.Clear();
                 for (int i = 0; i < value.Count; i++)
                 {

@@ -54,10 +54,10 @@ namespace MA5Client
                             if (strLine != "")
                             {
                                 aryLine = strLine.Split(';');
-                                // Only lines that split into exactly six fields are read, so a ';'
-                                // inside the recipient, message or result shifts the count and the
-                                // whole entry is skipped on load.
-                                if (aryLine.Length == 6)
+                                // A line holds at least six fields; a ';' inside the message gives
+                                // more, and the fields between the recipient and the last (the
+                                // result) are the message.
+                                if (aryLine.Length >= 6)
                                 {
                                     // A bad line is skipped on its own so the rest of the file
                                     // still loads.
@@ -90,8 +90,8 @@ namespace MA5Client
                                             alarm.datDate = datDate;
                                             alarm.strAlarmRef = aryLine[2];
                                             alarm.strTo = aryLine[3];
-                                            alarm.strMsg = aryLine[4];
-                                            alarm.strResult = aryLine[5];
+                                            alarm.strMsg = string.Join(";", aryLine, 4, aryLine.Length - 5);
+                                            alarm.strResult = aryLine[aryLine.Length - 1];
 
                                             maryAlarms.Add(alarm);
                                         }

@@ -307,6 +307,8 @@ namespace MA5Client
 			{
 				try
 				{
+					// A copy is taken first: the value may be this very list.
+					value = new ArrayList(value);
 					maryLogging.Clear();
 					for (int i=0; i<value.Count; i++)
 					{

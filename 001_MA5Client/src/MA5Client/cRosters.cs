@@ -148,6 +148,8 @@ namespace MA5Client
             // at once, so every assignment saves to disk.
             set
             {
+                // A copy is taken first: the value may be this very list.
+                value = new ArrayList(value);
                 maryRosters.Clear();
                 for (int i = 0; i < value.Count; i++)
                 {

@@ -272,6 +272,7 @@ namespace MA5Client
         // A single shift is selected regardless of time and weekday.
         contains = true; // if only one then keep it
         mintIndex = 0;
+        shift = (ShiftStruct)maryShifts[0];
       }
 
       if (contains == false)
@@ -367,6 +368,8 @@ namespace MA5Client
       {
         Shift_SetNone();
 
+        // A copy is taken first: the value may be this very list.
+        value = new ArrayList(value);
         maryShifts.Clear();
         for (int i = 0; i < value.Count; i++)
         {

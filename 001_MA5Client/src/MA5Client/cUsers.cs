@@ -113,6 +113,8 @@ namespace MA5Client
             // Assigning copies the entries, clears the selection and saves the file at once.
             set
             {
+                // A copy is taken first: the value may be this very list.
+                value = new ArrayList(value);
                 maryUsers.Clear();
                 for (int i = 0; i < value.Count; i++)
                 {

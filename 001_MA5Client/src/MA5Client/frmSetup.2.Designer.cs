@@ -621,14 +621,14 @@ namespace MA5Client
 						intMins = (int) Microsoft.VisualBasic.Conversion.Val(frm.Answer);
 						if (intMins > -1 & intMins <= 60)
 						{
-							lblAlGrpWaitMins.Text = intMins.ToString();
-
 							int intIndex;
 							AlarmGroupStruct g;
 							intIndex = lstALGrp.SelectedIndex;
 							g = (AlarmGroupStruct) maryAlarmGroups[intIndex];
 							g._2_intWaitMins = intMins;
 							maryAlarmGroups[intIndex] = g;
+							// shown once stored
+							lblAlGrpWaitMins.Text = intMins.ToString();
 						}
 						else
 						{

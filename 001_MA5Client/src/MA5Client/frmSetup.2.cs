@@ -1076,8 +1076,8 @@ namespace MA5Client
 			}
 		}
 		/// <summary>
-		/// The real value is shown only when the reveal box is unticked and the value is not empty.
-		/// Otherwise asterisks are shown. An empty password is always shown masked.
+		/// The real value is shown only when the reveal box (Show) is ticked and the value is not
+		/// empty. Otherwise asterisks are shown. An empty password is always shown masked.
 		/// </summary>
 		private void UpdatePwds()
 		{
@@ -1085,7 +1085,7 @@ namespace MA5Client
 			{
 				if (!(lblPwd.Tag == null))
 				{
-					if (!(chkPwd.Checked) && !(lblPwd.Tag.ToString() == ""))
+					if (chkPwd.Checked && !(lblPwd.Tag.ToString() == ""))
 					{
 						lblPwd.Text = lblPwd.Tag.ToString();
 					}
@@ -1096,7 +1096,7 @@ namespace MA5Client
 				}
 				if (!(lblPwdClose.Tag == null))
 				{
-					if (!(chkPwdClose.Checked) && !(lblPwdClose.Tag.ToString() == ""))
+					if (chkPwdClose.Checked && !(lblPwdClose.Tag.ToString() == ""))
 					{
 						lblPwdClose.Text = lblPwdClose.Tag.ToString();
 					}

@@ -32,8 +32,9 @@ namespace MA5Client
           }
           if(lstUsers.Items.Count>0)lstUsers.SelectedIndex=0;
 
-          // The five quick-setup boxes are appended on every assignment of Users. The list grows
-          // each time, while only the first five entries are filled below.
+          // The five quick-setup boxes are listed anew on every assignment of Users.
+          mlstQS_UserNames.Clear();
+          mlstQS_UserAddresses.Clear();
           mlstQS_UserNames.Add(txtQS_User1Name);
           mlstQS_UserNames.Add(txtQS_User2Name);
           mlstQS_UserNames.Add(txtQS_User3Name);
@@ -490,11 +491,10 @@ namespace MA5Client
             // This path also swaps '|' for an apostrophe, while adding a user only replaces ';'.
             // The name accepted here is then checked for uniqueness in its replaced form.
             frmInputBox.Answer=frmInputBox.Answer.Replace(";",",").Replace("|","'");
-            // An unchanged name is skipped. Otherwise the uniqueness check would reject the user's
-            // own current name.
+            // An unchanged name is skipped. The user's own name in another case is no clash.
             if(frmInputBox.Answer!=lstUsers.Text)
             {
-              if(User_IsNameUnique(frmInputBox.Answer))
+              if(frmInputBox.Answer.ToLower()==lstUsers.Text.ToLower() || User_IsNameUnique(frmInputBox.Answer))
               {
                 // UserStruct is a struct held by value in the ArrayList, so the changed copy is
                 // stored back at the same index.
@@ -826,10 +826,10 @@ namespace MA5Client
         try
         {
           // The incoming shifts are copied into a new list, and each shift becomes one row in both
-          // lstShifts and lstAssignShifts. lstAssignShifts is not cleared here, so its rows are
-          // appended to.
+          // lstShifts and lstAssignShifts, which are cleared first.
           maryShifts = new ArrayList();
           lstShifts.Items.Clear();
+          lstAssignShifts.Items.Clear();
           ShiftStruct thisShift;
           // ------------------------------------------------------------
           for(int i=0;i<value.Count;i++)
@@ -1082,10 +1082,10 @@ namespace MA5Client
       {
         try
         {
-          // lstAssignRosters is filled along with lstRosters but is not cleared, so repeated
-          // assignment appends to it.
+          // lstAssignRosters is cleared and filled along with lstRosters.
           maryRosters = new ArrayList();
           lstRosters.Items.Clear();
+          lstAssignRosters.Items.Clear();
           RosterStruct thisRoster;
           // ------------------------------------------------------------
           for(int i=0;i<value.Count;i++)

@@ -116,10 +116,10 @@ namespace jalriTra
 				strCaption = null;
 			}
 
-			// If no window matches, the handle is 0, and the message is posted with that handle.
+			// If no window matches, the handle is 0, and nothing is posted.
 			intApp = App.FindWindow(strClassName, strCaption);
 			intMsg = App.RegisterWindowMessageA(strMsg); 
-			intRet = App.PostMessageA(intApp, intMsg, 0, 0);
+			if (intApp > 0) intRet = App.PostMessageA(intApp, intMsg, 0, 0);
 
 		}
 
@@ -129,8 +129,8 @@ namespace jalriTra
 			try
 			{
 				int intRet = ShellExecuteA(0, "open", strFile, strCmdLine, null, 1);
-				// ShellExecute returns a value above 32 on success, so only codes below 32 produce
-				// an error text and success returns an empty string.
+				// ShellExecute returns a value above 32 on success, so codes up to 32 produce an
+				// error text and success returns an empty string.
 				if (intRet == 31)
 				{
 					strRes = "Error ShellExecute - No association exists: " + strFile;
@@ -155,7 +155,7 @@ namespace jalriTra
 						strRes = strRes + " " + strCmdLine;
 					}
 				}
-				else if (intRet < 32)
+				else if (intRet <= 32)
 				{
 					strRes = "Error ShellExecute - Unspecified error(" + intRet.ToString() + "): " + strFile;
 					if (strCmdLine != null)
@@ -391,10 +391,10 @@ namespace jalriTra
 				string strPath = AppPath() + "\\" + AppExe() + ".exe";
 				string strValue = "";
 
-				// This opens, or creates, the machine-wide Run key under HKLM, which needs write
-				// access to the registry even just to read it.
-				Microsoft.Win32.RegistryKey mykey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
-				string[] strNames = mykey.GetValueNames();
+				// This opens the machine-wide Run key under HKLM for reading only; a missing key
+				// holds no entry.
+				Microsoft.Win32.RegistryKey mykey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
+				string[] strNames = mykey == null ? new string[0] : mykey.GetValueNames();
 				for (int i=0; i<strNames.Length; i++)
 				{
 					if (strNames[i] == strProcessName)
@@ -409,6 +409,7 @@ namespace jalriTra
 						}
 					}
 				}
+				if (mykey != null) mykey.Close();
 				return bolYes;
 			}
 
@@ -445,6 +446,7 @@ namespace jalriTra
 				{
 					mykey.SetValue(strProcessName, strPath);
 				}
+				mykey.Close();
 			}
 		}
 

@@ -146,13 +146,14 @@ namespace selviTix
                     IniStruct Items;
                     for (int Index=0; Index < value.Count; Index++)
                     {
-                        // Entries are joined with single nulls; the string marshalled to the API
-                        // supplies the terminator after the last one.
+                        // Entries are joined with single nulls; after the loop one more null and
+                        // the string marshalled to the API end the list with a double null.
                         if (Index > 0) strSection += "\0";
                             
                         Items = (IniStruct) value[Index];
                         strSection += Items.strKey + "=" + Items.strValue;
                     }
+                    strSection += "\0";
                     int intResult = WritePrivateProfileSectionA(mstrAppName, strSection, mstrFileName);
                 } catch {}
             }
@@ -164,9 +165,8 @@ namespace selviTix
             {
                 ArrayList Response = new ArrayList();
                 try{
-                    // The names are read only when this check fails, so an existing file always
-                    // yields an empty list.
-                    if (!File.Exists(mstrFileName))
+                    // The names are read only when the file exists.
+                    if (File.Exists(mstrFileName))
                     {
                         int intMaxSize = 32767;
                         IntPtr ptrReturn = Marshal.AllocCoTaskMem(intMaxSize);

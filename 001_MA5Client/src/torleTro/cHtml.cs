@@ -187,6 +187,8 @@ namespace torleTro
             // The title is a one-cell heading table: white bold text, size step 2, on red.
             Add_TableRow( strTitle, true, 2, System.Drawing.Color.White, System.Drawing.Color.Red );
             Add_TableEnd();
+            // The title's red stays on Table.BackColor; the data table starts from none.
+            Table.BackColor.color = Color.Transparent;
             // These font settings carry into the column headers and data rows below, since
             // Add.Text reads them at write time.
             Add.font.Bold = true;
@@ -218,8 +220,7 @@ namespace torleTro
                 Table.RowStart();
                 for(b = 0; b < ary.Length; b++)
                 {
-                    // The toggle flips per cell, not per row, so colours alternate cell by cell;
-                    // with an even column count every row starts with the same colour.
+                    // Every cell of a row takes the row's colour; the toggle flips once a row.
                     if (bolToogleRowColor)
                     {
                         Table.BackColor.color = Color.White;
@@ -228,11 +229,11 @@ namespace torleTro
                     {
                         Table.BackColor.color = RowBackColor;
                     }
-                    bolToogleRowColor = !bolToogleRowColor;
                     Table.CellStart();
                     Add.Text(ary[b]);
                     Table.CellEnd();
                 }
+                bolToogleRowColor = !bolToogleRowColor;
                 Table.RowEnd();
             }
 
@@ -311,7 +312,7 @@ namespace torleTro
         {
             FileInfo MyFile;
 
-            // Any failure while saving is swallowed, and nothing is written when the target folder
+            // A failure while saving reaches the caller; nothing is written when the target folder
             // does not exist.
             try
             {
@@ -324,7 +325,10 @@ namespace torleTro
                     }
                 }
             }
-            catch {}
+            catch
+            {
+                throw;
+            }
         }
 
         /// <summary>
@@ -892,8 +896,8 @@ namespace torleTro
                 // While this flag is set, Add.Start indents paragraphs; TableEnd clears it.
                 html.CreatingTable = true;
 
-                // Header tables span the full width with no border and no <div>, yet TableEnd
-                // always writes "</div>", so a header table leaves an unmatched closing tag.
+                // Header tables span the full width with no border; every table opens in a <div>,
+                // which TableEnd closes.
                 if (!bolHeader)
                 {
                     html.Source = html.Source + 
@@ -909,7 +913,7 @@ namespace torleTro
                 }
                 else
                 {
-                    html.Source = html.Source + "\r\n" +
+                    html.Source = html.Source + "\r\n" + "<div>\r\n" +
                         "<table width=" + str34 + "100%" + str34 +
                         " border=" + str34 + "0" + str34 +
                         " bgcolor=" + BackColor.RGB_HexCode() +

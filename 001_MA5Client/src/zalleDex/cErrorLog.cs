@@ -30,7 +30,7 @@ namespace zalleDex
       try
       {
         // Semicolons are replaced so each line stays date;time;message;stack.
-        string msg = e.Message.Replace(";", ",").Trim() + ";" + e.StackTrace.Replace(";", ",").Trim();
+        string msg = e.Message.Replace(";", ",").Trim() + ";" + (e.StackTrace ?? "").Replace(";", ",").Trim();
 
         Add(msg);
       }
