@@ -174,6 +174,8 @@ namespace MA5Slave
             // file is rewritten at once.
             set
             {
+                // A copy is taken first: the value may be this very list.
+                value = new ArrayList(value);
                 maryAlarmGroups.Clear();
                 for (int intLoop = 0; intLoop < value.Count; intLoop++)
                 {
