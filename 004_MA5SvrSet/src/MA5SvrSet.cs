@@ -144,7 +144,9 @@ namespace MA5SvrSet
 	 FileName = "win.ini";
 	 IniAppName = "mscanv5";
        IniKeyName = "directory";
-       mstrMicroscanFolder = IniValue; 
+       // an absent key keeps the default folder
+       string strFolder = IniValue;
+       if (strFolder != "") mstrMicroscanFolder = strFolder; 
 	 Load_Setup();
    } 
    public void Load_Setup()
@@ -778,7 +780,8 @@ namespace MA5SvrSet
      string strAppHandle = "MA5Server";
      string strPath = mstrMicroscanFolder + "\\" + strAppHandle + ".exe";
      string strValue = "";
-     RegistryKey rk = Registry.LocalMachine.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
+     // read only: reading needs no write access
+     RegistryKey rk = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
      string[] Keys = rk.GetValueNames();
      for(int intIndex=0;intIndex < Keys.Length;++intIndex) {
 		if (Keys[intIndex] == strAppHandle) {
@@ -789,6 +792,7 @@ namespace MA5SvrSet
          }
         }
        }
+     rk.Close();
     }
     catch  {
     }
@@ -820,6 +824,7 @@ namespace MA5SvrSet
      if ((value) && (!blnExist)) {
       rk.SetValue(strAppHandle, strPath);
      }
+     rk.Close();
     }
     catch  {
     }
