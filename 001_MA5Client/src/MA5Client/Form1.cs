@@ -30,7 +30,6 @@ namespace MA5Client {
         private bool mbolStartup = true;
         private bool mbolIsFirstRun = false;
         private bool mbolWindowsClosing = false;
-        private bool mbolAutoCloseWithWindows = false;
         private string mstrIniFile = "";
         private string mstrSetupFolder = "";
         private string mstrMA5ClientDataFolder = "";
@@ -2949,7 +2948,6 @@ namespace MA5Client {
                     ini.AppName = "General";
                     ini.KeyName = "AutoCloseWithWindows";
                     ini.Value = Convert.ToInt32(value).ToString();
-                    this.mbolAutoCloseWithWindows = value;
                 }
                 catch (Exception ex)
                 {

@@ -70,7 +70,6 @@ namespace MA5Server
     private System.DateTime mdatMsgs=System.DateTime.MinValue;
     private bool mbolUpdating=false;
     private bool mbolWindowsClosing=false;
-    private bool mbolAutoCloseWithWindows=false;
     private System.DateTime mdatLastScan=System.DateTime.Now;
 
     /// <summary>

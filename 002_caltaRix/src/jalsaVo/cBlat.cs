@@ -139,7 +139,7 @@ namespace jalsaVo
 				else
 				{
 					// The body file path is the first, quoted argument, ahead of the switches.
-					string strParms = @"""" + strBodyFile + @""" -Subject " + Quote(strSubject ?? "") + @" -To ";
+					string strParms = Quote(strBodyFile) + @" -Subject " + Quote(strSubject ?? "") + @" -To ";
 					for(int i=0; i<aryTo.Count; i++)
 					{
 						if(i>0) strParms += ",";
@@ -154,7 +154,7 @@ namespace jalsaVo
 							if(i>0) strParms += ",";
 							// Each embed or attach path is quoted on its own and joined with
 							// commas, as in "a.png","b.png".
-							strParms += @"""" + aryEmbedFiles[i].ToString() + @"""";
+							strParms += Quote(aryEmbedFiles[i].ToString());
 						}
 					}
 					//Add file to attach
@@ -164,7 +164,7 @@ namespace jalsaVo
 						for(int i=0; i<aryAttachFiles.Count; i++)
 						{
 							if(i>0) strParms += ",";
-							strParms += @"""" + aryAttachFiles[i].ToString() + @"""";
+							strParms += Quote(aryAttachFiles[i].ToString());
 						}
 					}
 					//Run blat
