@@ -73,7 +73,7 @@ namespace MA5SvrSet
 	  // System.Text.StringBuilder for returning strings
 	  System.Text .StringBuilder stbReturned = new System.Text.StringBuilder(mintMaxSize,mintMaxSize);
 	  try {
-	   int RetVal = GetPrivateProfileStringA(mstrIniAppName, mstrIniKeyName, "", stbReturned, mintMaxSize, mstrFileName);
+	   GetPrivateProfileStringA(mstrIniAppName, mstrIniKeyName, "", stbReturned, mintMaxSize, mstrFileName);
 	   strReturned = stbReturned.ToString(); 
 	  }
 	  catch {
@@ -83,7 +83,7 @@ namespace MA5SvrSet
 	 }
 	 set {
 	  try {
-	   int RetVal = WritePrivateProfileStringA(mstrIniAppName, mstrIniKeyName, value, mstrFileName);
+	   WritePrivateProfileStringA(mstrIniAppName, mstrIniKeyName, value, mstrFileName);
 	  }
 	  catch {
 	  }
@@ -183,7 +183,7 @@ namespace MA5SvrSet
 
    #region AutoLogOffAfterScanning 
 
-   #region AutoCloseWithWindws
+   #region AutoCloseWithWindows
 
    private bool mbolAutoCloseWithWindows = true;
 
