@@ -13,8 +13,8 @@ namespace MA5Slave
     public partial class Form1 : Form
     {
         /// <summary>
-        /// Time of the last scan. Ticks counts 100 ns units, so dividing the difference by
-        /// 10,000,000 gives whole seconds for the 10-second countdown.
+        /// Time of the last scan. Dividing the difference in ticks by TimeSpan.TicksPerSecond
+        /// gives whole seconds for the 10-second countdown.
         /// </summary>
         DateTime mdatLastScan = DateTime.Now;
         string mstrSlaveSetupFolder = "";
@@ -147,7 +147,7 @@ namespace MA5Slave
                     // Seconds left before the next scan. For example, 3.4 seconds after the last
                     // scan, 10 - 3 = 7. A value outside 1 to 10 also triggers a scan, so a clock
                     // change in either direction starts one at once.
-                    int i = (int)((10 - ((DateTime.Now.Ticks - mdatLastScan.Ticks) / 10000000)));
+                    int i = (int)(10 - ((DateTime.Now.Ticks - mdatLastScan.Ticks) / TimeSpan.TicksPerSecond));
                     if (i < 1 || i > 10)
                     {
                         mdatLastScan = DateTime.Now;
@@ -438,7 +438,6 @@ namespace MA5Slave
         {
             try
             {
-                App MyApp = new App();
                 cHtmlHelp Help = new cHtmlHelp(Handle, MyApp.AppPath() + "\\MA5.chm");
                 Help.ShowTopic("Slave-Overview.html");
             }
@@ -449,7 +448,6 @@ namespace MA5Slave
         {
             try
             {
-                App MyApp = new App();
                 string strDetails = "Licence Type = Not required." + "\r\n" + "Author = Sam Example (support@vendor.example)" + "\r\n" + "Source Alarms Folder = " + mstrMicroscanAlarmsFolder + "\r\n" + "Target Alarms Folder = " + mstrAlarmsFolder;
                 MyApp.ShowAbout("MA5 Slave", strDetails, "www.vendor.example");
             }

@@ -179,9 +179,9 @@ namespace MA5Slave
                 maryAlarmGroups.Clear();
                 for (int intLoop = 0; intLoop < value.Count; intLoop++)
                 {
-                    AlarmGroupStruct oMessage = (AlarmGroupStruct)value[intLoop];
+                    AlarmGroupStruct item = (AlarmGroupStruct)value[intLoop];
 
-                    maryAlarmGroups.Add(oMessage);
+                    maryAlarmGroups.Add(item);
                 }
 
                 AlarmGroup_SetNone();
