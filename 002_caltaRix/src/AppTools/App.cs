@@ -8,7 +8,7 @@ using System.Diagnostics;
 using Microsoft.Win32;
 using System.Data;
 
-namespace jalriTra
+namespace AppTools
 {
 	public class StartUp
 	{

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Collections;
 
-namespace jalsaVo
+namespace BlatMail
 {
 	/// <summary>
 	/// Summary description for cBlat.
@@ -25,7 +25,7 @@ namespace jalsaVo
 			{
 				if(System.IO.File.Exists(strFile))
 				{
-					jalriTra.App mApp = new jalriTra.App();
+					AppTools.App mApp = new AppTools.App();
 					mApp.RunApp(strFile);
 				}
 				else
@@ -87,7 +87,7 @@ namespace jalsaVo
 						// Each address is quoted on its own, as in "Ann <a@b.com>","c@d.com".
 						strParms += Quote(aryTo[i].ToString());
 					}
-					jalriTra.App mApp = new jalriTra.App();
+					AppTools.App mApp = new AppTools.App();
 					strRetMsg = mApp.RunApp(strFile, strParms);
 				}
 			}
@@ -168,7 +168,7 @@ namespace jalsaVo
 						}
 					}
 					//Run blat
-					jalriTra.App mApp = new jalriTra.App();
+					AppTools.App mApp = new AppTools.App();
 					strRetMsg = mApp.RunApp(strFile, strParms);
 				}
 			}

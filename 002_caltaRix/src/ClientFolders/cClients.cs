@@ -3,9 +3,9 @@ using System.IO;
 using System.Net;
 using System.Collections;
 using System.Windows.Forms;
-using selviTix;
+using IniFiles;
 
-namespace ixdaLix
+namespace ClientFolders
 {
 	/// <summary>
 	/// Client sites from Clients.set, one "ID;enabled;folder" line each, with a cursor like cUsers.

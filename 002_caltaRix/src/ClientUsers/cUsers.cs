@@ -3,7 +3,7 @@ using System.IO;
 using System.Collections;
 using System.Windows.Forms;
 
-namespace ixnoRia
+namespace ClientUsers
 {
 	/// <summary>
 	/// Holds every user of every client plus a cursor; Index selects one record and Name, Address

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-namespace zalleDex
+namespace ErrorLog
 {
 	/// <summary>
 	/// Garvinex that rolls over between two files: Err0 is current and Err1 holds the previous one.

@@ -1,6 +1,6 @@
 using System;
 
-namespace caltaRix 
+namespace GsmModem 
 {
 	/// <summary>
 	/// Data for one received text message. The date and time are the modem's strings with the

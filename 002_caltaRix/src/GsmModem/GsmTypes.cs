@@ -1,21 +1,18 @@
 using System.Windows.Forms;
 
-namespace caltaRix
+namespace GsmModem
 {
-	/// <summary>
-	/// Fields carry a numeric prefix that fixes their order when listed by name.
-	/// </summary>
 	public struct GsmMsgStruct
 	{
-		public string _0_Date;
-		public string _1_Time;
-		public string _2_Number;
-		public string _3_Msg;
-		public string _4_Ref;
+		public string Date;
+		public string Time;
+		public string Number;
+		public string Msg;
+		public string Ref;
 	}
 
 	/// <summary>
-	/// The argument types are declared elsewhere.
+	/// The argument types are declared in GsmMsg.cs.
 	/// </summary>
 	public delegate void GsmNewMsgEventHandler( GsmNewMsgEventArgs e );
 	public delegate void GsmStateEventHandler( GsmStateEventArgs e );

@@ -2,11 +2,11 @@ using System;
 using System.IO.Ports;
 using System.Collections;
 
-namespace caltaRix
+namespace GsmModem
 {
     public class cMC35
     {
-        public zalleDex.cErrorLog ErrLog;
+        public ErrorLog.cErrorLog ErrLog;
         public MA5SvrSet.MA5SvrSet mySet;
 
         public event GsmStateEventHandler OnState;
@@ -60,7 +60,7 @@ namespace caltaRix
             mdatOutput = DateTime.Now,
             mdatLastReadAll = DateTime.Now;
 
-        public cMC35(zalleDex.cErrorLog errLog, MA5SvrSet.MA5SvrSet mySetup)
+        public cMC35(ErrorLog.cErrorLog errLog, MA5SvrSet.MA5SvrSet mySetup)
         {
             mySet = mySetup;
             ErrLog = errLog;
@@ -284,7 +284,7 @@ namespace caltaRix
                 string strRef = "";
                 if (maryMsgs.Count > 0)
                 {
-                    strRef = ((GsmMsgStruct)(maryMsgs[0]))._4_Ref;
+                    strRef = ((GsmMsgStruct)(maryMsgs[0])).Ref;
                     maryMsgs.RemoveAt(0);
                 }
                 State(strRef, "Error - " + strError);
@@ -352,9 +352,9 @@ namespace caltaRix
                             mintMode = (int)MyMode.mRetryingMsg;
 
                         GsmMsgStruct myMsg = (GsmMsgStruct)maryMsgs[0];
-                        State(myMsg._4_Ref, "Gsm sending txt msg");
+                        State(myMsg.Ref, "Gsm sending txt msg");
                         // Ctrl-Z, char 26, ends the text body after the modem's "> " prompt.
-                        OutputToPort(myMsg._3_Msg + SEND2_MSG_SUFFIX);
+                        OutputToPort(myMsg.Msg + SEND2_MSG_SUFFIX);
                     }
 
                 }
@@ -371,7 +371,7 @@ namespace caltaRix
                     if (maryMsgs.Count > 0)
                     {
                         GsmMsgStruct myMsg = (GsmMsgStruct)maryMsgs[0];
-                        State(myMsg._4_Ref, "Gsm setting number (" + intTimeOutSecsLeft.ToString() + ")");
+                        State(myMsg.Ref, "Gsm setting number (" + intTimeOutSecsLeft.ToString() + ")");
                     }
                 }
             }
@@ -393,7 +393,7 @@ namespace caltaRix
                     if (maryMsgs.Count > 0)
                     {
                         GsmMsgStruct myMsg = (GsmMsgStruct)maryMsgs[0];
-                        State(myMsg._4_Ref, "Gsm sent OK");
+                        State(myMsg.Ref, "Gsm sent OK");
                         maryMsgs.RemoveAt(0);
                         mintMode = (int)MyMode.mIdle;
                     }
@@ -412,7 +412,7 @@ namespace caltaRix
                     if (maryMsgs.Count > 0)
                     {
                         GsmMsgStruct myMsg = (GsmMsgStruct)maryMsgs[0];
-                        State(myMsg._4_Ref, "Gsm sending txt msg (" + intTimeOutSecsLeft.ToString() + ")");
+                        State(myMsg.Ref, "Gsm sending txt msg (" + intTimeOutSecsLeft.ToString() + ")");
                     }
                 }
             }
@@ -751,7 +751,7 @@ namespace caltaRix
 
                 if (MyComm.IsOpen == false)
                 {
-                    State(msg._4_Ref, "Error - Gsm Modem Comm Port is NOT open!");
+                    State(msg.Ref, "Error - Gsm Modem Comm Port is NOT open!");
                 }
                 else
                 {
@@ -759,7 +759,7 @@ namespace caltaRix
                     // answered the text-mode command.
                     if (mintMode == (int)MyMode.mStartup)
                     {
-                        State(msg._4_Ref, "Error - Gsm Modem is NOT initialized!");
+                        State(msg.Ref, "Error - Gsm Modem is NOT initialized!");
                     }
                     else
                     {
@@ -767,10 +767,10 @@ namespace caltaRix
                         // removed, a single backslash becomes " - ", and the degree sign, char
                         // 176, is removed. The double backslash must be replaced before the single
                         // one, or it would turn into two dashes.
-                        msg._3_Msg = msg._3_Msg.Replace("|", ((char)10).ToString());
-                        msg._3_Msg = msg._3_Msg.Replace("\\\\", "");
-                        msg._3_Msg = msg._3_Msg.Replace("\\", " - ");
-                        msg._3_Msg = msg._3_Msg.Replace(((char)176).ToString(), "");
+                        msg.Msg = msg.Msg.Replace("|", ((char)10).ToString());
+                        msg.Msg = msg.Msg.Replace("\\\\", "");
+                        msg.Msg = msg.Msg.Replace("\\", " - ");
+                        msg.Msg = msg.Msg.Replace(((char)176).ToString(), "");
                         maryMsgs.Add(msg);
                     }
                 }
@@ -792,10 +792,10 @@ namespace caltaRix
                 {
                     GsmMsgStruct myMsg = (GsmMsgStruct)maryMsgs[0];
                     mintMode = (int)MyMode.mSendingPhNo;
-                    State(myMsg._4_Ref, "Gsm setting number");
+                    State(myMsg.Ref, "Gsm setting number");
                     // The number is sent quoted with type 129 and a carriage return. The modem
                     // then answers with "> " and waits for the body.
-                    OutputToPort(SEND1_NUMBER_PREFIX + myMsg._2_Number + SEND1_NUMBER_SUFFIX);
+                    OutputToPort(SEND1_NUMBER_PREFIX + myMsg.Number + SEND1_NUMBER_SUFFIX);
                 }
                 else
                 {
@@ -850,7 +850,7 @@ namespace caltaRix
                             intStart = mstrComm.IndexOf((char)34 + "," + "," + (char)34, 0);
                             if (intStart > -1)
                             {
-                                myMsg._2_Number = mstrComm.Substring(0, intStart);
+                                myMsg.Number = mstrComm.Substring(0, intStart);
                                 mstrComm = mstrComm.Remove(0, intStart + 4);
                             }
 
@@ -866,8 +866,8 @@ namespace caltaRix
                                     strDTime = strDTime.Substring(0, strDTime.IndexOf("+", 0));
                                     if (strDTime.IndexOf(",", 0) > -1)
                                     {
-                                        myMsg._0_Date = strDTime.Substring(0, strDTime.IndexOf(",", 0));
-                                        myMsg._1_Time = strDTime.Remove(0, strDTime.IndexOf(",", 0) + 1);
+                                        myMsg.Date = strDTime.Substring(0, strDTime.IndexOf(",", 0));
+                                        myMsg.Time = strDTime.Remove(0, strDTime.IndexOf(",", 0) + 1);
                                     }
                                 }
                                 mstrComm = mstrComm.Remove(0, intStart + 3);
@@ -878,10 +878,10 @@ namespace caltaRix
                             intStart = mstrComm.IndexOf(((char)13).ToString() + (char)10, 0);
                             if (intStart > -1)
                             {
-                                myMsg._3_Msg = mstrComm.Substring(0, intStart).Trim();
+                                myMsg.Msg = mstrComm.Substring(0, intStart).Trim();
                                 // Embedded line feeds become "|". This is the reverse of the
                                 // mapping AddMsgToSend applies to outgoing text.
-                                myMsg._3_Msg = myMsg._3_Msg.Replace(((char)10).ToString(),"|");
+                                myMsg.Msg = myMsg.Msg.Replace(((char)10).ToString(),"|");
                                 mstrComm = mstrComm.Remove(0, intStart + 2);
                             }
 
@@ -892,7 +892,7 @@ namespace caltaRix
                             {
                                 State("", "Reading new msg from GSM Modem (" + strNo + ")");
 
-                                GsmNewMsgEventArgs myNewMsg = new GsmNewMsgEventArgs(myMsg._0_Date, myMsg._1_Time, myMsg._2_Number, myMsg._3_Msg);
+                                GsmNewMsgEventArgs myNewMsg = new GsmNewMsgEventArgs(myMsg.Date, myMsg.Time, myMsg.Number, myMsg.Msg);
                                 OnNewMsg(myNewMsg);
                                 System.Windows.Forms.Application.DoEvents();
                             }

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace callaNia
+namespace HelpViewer
 {
 	/// <summary>
 	/// Summary description for cHtmlHelp.

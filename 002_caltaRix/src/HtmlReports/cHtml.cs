@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Drawing;
 
-namespace torleTro
+namespace HtmlReports
 {
 	/// <summary>
 	/// Builds an HTML page as one string in Source by appending fragments in call order; nothing is

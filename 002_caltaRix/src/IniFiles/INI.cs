@@ -3,7 +3,7 @@ using System.Text;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 
-namespace selviTix
+namespace IniFiles
 {
 	/// <summary>
 	/// Summary description for INI.

@@ -15,8 +15,8 @@ namespace MA5Server
     private System.Windows.Forms.StatusBar statusBar1;
     private System.Windows.Forms.StatusBarPanel pnlTime;
     private System.Windows.Forms.Timer timer1;
-    private ixnoRia.cUsers users;
-    private ixdaLix.cClients clients;
+    private ClientUsers.cUsers users;
+    private ClientFolders.cClients clients;
     private System.Windows.Forms.MainMenu mainMenu1;
     private System.Windows.Forms.ToolBar toolBar1;
     private System.Windows.Forms.MenuItem menuItem1;
@@ -34,9 +34,9 @@ namespace MA5Server
     private System.Windows.Forms.Label lblView;
     private System.Windows.Forms.Label lblViewOr;
     private System.Windows.Forms.MenuItem mnuSetup;
-    public zalleDex.cErrorLog ErrLog;
+    public ErrorLog.cErrorLog ErrLog;
     private System.Windows.Forms.StatusBarPanel pnlGsm;
-    public caltaRix.cMC35 GsmServer;
+    public GsmModem.cMC35 GsmServer;
     private System.Windows.Forms.MenuItem mnuS_Setup;
     private System.Windows.Forms.Label lblCompanyName;
     private System.Windows.Forms.MenuItem mnuR_Day;
@@ -78,13 +78,13 @@ namespace MA5Server
     /// </summary>
     public struct MsgStruct
     {
-      public string _0_Date;
-      public string _1_Time;
-      public string _2_GsmRef;
-      public string _3_To;
-      public string _4_From;
-      public string _5_Msg;
-      public string _6_Result;
+      public string Date;
+      public string Time;
+      public string GsmRef;
+      public string To;
+      public string From;
+      public string Msg;
+      public string Result;
     }
 
     public Form1()
@@ -501,7 +501,7 @@ namespace MA5Server
     static void Main()
     {
       // Only one instance runs. A second launch exits without opening a form.
-      jalriTra.StartUp objStartUp=new jalriTra.StartUp();
+      AppTools.StartUp objStartUp=new AppTools.StartUp();
       // check if app already running
       if(!objStartUp.IsAppRunning("MA5 Server")) 
         Application.Run(new Form1());
@@ -510,7 +510,7 @@ namespace MA5Server
     private void Form1_Load(object sender, System.EventArgs e)
     {
       // The garvinex is created before the try block because the catch below depends on it.
-      ErrLog=new zalleDex.cErrorLog(this.CommonAppFolder);
+      ErrLog=new ErrorLog.cErrorLog(this.CommonAppFolder);
       try
       {
         // get settings
@@ -518,24 +518,24 @@ namespace MA5Server
         // show company name
         lblCompanyName.Text="for "+mySet.Company_Name;
         // set up GSM Server
-        GsmServer=new caltaRix.cMC35(ErrLog,mySet);
+        GsmServer=new GsmModem.cMC35(ErrLog,mySet);
         // folder setup
-        clients=new ixdaLix.cClients(this.CommonAppFolder);
+        clients=new ClientFolders.cClients(this.CommonAppFolder);
         // user setup
-        users=new ixnoRia.cUsers(this.UserFolder);
-        GsmServer.OnNewMsg+=new caltaRix.GsmNewMsgEventHandler(this.GsmServer_OnNewMsg);
-        GsmServer.OnState+=new caltaRix.GsmStateEventHandler(this.GsmServer_OnState);
+        users=new ClientUsers.cUsers(this.UserFolder);
+        GsmServer.OnNewMsg+=new GsmModem.GsmNewMsgEventHandler(this.GsmServer_OnNewMsg);
+        GsmServer.OnState+=new GsmModem.GsmStateEventHandler(this.GsmServer_OnState);
         // load current log
         this.Log_DisplayDay(dateTimePicker1.Value);
         // log start only
         MsgStruct msg=new MsgStruct();
-        msg._0_Date=System.DateTime.Now.ToShortDateString();
-        msg._1_Time=System.DateTime.Now.ToShortTimeString();
-        msg._2_GsmRef=this.mySet.NewMsgRef;
-        msg._3_To="";
-        msg._4_From="MA5 Server";
-        msg._5_Msg="Application Starting";
-        msg._6_Result="";
+        msg.Date=System.DateTime.Now.ToShortDateString();
+        msg.Time=System.DateTime.Now.ToShortTimeString();
+        msg.GsmRef=this.mySet.NewMsgRef;
+        msg.To="";
+        msg.From="MA5 Server";
+        msg.Msg="Application Starting";
+        msg.Result="";
         this.Log_Add(msg);
       }
       catch(Exception error) {ErrLog.Add(error);}
@@ -605,13 +605,13 @@ namespace MA5Server
       try
       {
         // Inserting at index 0 keeps the newest entry at the top of the list.
-        System.Windows.Forms.ListViewItem lvi=lstLog.Items.Insert(0,msg._0_Date);
-        lvi.SubItems.Add(msg._1_Time);
-        lvi.SubItems.Add(msg._2_GsmRef);
-        lvi.SubItems.Add(msg._3_To);
-        lvi.SubItems.Add(msg._4_From);
-        lvi.SubItems.Add(msg._5_Msg);
-        lvi.SubItems.Add(msg._6_Result);
+        System.Windows.Forms.ListViewItem lvi=lstLog.Items.Insert(0,msg.Date);
+        lvi.SubItems.Add(msg.Time);
+        lvi.SubItems.Add(msg.GsmRef);
+        lvi.SubItems.Add(msg.To);
+        lvi.SubItems.Add(msg.From);
+        lvi.SubItems.Add(msg.Msg);
+        lvi.SubItems.Add(msg.Result);
       }
       catch(Exception e)
       {
@@ -620,56 +620,56 @@ namespace MA5Server
     }
 
     // Gsm events
-    public void GsmServer_OnNewMsg(caltaRix.GsmNewMsgEventArgs e)
+    public void GsmServer_OnNewMsg(GsmModem.GsmNewMsgEventArgs e)
     {
       bool bolError=false;
       string strError="";
       MsgStruct msg=new MsgStruct();
       try
       {
-        msg._0_Date=System.DateTime.Now.ToShortDateString();
-        msg._1_Time=System.DateTime.Now.ToShortTimeString();
-        msg._2_GsmRef=this.mySet.NewMsgRef;
-        msg._3_To="";
-        msg._4_From=e.Number;
-        msg._5_Msg=e.Msg;
-        msg._6_Result="Rec'd Gsm @ "+e.GsmDate+", "+e.GsmTime;
+        msg.Date=System.DateTime.Now.ToShortDateString();
+        msg.Time=System.DateTime.Now.ToShortTimeString();
+        msg.GsmRef=this.mySet.NewMsgRef;
+        msg.To="";
+        msg.From=e.Number;
+        msg.Msg=e.Msg;
+        msg.Result="Rec'd Gsm @ "+e.GsmDate+", "+e.GsmTime;
         bolError=false;
         // Incoming texts are routed by the client ID written in brackets inside the text, and the
         // sender's number must belong to a user of that client. The checks run in order: unknown
         // client, then missing folder, then unknown user.
-        clients.IndexByGsmMsg(msg._5_Msg);
+        clients.IndexByGsmMsg(msg.Msg);
         users.IndexByClientandAddress(this.clients.ClientID,e.Number);
         if(clients.Index==-1) 
         {
           strError="Error - Unknown or Client Folder. Please include the Client ID inside brackets. Example (ClientID).";
-          msg._6_Result="Error - Unknown Client Folder. "+msg._6_Result;
+          msg.Result="Error - Unknown Client Folder. "+msg.Result;
           bolError=true;
         }
         else if(!System.IO.Directory.Exists(clients.Folder))
         {
           strError="Error - Client Folder is NOT found. Please contact "+mySet.Company_Contact+" at "+mySet.Company_Name;
-          msg._6_Result="Error - Client Folder is NOT found. "+msg._6_Result;
+          msg.Result="Error - Client Folder is NOT found. "+msg.Result;
           bolError=true;
         }
         else if(users.Index==-1)
         {
           strError="Un-athorised User for this Client Folder - please apply for authorisation from "+mySet.Company_Contact+" at "+mySet.Company_Name;
-          msg._6_Result="Error: Un-authorised User. "+msg._6_Result;
+          msg.Result="Error: Un-authorised User. "+msg.Result;
           bolError=true;
         }
         else
         {
           // update msg contents
-          msg._4_From=users.ClientID+":"+users.Name;
+          msg.From=users.ClientID+":"+users.Name;
           // The "(ClientID)" tag is removed in any letter case and replaced by "(UserName)" before
           // the text is written to the client folder.
-          msg._5_Msg=RemoveAnyCase(msg._5_Msg,"("+this.clients.ClientID+")");
-          msg._5_Msg="("+users.Name+") "+msg._5_Msg;
+          msg.Msg=RemoveAnyCase(msg.Msg,"("+this.clients.ClientID+")");
+          msg.Msg="("+users.Name+") "+msg.Msg;
         }
         if(!bolError)
         {
-          strError=ClientFolder_SendMsg(clients.Folder,msg._5_Msg);
+          strError=ClientFolder_SendMsg(clients.Folder,msg.Msg);
           // After the folder write, any non-empty error text is sent back to the sender by SMS
           // below.
           bolError=true;
@@ -678,23 +678,23 @@ namespace MA5Server
         if(strError!="")
         {
           MsgStruct msg2=new MsgStruct();
-          msg2._0_Date=System.DateTime.Now.ToShortDateString();
-          msg2._1_Time=System.DateTime.Now.ToShortTimeString();
-          msg2._2_GsmRef=this.mySet.NewMsgRef;
-          msg2._3_To=msg._4_From;
-          msg2._4_From="MA5 Server";
-          msg2._5_Msg=strError+" - "+msg._5_Msg;
-          msg2._6_Result="MA5 auto-reply for error notification.";
+          msg2.Date=System.DateTime.Now.ToShortDateString();
+          msg2.Time=System.DateTime.Now.ToShortTimeString();
+          msg2.GsmRef=this.mySet.NewMsgRef;
+          msg2.To=msg.From;
+          msg2.From="MA5 Server";
+          msg2.Msg=strError+" - "+msg.Msg;
+          msg2.Result="MA5 auto-reply for error notification.";
           Log_Add(msg2);
-          caltaRix.GsmMsgStruct gsmMsg=new caltaRix.GsmMsgStruct();
-          gsmMsg._0_Date=msg._0_Date;
-          gsmMsg._1_Time=msg._1_Time;
-          gsmMsg._4_Ref=this.mySet.NewMsgRef;
-          gsmMsg._2_Number=e.Number;
-          gsmMsg._3_Msg=strError;
+          GsmModem.GsmMsgStruct gsmMsg=new GsmModem.GsmMsgStruct();
+          gsmMsg.Date=msg.Date;
+          gsmMsg.Time=msg.Time;
+          gsmMsg.Ref=this.mySet.NewMsgRef;
+          gsmMsg.Number=e.Number;
+          gsmMsg.Msg=strError;
           // The reference of the logged auto-reply replaces the one set above, so a later modem
           // state update edits that log line.
-          gsmMsg._4_Ref=msg2._2_GsmRef;
+          gsmMsg.Ref=msg2.GsmRef;
           this.Gsm_AddMsg(gsmMsg);
         }
       }
@@ -736,7 +736,7 @@ namespace MA5Server
       return strError;
     }
 
-    public void GsmServer_OnState(caltaRix.GsmStateEventArgs e)
+    public void GsmServer_OnState(GsmModem.GsmStateEventArgs e)
     {
       try
       {
@@ -771,7 +771,7 @@ namespace MA5Server
             {
               // create error report
               string strPath=this.Html_GetNewFile();
-              torleTro.cHtml oHtml=new torleTro.cHtml();
+              HtmlReports.cHtml oHtml=new HtmlReports.cHtml();
               oHtml.File=strPath;
               oHtml.PageStart("MA5 Server Error");
               oHtml.Add_TableStart(true);
@@ -780,20 +780,20 @@ namespace MA5Server
               oHtml.PageEnd();
               oHtml.Save();
               // create email report
-              jalsaVo.cBlat oBlat=new jalsaVo.cBlat();
+              BlatMail.cBlat oBlat=new BlatMail.cBlat();
               ArrayList aryRecs=new ArrayList();
               aryRecs.Add(aryRec[i]);
               ArrayList aryAttach=new ArrayList();
               oBlat.SendEmail(aryRecs,"ERROR from MA5 Server @ "+mySet.Company_Name+": "+strMsg,strPath,aryAttach,aryAttach);
               // log it
               MsgStruct msg=new MsgStruct();
-              msg._0_Date=System.DateTime.Now.ToShortDateString();
-              msg._1_Time=System.DateTime.Now.ToShortTimeString();
-              msg._2_GsmRef=this.mySet.NewMsgRef;
-              msg._3_To=aryRec[i];
-              msg._4_From="MA5 Server";
-              msg._5_Msg= "MA5 Server ERROR: "+strMsg;
-              msg._6_Result="";
+              msg.Date=System.DateTime.Now.ToShortDateString();
+              msg.Time=System.DateTime.Now.ToShortTimeString();
+              msg.GsmRef=this.mySet.NewMsgRef;
+              msg.To=aryRec[i];
+              msg.From="MA5 Server";
+              msg.Msg= "MA5 Server ERROR: "+strMsg;
+              msg.Result="";
               Log_Add(msg);
             }
             else if(Microsoft.VisualBasic.Information.IsNumeric(aryRec[i]))
@@ -801,20 +801,20 @@ namespace MA5Server
               if(this.GsmServer.Connected)
               {
                 MsgStruct msg=new MsgStruct();
-                msg._0_Date=System.DateTime.Now.ToShortDateString();
-                msg._1_Time=System.DateTime.Now.ToShortTimeString();
-                msg._2_GsmRef=this.mySet.NewMsgRef;
-                msg._3_To=aryRec[i];
-                msg._4_From="MA5 Server";
-                msg._5_Msg= "MA5 Server ERROR: "+strMsg;
-                msg._6_Result="";
+                msg.Date=System.DateTime.Now.ToShortDateString();
+                msg.Time=System.DateTime.Now.ToShortTimeString();
+                msg.GsmRef=this.mySet.NewMsgRef;
+                msg.To=aryRec[i];
+                msg.From="MA5 Server";
+                msg.Msg= "MA5 Server ERROR: "+strMsg;
+                msg.Result="";
                 Log_Add(msg);
-                caltaRix.GsmMsgStruct gsmMsg=new caltaRix.GsmMsgStruct();
-                gsmMsg._0_Date=System.DateTime.Now.ToShortDateString();
-                gsmMsg._1_Time=System.DateTime.Now.ToShortTimeString();
-                gsmMsg._2_Number=aryRec[i];
-                gsmMsg._3_Msg="MA5 Server ERROR|"+strMsg+"|"+System.DateTime.Now.ToString("MMM dd, yyyy HH:mm:ss");
-                gsmMsg._4_Ref=msg._2_GsmRef;
+                GsmModem.GsmMsgStruct gsmMsg=new GsmModem.GsmMsgStruct();
+                gsmMsg.Date=System.DateTime.Now.ToShortDateString();
+                gsmMsg.Time=System.DateTime.Now.ToShortTimeString();
+                gsmMsg.Number=aryRec[i];
+                gsmMsg.Msg="MA5 Server ERROR|"+strMsg+"|"+System.DateTime.Now.ToString("MMM dd, yyyy HH:mm:ss");
+                gsmMsg.Ref=msg.GsmRef;
                 this.Gsm_AddMsg(gsmMsg);
               }
             }
@@ -855,13 +855,13 @@ namespace MA5Server
                 if(System.IO.File.Exists(strFileOut)) System.IO.File.Delete(strFileOut);
                 file.MoveTo(strFileOut);
                 MsgStruct msg=new MsgStruct();
-                msg._0_Date=System.DateTime.Now.ToShortDateString();
-                msg._1_Time=System.DateTime.Now.ToShortTimeString();
-                msg._2_GsmRef=this.mySet.NewMsgRef;
-                msg._3_To="MA5 Server";
-                msg._4_From=strClient;
-                msg._5_Msg="Updating User List";
-                msg._6_Result="";
+                msg.Date=System.DateTime.Now.ToShortDateString();
+                msg.Time=System.DateTime.Now.ToShortTimeString();
+                msg.GsmRef=this.mySet.NewMsgRef;
+                msg.To="MA5 Server";
+                msg.From=strClient;
+                msg.Msg="Updating User List";
+                msg.Result="";
                 Log_Add(msg);
               }
               if(bolUsers) users.Load();
@@ -889,7 +889,7 @@ namespace MA5Server
                         if(strFile!="")
                         {
                           // send it
-                          jalsaVo.cBlat oBlat=new jalsaVo.cBlat();
+                          BlatMail.cBlat oBlat=new BlatMail.cBlat();
                           string strResult;
                           if(strFile.StartsWith("<html>"))
                           {
@@ -902,13 +902,13 @@ namespace MA5Server
                           else strResult=oBlat.SendTextEmail(aryRecs,strSubject,strFile);
                           // log it
                           MsgStruct msg=new MsgStruct();
-                          msg._0_Date=System.DateTime.Now.ToShortDateString();
-                          msg._1_Time=System.DateTime.Now.ToShortTimeString();
-                          msg._2_GsmRef=this.mySet.NewMsgRef;
-                          msg._3_To="MA5 Server";
-                          msg._4_From=strClient;
-                          msg._5_Msg="Email - "+strSubject;
-                          msg._6_Result=strResult;
+                          msg.Date=System.DateTime.Now.ToShortDateString();
+                          msg.Time=System.DateTime.Now.ToShortTimeString();
+                          msg.GsmRef=this.mySet.NewMsgRef;
+                          msg.To="MA5 Server";
+                          msg.From=strClient;
+                          msg.Msg="Email - "+strSubject;
+                          msg.Result=strResult;
                           Log_Add(msg);
                         }
                       }
@@ -937,49 +937,49 @@ namespace MA5Server
                   try
                   {
                     MsgStruct msg=new MsgStruct();
-                    msg._0_Date=System.DateTime.Now.ToShortDateString();
-                    msg._1_Time=System.DateTime.Now.ToShortTimeString();
-                    msg._2_GsmRef=this.mySet.NewMsgRef;
-                    msg._3_To="MA5 Server";
-                    msg._4_From=strClient;
-                    msg._5_Msg=strData;
-                    msg._6_Result="";
+                    msg.Date=System.DateTime.Now.ToShortDateString();
+                    msg.Time=System.DateTime.Now.ToShortTimeString();
+                    msg.GsmRef=this.mySet.NewMsgRef;
+                    msg.To="MA5 Server";
+                    msg.From=strClient;
+                    msg.Msg=strData;
+                    msg.Result="";
                     users.IndexByClientandMsg(strClient,strData);
-                    if(msg._5_Msg=="") 
+                    if(msg.Msg=="") 
                     { 
-                      msg._6_Result="Error - Message contains no data!";
+                      msg.Result="Error - Message contains no data!";
                       bolGsmSend=false;
                     }
                     else if(users.Index==-1) 
                     { 
-                      msg._6_Result="Error - MA5 User not found!";
+                      msg.Result="Error - MA5 User not found!";
                       bolGsmSend=false;
                     }
                     else 
                     { 
-                      msg._3_To=users.ClientID+":"+users.Name;
+                      msg.To=users.ClientID+":"+users.Name;
                       // update msg contents
-                      msg._5_Msg=msg._5_Msg.Replace("("+users.Name+")","").Trim();
-                      msg._5_Msg="("+users.ClientID+") "+msg._5_Msg;
-                      msg._6_Result="Gsm to send";
+                      msg.Msg=msg.Msg.Replace("("+users.Name+")","").Trim();
+                      msg.Msg="("+users.ClientID+") "+msg.Msg;
+                      msg.Result="Gsm to send";
                       bolGsmSend=true;
                     }
                     this.Log_Add(msg);
                     if(bolGsmSend)
                     {
-                      caltaRix.GsmMsgStruct gsmMsg=new caltaRix.GsmMsgStruct();
-                      gsmMsg._0_Date=msg._0_Date;
-                      gsmMsg._1_Time=msg._1_Time;
-                      gsmMsg._2_Number=users.Address;
-                      gsmMsg._3_Msg=msg._5_Msg;
-                      gsmMsg._4_Ref=msg._2_GsmRef;
+                      GsmModem.GsmMsgStruct gsmMsg=new GsmModem.GsmMsgStruct();
+                      gsmMsg.Date=msg.Date;
+                      gsmMsg.Time=msg.Time;
+                      gsmMsg.Number=users.Address;
+                      gsmMsg.Msg=msg.Msg;
+                      gsmMsg.Ref=msg.GsmRef;
                       this.Gsm_AddMsg(gsmMsg);
                     }
                     // Rejected texts are written back into the client folder as a FromGsm file so
                     // the client sees the rejection.
-                    if(msg._6_Result.StartsWith("Error"))
+                    if(msg.Result.StartsWith("Error"))
                     {
-                      this.ClientFolder_SendMsg(clients.Folder,msg._5_Msg);
+                      this.ClientFolder_SendMsg(clients.Folder,msg.Msg);
                     }
                   }
                   catch(Exception ex)
@@ -1009,7 +1009,7 @@ namespace MA5Server
       }
     }
 
-    private void Gsm_AddMsg(caltaRix.GsmMsgStruct msg)
+    private void Gsm_AddMsg(GsmModem.GsmMsgStruct msg)
     {
       // Messages are dropped rather than queued while the modem is disconnected.
       if(this.GsmServer.Connected)
@@ -1275,14 +1275,14 @@ namespace MA5Server
       string strResult="";
       try
       {
-        msg._0_Date=this.Msg_Replace(msg._0_Date);
-        msg._1_Time=this.Msg_Replace(msg._1_Time);
-        msg._2_GsmRef=this.Msg_Replace(msg._2_GsmRef);
-        msg._3_To=this.Msg_Replace(msg._3_To);
-        msg._4_From=this.Msg_Replace(msg._4_From);
-        msg._5_Msg=this.Msg_Replace(msg._5_Msg);
-        msg._6_Result=this.Msg_Replace(msg._6_Result);
-        strResult=msg._0_Date+";"+msg._1_Time+";"+msg._2_GsmRef+";"+msg._3_To+";"+msg._4_From+";"+msg._5_Msg+";"+msg._6_Result;
+        msg.Date=this.Msg_Replace(msg.Date);
+        msg.Time=this.Msg_Replace(msg.Time);
+        msg.GsmRef=this.Msg_Replace(msg.GsmRef);
+        msg.To=this.Msg_Replace(msg.To);
+        msg.From=this.Msg_Replace(msg.From);
+        msg.Msg=this.Msg_Replace(msg.Msg);
+        msg.Result=this.Msg_Replace(msg.Result);
+        strResult=msg.Date+";"+msg.Time+";"+msg.GsmRef+";"+msg.To+";"+msg.From+";"+msg.Msg+";"+msg.Result;
       }
       catch(Exception ex)
       {
@@ -1314,13 +1314,13 @@ namespace MA5Server
         // Missing trailing fields become empty strings, so short or blank lines still yield a
         // struct with no null fields.
         string[] arMsg = strLine.Split(';');
-        if(arMsg.Length>0) msgResult._0_Date=arMsg[0]; else msgResult._0_Date="";
-        if(arMsg.Length>1) msgResult._1_Time=arMsg[1]; else msgResult._1_Time="";
-        if(arMsg.Length>2) msgResult._2_GsmRef=arMsg[2]; else msgResult._2_GsmRef="";
-        if(arMsg.Length>3) msgResult._3_To=arMsg[3]; else msgResult._3_To="";
-        if(arMsg.Length>4) msgResult._4_From=arMsg[4]; else msgResult._4_From="";
-        if(arMsg.Length>5) msgResult._5_Msg=arMsg[5]; else msgResult._5_Msg="";
-        if(arMsg.Length>6) msgResult._6_Result=arMsg[6]; else msgResult._6_Result="";
+        if(arMsg.Length>0) msgResult.Date=arMsg[0]; else msgResult.Date="";
+        if(arMsg.Length>1) msgResult.Time=arMsg[1]; else msgResult.Time="";
+        if(arMsg.Length>2) msgResult.GsmRef=arMsg[2]; else msgResult.GsmRef="";
+        if(arMsg.Length>3) msgResult.To=arMsg[3]; else msgResult.To="";
+        if(arMsg.Length>4) msgResult.From=arMsg[4]; else msgResult.From="";
+        if(arMsg.Length>5) msgResult.Msg=arMsg[5]; else msgResult.Msg="";
+        if(arMsg.Length>6) msgResult.Result=arMsg[6]; else msgResult.Result="";
       }
       catch (Exception ex)
       {
@@ -1350,7 +1350,7 @@ namespace MA5Server
         }
         // The record is shown only when its date string matches the day in the picker. Both sides
         // use the short date format, so they compare as text.
-        if(msg._0_Date.Equals(this.dateTimePicker1.Value.ToShortDateString()))
+        if(msg.Date.Equals(this.dateTimePicker1.Value.ToShortDateString()))
         {
           this.Log_ListInsert(msg);
           this.Log_ListResizeColumns();
@@ -1358,9 +1358,9 @@ namespace MA5Server
         System.Windows.Forms.Application.DoEvents();
         // Any result beginning with "Error" raises an admin alert. The entries Error_SendMsg logs
         // itself have an empty result, so this does not loop.
-        if(msg._6_Result.StartsWith("Error"))
+        if(msg.Result.StartsWith("Error"))
         {
-          this.Error_SendMsg(msg._6_Result+" ("+msg._2_GsmRef+") to "+msg._3_To+": "+msg._5_Msg);
+          this.Error_SendMsg(msg.Result+" ("+msg.GsmRef+") to "+msg.To+": "+msg.Msg);
         }
       }
       catch(Exception error)
@@ -1387,12 +1387,12 @@ namespace MA5Server
           for(int j=aryTmp.Count-1;j>-1;j--)
           {
             msg=(MsgStruct)aryTmp[j];
-            if(msg._0_Date.Equals(strToday) || msg._0_Date.Equals(strYesterday))
+            if(msg.Date.Equals(strToday) || msg.Date.Equals(strYesterday))
             {
-              if(msg._2_GsmRef==strMsgRef)
+              if(msg.GsmRef==strMsgRef)
               {
                 bolEdited=true;
-                msg._6_Result=strResult;
+                msg.Result=strResult;
                 aryTmp[j]=msg;
                 maryMsgs[i]=aryTmp;
                 this.Log_SaveMonth(i);
@@ -1401,7 +1401,7 @@ namespace MA5Server
                 i=this.maryMsgs.Count;
                 if(strResult.StartsWith("Error"))
                 {
-                  this.Error_SendMsg(strResult+" ("+strMsgRef+") to "+msg._3_To+": "+msg._5_Msg);
+                  this.Error_SendMsg(strResult+" ("+strMsgRef+") to "+msg.To+": "+msg.Msg);
                 }
               }
             }
@@ -1409,7 +1409,7 @@ namespace MA5Server
         }
         if(bolEdited)
         {
-          if(msg._0_Date.Equals(dateTimePicker1.Value.ToShortDateString()))
+          if(msg.Date.Equals(dateTimePicker1.Value.ToShortDateString()))
           {
             for(int i=0;i<lstLog.Items.Count;i++)
             {
@@ -1433,10 +1433,10 @@ namespace MA5Server
             // The stored text carries the "(ClientID)" tag and the stored To carries
             // "ClientID:Name". Both are re-indexed so the failure notice reaches the sender's
             // client folder.
-            clients.IndexByGsmMsg(msg._5_Msg);
-            users.IndexByClientandName(clients.ClientID,msg._3_To);
+            clients.IndexByGsmMsg(msg.Msg);
+            users.IndexByClientandName(clients.ClientID,msg.To);
             if(users.Index>-1)
-              this.ClientFolder_SendMsg(clients.Folder,msg._6_Result+" ("+msg._5_Msg.Replace("("+msg._4_From+")","").Trim()+")");
+              this.ClientFolder_SendMsg(clients.Folder,msg.Result+" ("+msg.Msg.Replace("("+msg.From+")","").Trim()+")");
           }
         }
         else
@@ -1444,13 +1444,13 @@ namespace MA5Server
           // A state report for a reference with no record from today or yesterday is still logged,
           // so the result is not lost.
           MsgStruct tmpMsg=new MsgStruct();
-          tmpMsg._0_Date=System.DateTime.Now.ToShortDateString();
-          tmpMsg._1_Time=System.DateTime.Now.ToShortTimeString();
-          tmpMsg._2_GsmRef=strMsgRef;
-          tmpMsg._3_To="???";
-          tmpMsg._4_From="???";
-          tmpMsg._5_Msg="Unkown!";
-          tmpMsg._6_Result="Original Msg NOT found! ("+strResult+")";
+          tmpMsg.Date=System.DateTime.Now.ToShortDateString();
+          tmpMsg.Time=System.DateTime.Now.ToShortTimeString();
+          tmpMsg.GsmRef=strMsgRef;
+          tmpMsg.To="???";
+          tmpMsg.From="???";
+          tmpMsg.Msg="Unkown!";
+          tmpMsg.Result="Original Msg NOT found! ("+strResult+")";
           Log_Add(tmpMsg);
         }
       }
@@ -1486,9 +1486,9 @@ namespace MA5Server
           msg=(MsgStruct)aryLog[i];
           // Lines whose date does not parse are skipped, so a corrupt record does not stop the day
           // from being displayed.
-          if(Microsoft.VisualBasic.Information.IsDate(msg._0_Date))
+          if(Microsoft.VisualBasic.Information.IsDate(msg.Date))
           {
-            datTmp=System.DateTime.Parse(msg._0_Date);
+            datTmp=System.DateTime.Parse(msg.Date);
             if(strToday==datTmp.ToShortDateString())
             {
               Log_ListInsert((MsgStruct)aryLog[i]);
@@ -1517,17 +1517,17 @@ namespace MA5Server
             msg=(MsgStruct)aryTmp[j];
             // Assumes records are appended in time order. Walking back, the first record older
             // than yesterday ends the whole search, including the previous month.
-            if(msg._0_Date.Equals(strToday) || msg._0_Date.Equals(strYesterday))
+            if(msg.Date.Equals(strToday) || msg.Date.Equals(strYesterday))
             {
-              if(msg._6_Result=="Gsm to send")
+              if(msg.Result=="Gsm to send")
               {
-                caltaRix.GsmMsgStruct gsmMsg=new caltaRix.GsmMsgStruct();
-                gsmMsg._0_Date=msg._0_Date;
-                gsmMsg._1_Time=msg._1_Time;
-                users.IndexByClientandName(msg._4_From,msg._3_To);
-                gsmMsg._2_Number=users.Address;
-                gsmMsg._3_Msg=msg._5_Msg;
-                gsmMsg._4_Ref=msg._2_GsmRef;
+                GsmModem.GsmMsgStruct gsmMsg=new GsmModem.GsmMsgStruct();
+                gsmMsg.Date=msg.Date;
+                gsmMsg.Time=msg.Time;
+                users.IndexByClientandName(msg.From,msg.To);
+                gsmMsg.Number=users.Address;
+                gsmMsg.Msg=msg.Msg;
+                gsmMsg.Ref=msg.GsmRef;
                 this.Gsm_AddMsg(gsmMsg);
               }
             }
@@ -1640,7 +1640,7 @@ namespace MA5Server
         string strDate=datDate.ToShortDateString();
         MsgStruct msg;
         // headings
-        torleTro.cHtml oHtml=new torleTro.cHtml();
+        HtmlReports.cHtml oHtml=new HtmlReports.cHtml();
         oHtml.File=Html_GetNewFile();
         // The first entry of the result is the main HTML page. Callers read index 0, and
         // EmailReport sends any further entries as attachments.
@@ -1667,7 +1667,7 @@ namespace MA5Server
           msg=(MsgStruct)aryMsg[i];
           // In day mode, rows are kept only when their date string equals the requested date's
           // short form. Month mode keeps all rows.
-          if(!(bolDayOnly && msg._0_Date!=strDate))
+          if(!(bolDayOnly && msg.Date!=strDate))
           {
             // Row backgrounds alternate, starting with white. Any result containing "error" in any
             // case is shown in red.
@@ -1679,7 +1679,7 @@ namespace MA5Server
             { 
               colorBack=System.Drawing.Color.LightGray; 
             }
-            if(msg._6_Result.ToLower().IndexOf("error")>-1)
+            if(msg.Result.ToLower().IndexOf("error")>-1)
             {
               colorFore=System.Drawing.Color.Red;
             }
@@ -1687,13 +1687,13 @@ namespace MA5Server
             {
               colorFore=System.Drawing.Color.Black;
             }
-            aryRow[0]=msg._0_Date;
-            aryRow[1]=msg._1_Time;
-            aryRow[2]=msg._2_GsmRef;
-            aryRow[3]=msg._3_To;
-            aryRow[4]=msg._4_From;
-            aryRow[5]=msg._5_Msg;
-            aryRow[6]=msg._6_Result;
+            aryRow[0]=msg.Date;
+            aryRow[1]=msg.Time;
+            aryRow[2]=msg.GsmRef;
+            aryRow[3]=msg.To;
+            aryRow[4]=msg.From;
+            aryRow[5]=msg.Msg;
+            aryRow[6]=msg.Result;
             oHtml.Add_TableRow(aryRow,aryCols,false,0,colorFore,colorBack);
             System.Windows.Forms.Application.DoEvents();
           }
@@ -1732,7 +1732,7 @@ namespace MA5Server
         string strSub = "MA5 Server Activity Report for "+mySet.Company_Name+" for ";
         if(bolDayOnly) strSub+=datDate.DayOfWeek+", "+datDate.ToString("dd MMMM yyyy");
         else strSub+=datDate.ToString("MMMM yyyy");
-        jalsaVo.cBlat oBlat=new jalsaVo.cBlat();
+        BlatMail.cBlat oBlat=new BlatMail.cBlat();
         strResult=oBlat.SendEmail(aryEmail,strSub,strFile,aryReports,aryFile);
       }
       catch(Exception error) 
@@ -1775,7 +1775,7 @@ namespace MA5Server
         {
           strMsg="MA5 Server Daily Warning\r\nThe following Client Folders are Disabled!\r\n\r\n"+strMsg;
           string strFile=Html_GetNewFile();
-          torleTro.cHtml oHtml=new torleTro.cHtml();
+          HtmlReports.cHtml oHtml=new HtmlReports.cHtml();
           oHtml.File=strFile;
           oHtml.PageStart("Disabled Client Folder Report");
           oHtml.Add_TableStart(true);
@@ -1790,40 +1790,40 @@ namespace MA5Server
           {
             if(aryRec[i].IndexOf("@")>-1) // email
             {
-              jalsaVo.cBlat oBlat=new jalsaVo.cBlat();
+              BlatMail.cBlat oBlat=new BlatMail.cBlat();
               ArrayList aryRecs=new ArrayList();
               aryRecs.Add(aryRec[i]);
               ArrayList aryAttach=new ArrayList();
               oBlat.SendEmail(aryRecs,"MA5 Server @ "+mySet.Company_Name+" - Client Folder Disabled Warning!",strFile,aryAttach,aryAttach);
               // log it
               MsgStruct msg=new MsgStruct();
-              msg._0_Date=System.DateTime.Now.ToShortDateString();
-              msg._1_Time=System.DateTime.Now.ToShortTimeString();
-              msg._2_GsmRef=this.mySet.NewMsgRef;
-              msg._3_To=aryRec[i];
-              msg._4_From="MA5 Server";
-              msg._5_Msg=strMsg;
-              msg._6_Result="";
+              msg.Date=System.DateTime.Now.ToShortDateString();
+              msg.Time=System.DateTime.Now.ToShortTimeString();
+              msg.GsmRef=this.mySet.NewMsgRef;
+              msg.To=aryRec[i];
+              msg.From="MA5 Server";
+              msg.Msg=strMsg;
+              msg.Result="";
               Log_Add(msg);
             }
             else if(Microsoft.VisualBasic.Information.IsNumeric(aryRec[i]))
             {
               // log it
               MsgStruct msg=new MsgStruct();
-              msg._0_Date=System.DateTime.Now.ToShortDateString();
-              msg._1_Time=System.DateTime.Now.ToShortTimeString();
-              msg._2_GsmRef=this.mySet.NewMsgRef;
-              msg._3_To=aryRec[i];
-              msg._4_From="MA5 Server";
-              msg._5_Msg=strMsg;
-              msg._6_Result="Gsm to send";
+              msg.Date=System.DateTime.Now.ToShortDateString();
+              msg.Time=System.DateTime.Now.ToShortTimeString();
+              msg.GsmRef=this.mySet.NewMsgRef;
+              msg.To=aryRec[i];
+              msg.From="MA5 Server";
+              msg.Msg=strMsg;
+              msg.Result="Gsm to send";
               Log_Add(msg);
-              caltaRix.GsmMsgStruct gsmMsg=new caltaRix.GsmMsgStruct();
-              gsmMsg._0_Date=System.DateTime.Now.ToShortDateString();
-              gsmMsg._1_Time=System.DateTime.Now.ToShortTimeString();
-              gsmMsg._2_Number=aryRec[i];
-              gsmMsg._3_Msg=strMsg;
-              gsmMsg._4_Ref=msg._2_GsmRef;
+              GsmModem.GsmMsgStruct gsmMsg=new GsmModem.GsmMsgStruct();
+              gsmMsg.Date=System.DateTime.Now.ToShortDateString();
+              gsmMsg.Time=System.DateTime.Now.ToShortTimeString();
+              gsmMsg.Number=aryRec[i];
+              gsmMsg.Msg=strMsg;
+              gsmMsg.Ref=msg.GsmRef;
               this.Gsm_AddMsg(gsmMsg);
             }
           }
@@ -1837,7 +1837,7 @@ namespace MA5Server
       try
       {
         ArrayList aryReports=this.CreateReport(dateTimePicker1.Value,true);
-        jalriTra.App oApp=new jalriTra.App();
+        AppTools.App oApp=new AppTools.App();
         oApp.RunApp(aryReports[0].ToString());
       }
       catch (Exception error) {ErrLog.Add(error);}
@@ -1872,7 +1872,7 @@ namespace MA5Server
       try
       {
         ArrayList aryReports=this.CreateReport(dateTimePicker1.Value,false);
-        jalriTra.App oApp=new jalriTra.App();
+        AppTools.App oApp=new AppTools.App();
         oApp.RunApp(aryReports[0].ToString());
       }
       catch (Exception error) {ErrLog.Add(error);}
@@ -1907,7 +1907,7 @@ namespace MA5Server
 
     private void menuItem8_Click(object sender, System.EventArgs e)
     {
-      jalriTra.App oApp=new jalriTra.App();
+      AppTools.App oApp=new AppTools.App();
       oApp.ShowAbout("MA5 Server","Author = Sam Writer (sam@vendor.example)","www.vendor.example");
     }
 
@@ -1999,15 +1999,15 @@ namespace MA5Server
         {
           // log app stopping
           MsgStruct msg=new MsgStruct();
-          msg._0_Date=System.DateTime.Now.ToShortDateString();
-          msg._1_Time=System.DateTime.Now.ToShortTimeString();
-          msg._2_GsmRef=this.mySet.NewMsgRef;
-          msg._3_To="";
-          msg._4_From="MA5 Server";
-          msg._5_Msg="Application Closing";
-          if(mbolWindowsClosing) msg._5_Msg+=" - Windows Closing";
-          msg._5_Msg+=strRemoteActionLog;
-          msg._6_Result="";
+          msg.Date=System.DateTime.Now.ToShortDateString();
+          msg.Time=System.DateTime.Now.ToShortTimeString();
+          msg.GsmRef=this.mySet.NewMsgRef;
+          msg.To="";
+          msg.From="MA5 Server";
+          msg.Msg="Application Closing";
+          if(mbolWindowsClosing) msg.Msg+=" - Windows Closing";
+          msg.Msg+=strRemoteActionLog;
+          msg.Result="";
           Log_Add(msg);
         }
         else 
@@ -2024,8 +2024,8 @@ namespace MA5Server
     {
       try
       {
-        jalriTra.App oStart=new jalriTra.App();
-        callaNia.cHtmlHelp oHelp=new callaNia.cHtmlHelp(this.Handle,oStart.AppPath()+"\\MA5.chm");
+        AppTools.App oStart=new AppTools.App();
+        HelpViewer.cHtmlHelp oHelp=new HelpViewer.cHtmlHelp(this.Handle,oStart.AppPath()+"\\MA5.chm");
         oHelp.ShowTopic("Server-Main.html");
       }
       catch(Exception ex)
@@ -2055,20 +2055,20 @@ namespace MA5Server
             if(frm.ButtonResult()==System.Windows.Forms.DialogResult.OK && frm.Answer!="")
             {
               MsgStruct msg=new MsgStruct();
-              msg._0_Date=System.DateTime.Now.ToShortDateString();
-              msg._1_Time=System.DateTime.Now.ToShortTimeString();
-              msg._2_GsmRef=this.mySet.NewMsgRef;
-              msg._3_To=strPhNo;
-              msg._4_From="MA5 Server Test";
-              msg._5_Msg=frm.Answer;
-              msg._6_Result="";
+              msg.Date=System.DateTime.Now.ToShortDateString();
+              msg.Time=System.DateTime.Now.ToShortTimeString();
+              msg.GsmRef=this.mySet.NewMsgRef;
+              msg.To=strPhNo;
+              msg.From="MA5 Server Test";
+              msg.Msg=frm.Answer;
+              msg.Result="";
               Log_Add(msg);
-              caltaRix.GsmMsgStruct gsmMsg=new caltaRix.GsmMsgStruct();
-              gsmMsg._0_Date=msg._0_Date;
-              gsmMsg._1_Time=msg._1_Time;
-              gsmMsg._2_Number=strPhNo;
-              gsmMsg._3_Msg=msg._5_Msg;
-              gsmMsg._4_Ref=msg._2_GsmRef;
+              GsmModem.GsmMsgStruct gsmMsg=new GsmModem.GsmMsgStruct();
+              gsmMsg.Date=msg.Date;
+              gsmMsg.Time=msg.Time;
+              gsmMsg.Number=strPhNo;
+              gsmMsg.Msg=msg.Msg;
+              gsmMsg.Ref=msg.GsmRef;
               this.Gsm_AddMsg(gsmMsg);
             }
             else

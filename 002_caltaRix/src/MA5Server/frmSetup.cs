@@ -2,10 +2,10 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using System.Drawing;
-using zalleDex;
+using ErrorLog;
 using Microsoft.VisualBasic;
 using System.IO;
-using jalriTra;
+using AppTools;
 using System.Linq;
 using System.Collections.Generic;
 
@@ -30,7 +30,7 @@ namespace MA5Server {
 
         #region Public Fields ───────────────────────────────────────
 
-        public zalleDex.cErrorLog ErrLog;
+        public ErrorLog.cErrorLog ErrLog;
 
         /// <summary>
         /// Starts as Cancel, so closing the form any way other than OK reports Cancel.
@@ -69,10 +69,10 @@ namespace MA5Server {
                     // populate the listbox
                     lstClients.Items.Clear();
                     for (int i = 0; i <= maryClients.Count - 1; i++) {
-                        // Elements are cast to ixdaLix.cClients.ClientStruct, so every item
+                        // Elements are cast to ClientFolders.cClients.ClientStruct, so every item
                         // passed in must be of that type or the catch below logs the failure and
                         // the list box stays partly filled.
-                        ixdaLix.cClients.ClientStruct ClientStruct = (ixdaLix.cClients.ClientStruct)maryClients[i];
+                        ClientFolders.cClients.ClientStruct ClientStruct = (ClientFolders.cClients.ClientStruct)maryClients[i];
                         lstClients.Items.Add(ClientStruct.strClientID);
                     }
 
@@ -266,7 +266,7 @@ namespace MA5Server {
         #region Smtp
         private void cmdSmtp_Click(object sender, EventArgs e) {
             try {
-                jalsaVo.cBlat Blat = new jalsaVo.cBlat();
+                BlatMail.cBlat Blat = new BlatMail.cBlat();
                 string strMsg = Blat.RunConfig();
                 if (strMsg != "") {
                     MessageBox.Show(strMsg, "Smtp Setup", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -411,7 +411,7 @@ namespace MA5Server {
         #region AutoRun
         private void Edit_AutoRun() {
             try {
-                jalriTra.App App = new jalriTra.App();
+                AppTools.App App = new AppTools.App();
                 bool blnValue = App.AutoStartWithWindows;
                 DialogResult Answer = MessageBox.Show("Auto-run when windows starts?", "Gsm Server: Auto-run", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (Answer == DialogResult.Yes) {
@@ -489,16 +489,16 @@ namespace MA5Server {
                     this.cmdClientEnabled.Enabled = true;
 
                     //Build a listview containing all users for this client
-                    ixdaLix.cClients.ClientStruct ClientStruct = (ixdaLix.cClients.ClientStruct)this.maryClients[lstClients.SelectedIndex];
+                    ClientFolders.cClients.ClientStruct ClientStruct = (ClientFolders.cClients.ClientStruct)this.maryClients[lstClients.SelectedIndex];
                     this.lblClientID.Text = ClientStruct.strClientID;
                     this.lblClientEnabled.Text = this.BoolToYesNo(ClientStruct.bolEnabled);
                     this.txtClientFolder.Text = ClientStruct.strFolder;
 
-                    ixnoRia.cUsers.UserStruct UserStruct;
+                    ClientUsers.cUsers.UserStruct UserStruct;
                     ListViewItem items;
                     // Only users whose client ID exactly matches the selected client are listed.
                     for (int intUsers = 0; intUsers <= this.maryUsers.Count - 1; intUsers++) {
-                        UserStruct = (ixnoRia.cUsers.UserStruct)this.maryUsers[intUsers];
+                        UserStruct = (ClientUsers.cUsers.UserStruct)this.maryUsers[intUsers];
                         if (UserStruct.strClientID == ClientStruct.strClientID) {
                             items = this.lstUsers.Items.Add(UserStruct.strName);
                             items.SubItems.Add(UserStruct.strAddress);
@@ -607,7 +607,7 @@ namespace MA5Server {
             if (dlgResult != DialogResult.Cancel) {
                 // update the client
                 int intClient = lstClients.SelectedIndex;
-                ixdaLix.cClients.ClientStruct ClientStruct = (ixdaLix.cClients.ClientStruct)this.maryClients[intClient];
+                ClientFolders.cClients.ClientStruct ClientStruct = (ClientFolders.cClients.ClientStruct)this.maryClients[intClient];
                 ClientStruct.bolEnabled = dlgResult == DialogResult.Yes;
                 lblClientEnabled.Text = this.BoolToYesNo(ClientStruct.bolEnabled);
                 // The edited copy is written back into the list so the stored entry holds the
@@ -630,7 +630,7 @@ namespace MA5Server {
                     intIndex++;
                 }
 
-                ixdaLix.cClients.ClientStruct ClientStruct = new ixdaLix.cClients.ClientStruct();
+                ClientFolders.cClients.ClientStruct ClientStruct = new ClientFolders.cClients.ClientStruct();
                 ClientStruct.strClientID = strName + intIndex.ToString();
                 // A new client starts with the common application data folder until the user picks
                 // another.
@@ -650,9 +650,9 @@ namespace MA5Server {
         private bool ClientIDisUnique(string strID) {
             bool bolReturn = false;
             try {
-                ixdaLix.cClients.ClientStruct ClientStruct;
+                ClientFolders.cClients.ClientStruct ClientStruct;
                 for (int intClient = 0; intClient <= maryClients.Count - 1; intClient++) {
-                    ClientStruct = (ixdaLix.cClients.ClientStruct)maryClients[intClient];
+                    ClientStruct = (ClientFolders.cClients.ClientStruct)maryClients[intClient];
                     // IDs are compared without regard to case, so "Client1" and "client1" count as
                     // the same ID.
                     if (ClientStruct.strClientID.ToLower() == strID.ToLower()) {
@@ -687,13 +687,13 @@ namespace MA5Server {
                     frm.Answer = frm.Answer.Replace(";", ":");
                     if (frm.Answer.ToLower() == lstClients.Text.ToLower() || this.ClientIDisUnique(frm.Answer)) {
                         int intClient = lstClients.SelectedIndex;
-                        ixdaLix.cClients.ClientStruct ClientStruct = (ixdaLix.cClients.ClientStruct)this.maryClients[intClient];
+                        ClientFolders.cClients.ClientStruct ClientStruct = (ClientFolders.cClients.ClientStruct)this.maryClients[intClient];
                         ClientStruct.strClientID = frm.Answer;
                         // Stores the changed copy back into the client list. The same write-back
                         // is needed for each matching user below.
                         this.maryClients[intClient] = ClientStruct;
                         for (int intUser = 0; intUser <= this.maryUsers.Count - 1; intUser++) {
-                            ixnoRia.cUsers.UserStruct UserStruct = (ixnoRia.cUsers.UserStruct)this.maryUsers[intUser];
+                            ClientUsers.cUsers.UserStruct UserStruct = (ClientUsers.cUsers.UserStruct)this.maryUsers[intUser];
                             // The list box entry still holds the old ID here because it is only
                             // replaced below, so users are matched against the old ID. Keep this
                             // loop before the list box update.
@@ -738,7 +738,7 @@ namespace MA5Server {
 
                     // remove user(s) for this client
                     for (int intUser = maryUsers.Count - 1; intUser > -1; intUser--) {
-                        ixnoRia.cUsers.UserStruct UserStruct = (ixnoRia.cUsers.UserStruct)this.maryUsers[intUser];
+                        ClientUsers.cUsers.UserStruct UserStruct = (ClientUsers.cUsers.UserStruct)this.maryUsers[intUser];
                         // Users match by exact, case-sensitive ID, unlike the uniqueness check.
                         if (UserStruct.strClientID == strName) maryUsers.RemoveAt(intUser);
                     }
@@ -770,7 +770,7 @@ namespace MA5Server {
                 if (folderBrowserDialog1.ShowDialog() == DialogResult.OK) {
                     txtClientFolder.Text = folderBrowserDialog1.SelectedPath;
                     int intClient = lstClients.SelectedIndex;
-                    ixdaLix.cClients.ClientStruct ClientStruct = (ixdaLix.cClients.ClientStruct)maryClients[intClient];
+                    ClientFolders.cClients.ClientStruct ClientStruct = (ClientFolders.cClients.ClientStruct)maryClients[intClient];
                     ClientStruct.strFolder = this.folderBrowserDialog1.SelectedPath;
                     // Stores the changed copy back so the new folder stays with this client, not
                     // just in the text box.
@@ -951,7 +951,7 @@ namespace MA5Server {
         private void mnuH_Help_Click(object sender, EventArgs e) {
             try {
                 App App = new App();
-                callaNia.cHtmlHelp HtmlHelp = new callaNia.cHtmlHelp(this.Handle, App.AppPath() + "\\MA5.chm");
+                HelpViewer.cHtmlHelp HtmlHelp = new HelpViewer.cHtmlHelp(this.Handle, App.AppPath() + "\\MA5.chm");
                 // Tab 0 is General. Any other tab opens the client folders topic.
                 if (this.tabControl1.SelectedIndex == 0) {
                     HtmlHelp.ShowTopic("ServerSetup-General.html");
