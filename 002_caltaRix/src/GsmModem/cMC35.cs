@@ -630,9 +630,9 @@ namespace GsmModem
                 long lngTimeNowTicks = System.DateTime.Now.Ticks;
                 long lngLastRefTicks = datLast.Ticks;
 
-                // Tick difference divided by 10,000,000 gives whole elapsed seconds, truncated.
+                // Tick difference divided by TicksPerSecond gives whole elapsed seconds, truncated.
                 // With a scan of 30 seconds and 12.9 seconds elapsed, this returns 30 - 12 = 18.
-                lngTimeNowTicks = (lngTimeNowTicks - lngLastRefTicks) / 10000000;
+                lngTimeNowTicks = (lngTimeNowTicks - lngLastRefTicks) / TimeSpan.TicksPerSecond;
                 intSecsLeft = intScanSecs - (int)lngTimeNowTicks;
             }
             catch (Exception e)
@@ -653,7 +653,7 @@ namespace GsmModem
             try
             {
                 TimeSpan dif = System.DateTime.Now.Subtract(mdatOutput);
-                long lngSecs = dif.Ticks / 10000000;
+                long lngSecs = dif.Ticks / TimeSpan.TicksPerSecond;
                 intTimeLeft = mySet.MC35_TimeOutSecs - (int)lngSecs;
             }
             catch (Exception e)

@@ -1102,7 +1102,7 @@ namespace MA5Server
           else
           {
             // add scan time countdown
-            int i = Convert.ToInt32((System.DateTime.Now.Ticks-this.mdatLastScan.Ticks) / 10000000);
+            int i = Convert.ToInt32((System.DateTime.Now.Ticks-this.mdatLastScan.Ticks) / TimeSpan.TicksPerSecond);
             i=this.mySet.ScanSecs-i;
             // Elapsed time is negative only if the clock moved backwards. In that case the
             // countdown restarts from the current time so the next scan is not pushed far into the
