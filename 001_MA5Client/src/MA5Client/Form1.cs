@@ -1216,7 +1216,7 @@ namespace MA5Client {
                     }
                     this.Logging_CheckNext();
                     this.Alarms_CheckNextToSend();
-                    int num = 10 - (int)((DateTime.Now.Ticks - this.mdatLastScan.Ticks) / 10000000L);
+                    int num = 10 - (int)((DateTime.Now.Ticks - this.mdatLastScan.Ticks) / TimeSpan.TicksPerSecond);
                     if (num < 1 || num > 10)
                     {
                         this.mdatLastScan = DateTime.Now;

@@ -4,7 +4,7 @@ using System.IO;
 namespace ErrorLog
 {
 	/// <summary>
-	/// Garvinex that rolls over between two files: Err0 is current and Err1 holds the previous one.
+	/// Error log that rolls over between two files: Err0 is current and Err1 holds the previous one.
 	/// </summary>
 	public class cErrorLog
 	{

@@ -509,7 +509,7 @@ namespace MA5Server
 
     private void Form1_Load(object sender, System.EventArgs e)
     {
-      // The garvinex is created before the try block because the catch below depends on it.
+      // The error log is created before the try block because the catch below depends on it.
       ErrLog=new ErrorLog.cErrorLog(this.CommonAppFolder);
       try
       {
@@ -1588,7 +1588,7 @@ namespace MA5Server
         if(bolOkToSetup)
         {
           MA5Server.frmSetup frmSetup=new MA5Server.frmSetup();
-          frmSetup.ErrLog=ErrLog; // garvinex
+          frmSetup.ErrLog=ErrLog; // error log
           frmSetup.AutoDeleteMonths=mySet.AutoDeleteMonths;
           frmSetup.CommPort=this.GsmServer.CommPort;
           frmSetup.Pwd=this.mySet.Pwd;

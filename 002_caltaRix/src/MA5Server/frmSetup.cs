@@ -1807,7 +1807,7 @@ namespace MA5Server {
             this.Name = "frmSetup";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "MA5 Server Setup";
-            this.Load += new System.EventHandler(this.frmSetupUsers_Load);
+            this.Load += new System.EventHandler(this.frmSetup_Load);
             this.tabControl1.ResumeLayout(false);
             this.tabGeneral.ResumeLayout(false);
             this.grpGeneral.ResumeLayout(false);
@@ -1816,7 +1816,7 @@ namespace MA5Server {
             this.ResumeLayout(false);
 
         }
-        private void frmSetupUsers_Load(object sender, EventArgs e) {
+        private void frmSetup_Load(object sender, EventArgs e) {
         }
         #endregion
     }
