@@ -1,10 +1,10 @@
-using jalriTra;
-using selviTix;
+using AppTools;
+using IniFiles;
 using System;
 using System.IO;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
-using callaNia;
+using HelpViewer;
 using csoMicroscan;
 using System.Diagnostics;
 
@@ -33,7 +33,7 @@ namespace MA5Slave
         [STAThread]
         static void Main()
         {
-            if (!new jalriTra.StartUp().IsAppRunning("MA5 Slave"))
+            if (!new AppTools.StartUp().IsAppRunning("MA5 Slave"))
                 Application.Run(new Form1());
         }
 

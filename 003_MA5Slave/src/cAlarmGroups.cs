@@ -288,7 +288,7 @@ namespace MA5Slave
         {
             try
             {
-                selviTix.INI MicroscanINI = new selviTix.INI();
+                IniFiles.INI MicroscanINI = new IniFiles.INI();
                 MicroscanINI.FileName = "win.ini";
                 MicroscanINI.AppName = "mscanv5";
                 MicroscanINI.KeyName = "jobsetupdir";

@@ -28,7 +28,7 @@ public class SlaveTests : IDisposable
 
     Form Start()
     {
-        var type = typeof(jalriTra.App).Assembly.GetType("MA5Slave.Form1");
+        var type = typeof(AppTools.App).Assembly.GetType("MA5Slave.Form1");
         form = Ui.Do(() => { var f = (Form)Activator.CreateInstance(type); f.Show(); return f; });
         return form;
     }

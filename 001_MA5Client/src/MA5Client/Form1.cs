@@ -5,17 +5,17 @@ namespace MA5Client {
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using jalriTra;
-    using zalleDex;
-    using selviTix;
+    using AppTools;
+    using ErrorLog;
+    using IniFiles;
     using csoMicroscan;
     using frmInputBox;
     using System.Text;
     using System.IO;
     using System.Data;
     using System.Diagnostics;
-    using callaNia;
-    using torleTro;
+    using HelpViewer;
+    using HtmlReports;
     using Microsoft.VisualBasic;
 
     public class Form1 : Form {
@@ -25,7 +25,7 @@ namespace MA5Client {
         public cUsers users;
         private ArrayList maryConfirmScada = new ArrayList();
         private ArrayList[] maryMsgs = new ArrayList[2];
-        public zalleDex.cErrorLog ErrLog;
+        public ErrorLog.cErrorLog ErrLog;
         private DateTime mdatMsgs = DateTime.MinValue;
         private bool mbolStartup = true;
         private bool mbolIsFirstRun = false;
@@ -100,7 +100,7 @@ namespace MA5Client {
         private MenuItem mnuHelp;
         private string mstrMA5ClientFolderRefName = "";
 
-        private jalriTra.App MyApp = new jalriTra.App();
+        private AppTools.App MyApp = new AppTools.App();
         private int mintLastDay = 0;
         private bool mbolUpdatingTimer = false;
         private bool mbolAnnunciate = false;
@@ -2757,7 +2757,7 @@ namespace MA5Client {
                 else
                 {
                     cHtml.Save();
-                    new jalriTra.App().RunApp(cHtml.File);
+                    new AppTools.App().RunApp(cHtml.File);
                 }
             }
             catch (Exception ex)

@@ -208,7 +208,7 @@ namespace MA5Client
         {
             try
             {
-                selviTix.INI ini = new selviTix.INI();
+                IniFiles.INI ini = new IniFiles.INI();
                 ini.FileName = "win.ini";
                 ini.AppName = "mscanv5";
                 ini.KeyName = "jobsetupdir";

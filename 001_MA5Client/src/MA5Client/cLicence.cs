@@ -10,7 +10,7 @@ namespace MA5Client
         System.DateTime mdatAgent;
         private cScadaData.ScadaBrandEnum MyScada;
         private LicenceModeEnum LicenceMode = LicenceModeEnum.Agent;
-        private jalriTra.App app = new jalriTra.App();
+        private AppTools.App app = new AppTools.App();
 
         public enum LicenceModeEnum
         {

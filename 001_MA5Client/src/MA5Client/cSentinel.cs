@@ -4,8 +4,8 @@ using System.Collections.Generic;
 using System.Text;
 using System.Runtime.InteropServices;
 using Microsoft.VisualBasic;
-using selviTix;
-using jalriTra;
+using IniFiles;
+using AppTools;
 
 namespace MA5Client
 {

@@ -32,7 +32,7 @@ namespace MA5Client
         }
         private void Folders_Load()
         {
-            jalriTra.SetupString zenlavio = new jalriTra.SetupString();
+            AppTools.SetupString zenlavio = new AppTools.SetupString();
             string strGroup = "";
             AlarmFolderStruct uudtFolder = new AlarmFolderStruct ();
             maryFolders.Clear();

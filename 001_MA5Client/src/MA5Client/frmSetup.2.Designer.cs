@@ -682,9 +682,9 @@ namespace MA5Client
 		private void mnuH_Help_Click(object sender, System.EventArgs e)
 		{
 			try {
-                jalriTra.App a = new jalriTra.App();
-                callaNia.cHtmlHelp h;
-                h = new callaNia.cHtmlHelp(this.Handle, a.AppPath() + "\\MA5.chm");
+                AppTools.App a = new AppTools.App();
+                HelpViewer.cHtmlHelp h;
+                h = new HelpViewer.cHtmlHelp(this.Handle, a.AppPath() + "\\MA5.chm");
                 if (tabSetup.SelectedIndex == 0)
                 {
                     h.ShowTopic("ClientSetup-General.html");

@@ -111,7 +111,7 @@ namespace MA5Client
                     mobjSvrSet.Company_Contact = strTemp;
                 }
                 //-----------------
-                selviTix.INI objINI = new selviTix.INI();
+                IniFiles.INI objINI = new IniFiles.INI();
                 strTemp = txtQS_AdminEmail.Text.Trim();
                 System.Collections.Generic.List<string> marstr = new System.Collections.Generic.List<string>(); ;
                 // The admin email box may hold several addresses, which ToStrList splits into a
@@ -601,7 +601,7 @@ namespace MA5Client
         {
             try
             {
-                jalriTra.App objApp = new jalriTra.App();
+                AppTools.App objApp = new AppTools.App();
                 string strMsg = "Licence Type = " + licence.Status() + "\r\n\r\nData Folder = " + mstrDataFolder + "\r\nSetup Folder = " + mstrSetupFolder + "\r\nAlarm Folder = " + txtAlarmFolder.Text + "\r\n\r\nAuthor = Sam Doe (sam@vendor.example)";
                 objApp.ShowAbout("MA5 Client", strMsg, "www.vendor.example");
             }
@@ -707,7 +707,7 @@ namespace MA5Client
 					{
 						bool bolHasChanged = false;
 						System.DateTime datMagicDate = new System.DateTime(2006, 2, 1);
-						selviTix.INI objINIWIN = new selviTix.INI();
+						IniFiles.INI objINIWIN = new IniFiles.INI();
 						objINIWIN.FileName = "win.ini";
 						objINIWIN.AppName = "mscanv5";
 						objINIWIN.KeyName = "directory";
@@ -937,7 +937,7 @@ namespace MA5Client
 				System.Collections.Generic.List<string> maryResult = new System.Collections.Generic.List<string>();
 				try
 				{
-					selviTix.INI objINI = new selviTix.INI();
+					IniFiles.INI objINI = new IniFiles.INI();
 					maryResult = objINI.ToStrList(lblReports.Text);
 				}
 				catch
@@ -950,7 +950,7 @@ namespace MA5Client
 			{
 				try
 				{
-					selviTix.INI objINI = new selviTix.INI();
+					IniFiles.INI objINI = new IniFiles.INI();
 					lblReports.Text = objINI.ToStrCSV(value);
 					txtQS_AdminEmail.Text = lblReports.Text;
 				}
@@ -1225,14 +1225,14 @@ namespace MA5Client
 			Edit_Pwd();
 		}
 		/// <summary>
-		/// The auto-run setting is stored through jalriTra.App, not on this form. The label is
+		/// The auto-run setting is stored through AppTools.App, not on this form. The label is
 		/// refreshed from that stored value afterwards.
 		/// </summary>
 		private void Edit_AutoRun()
 		{
 			try
 			{
-				jalriTra.App objApp = new jalriTra.App();
+				AppTools.App objApp = new AppTools.App();
 				bool bolOldValue = objApp.AutoStartWithWindows;
 
 				System.Windows.Forms.DialogResult dgrResult = System.Windows.Forms.MessageBox.Show("Auto-run when windows starts?", "Gsm Server: Auto-run", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question);
@@ -1249,7 +1249,7 @@ namespace MA5Client
 		{
 			try
 			{
-				jalriTra.App objApp = new jalriTra.App();
+				AppTools.App objApp = new AppTools.App();
 				if (objApp.AutoStartWithWindows)
 				{
 					lblAutoRun.Text = "Yes";

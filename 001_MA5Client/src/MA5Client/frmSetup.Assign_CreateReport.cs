@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Collections;
 
-using torleTro;
+using HtmlReports;
 
 namespace MA5Client
 {
@@ -21,7 +21,7 @@ namespace MA5Client
             int[] aryWidth;
             string[] aryData;
             Color aryBack;
-            torleTro.cHtml objHtml;
+            HtmlReports.cHtml objHtml;
 
             int intRoster;
             int intShift;

@@ -419,13 +419,13 @@ namespace MA5Client
             string strLoginFile = System.Environment.GetFolderPath(System.Environment.SpecialFolder.System);
             string strFilePath = strLoginFile + "\\BlatConfig.exe";
 
-            jalriTra.App app;
+            AppTools.App app;
 
             try
             {
                 if (System.IO.File.Exists(strFilePath))
                 {
-                    app = new jalriTra.App();
+                    app = new AppTools.App();
                     app.RunApp(strFilePath);
                 }
                 else

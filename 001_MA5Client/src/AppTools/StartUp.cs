@@ -1,4 +1,4 @@
-namespace jalriTra
+namespace AppTools
 { 
 	public class StartUp
 	{

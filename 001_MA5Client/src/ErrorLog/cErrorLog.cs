@@ -1,4 +1,4 @@
-namespace zalleDex
+namespace ErrorLog
 {
   using System;
   using System.Windows.Forms;

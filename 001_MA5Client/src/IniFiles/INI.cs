@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.IO;
 
-namespace selviTix
+namespace IniFiles
 {
     public class INI
     {

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using Microsoft.VisualBasic;
 using Microsoft.Win32;
 
-namespace callaNia
+namespace HelpViewer
 {
     /// <summary>
     /// Opens topics in a compiled help file, with the given window as owner.

@@ -7,7 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 
 
-namespace jalriTra
+namespace AppTools
 { 
 	public class App
 	{
@@ -364,7 +364,7 @@ namespace jalriTra
 
 				}
         
-				selviTix.INI mINI = new selviTix.INI();
+				IniFiles.INI mINI = new IniFiles.INI();
 				strInfo = strInfo + mINI.GetJobINIFile() + "\r\n";
         
 				strInfo = strInfo + "\r\n";
