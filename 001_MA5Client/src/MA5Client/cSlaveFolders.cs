@@ -32,7 +32,7 @@ namespace MA5Client
         }
         private void Folders_Load()
         {
-            AppTools.SetupString zenlavio = new AppTools.SetupString();
+            AppTools.SetupString objSetupString = new AppTools.SetupString();
             string strGroup = "";
             AlarmFolderStruct uudtFolder = new AlarmFolderStruct ();
             maryFolders.Clear();
@@ -50,11 +50,11 @@ namespace MA5Client
                                 uudtFolder = new AlarmFolderStruct();
                                 // Fields 0 to 3 of the line are name, enabled, folder and
                                 // net-check-only, in the order Save writes them.
-                                uudtFolder._0_strName = zenlavio.Get(strGroup, 0, "");
-                                uudtFolder._1_bolEnabled = zenlavio.Get(strGroup, 1, false);
-                                uudtFolder._2_strFolder = zenlavio.Get(strGroup, 2, "");
+                                uudtFolder._0_strName = objSetupString.Get(strGroup, 0, "");
+                                uudtFolder._1_bolEnabled = objSetupString.Get(strGroup, 1, false);
+                                uudtFolder._2_strFolder = objSetupString.Get(strGroup, 2, "");
                               
-                                uudtFolder._3_bolNetCheckOnly = zenlavio.Get(strGroup, 3, false);
+                                uudtFolder._3_bolNetCheckOnly = objSetupString.Get(strGroup, 3, false);
                                 // The network error state is not stored in the file; it always
                                 // starts cleared, with the time set to the load time.
                                 uudtFolder.bolNetErr = false;
