@@ -67,8 +67,8 @@ namespace MA5Slave
             try
             {
                 alarm_group = new AlarmGroupStruct();
-                alarm_group._0_strName = "";
-                alarm_group._1_strRoster = "";
+                alarm_group.strName = "";
+                alarm_group.strRoster = "";
                 mintIndex = -1;
             }
             catch { }
@@ -99,24 +99,24 @@ namespace MA5Slave
                             if (strParams.Length > 0)
                             {
                                 item = new AlarmGroupStruct();
-                                item._0_strName = strParams[0];
+                                item.strName = strParams[0];
                                 if (strParams.Length > 1)
                                 {
-                                    item._1_strRoster = strParams[1];
+                                    item.strRoster = strParams[1];
                                 }
                                 else
                                 {
-                                    item._1_strRoster = "";
+                                    item.strRoster = "";
                                 }
                                 if (strParams.Length > 2)
                                 {
                                     // Val reads only the leading number and gives 0 for text, so
                                     // "15 mins" becomes 15 and "abc" becomes 0.
-                                    item._2_intWaitMins = (int)Conversion.Val(strParams[2]);
+                                    item.intWaitMins = (int)Conversion.Val(strParams[2]);
                                 }
                                 else
                                 {
-                                    item._2_intWaitMins = 0;
+                                    item.intWaitMins = 0;
                                 }
                                 maryAlarmGroups.Add(item);
                             }
@@ -151,7 +151,7 @@ namespace MA5Slave
                     {
                         item = (AlarmGroupStruct)maryAlarmGroups[intLoop];
 
-                        strValue = item._0_strName.Replace(";", ",") + ";" + item._1_strRoster.Replace(";", ",") + ";" + item._2_intWaitMins.ToString();
+                        strValue = item.strName.Replace(";", ",") + ";" + item.strRoster.Replace(";", ",") + ";" + item.intWaitMins.ToString();
                         oSW.WriteLine(strValue);
                     }
                 }
@@ -218,7 +218,7 @@ namespace MA5Slave
         {
             get
             {
-                return alarm_group._0_strName;
+                return alarm_group.strName;
             }
             set
             {
@@ -229,7 +229,7 @@ namespace MA5Slave
                     for (int iCnt = 0; iCnt < maryAlarmGroups.Count; iCnt++)
                     {
                         item = (AlarmGroupStruct)maryAlarmGroups[iCnt];
-                        if (item._0_strName == value)
+                        if (item.strName == value)
                         {
                             bolFound = true;
                             mintIndex = iCnt;
@@ -257,7 +257,7 @@ namespace MA5Slave
         {
             get
             {
-                return alarm_group._0_strName;
+                return alarm_group.strName;
             }
         }
 
@@ -265,7 +265,7 @@ namespace MA5Slave
         {
             get
             {
-                return alarm_group._2_intWaitMins;
+                return alarm_group.intWaitMins;
             }
         }
 
@@ -273,7 +273,7 @@ namespace MA5Slave
         {
             get
             {
-                return alarm_group._1_strRoster;
+                return alarm_group.strRoster;
             }
         }
 
@@ -302,7 +302,7 @@ namespace MA5Slave
                         if (intLoop < maryAlarmGroups.Count)
                         {
                             AlarmGroupStruct item = (AlarmGroupStruct)maryAlarmGroups[intLoop];
-                            strValue = item._0_strName;
+                            strValue = item.strName;
                         }
                         else
                         {
@@ -336,7 +336,7 @@ namespace MA5Slave
                 for (int iCnt = 0; iCnt < maryAlarmGroups.Count; iCnt++)
                 {
                     item = (AlarmGroupStruct)maryAlarmGroups[iCnt];
-                    if (item._0_strName.ToLower() == strName.ToLower())
+                    if (item.strName.ToLower() == strName.ToLower())
                     {
                         bolValue = false;
                         iCnt = maryAlarmGroups.Count;

@@ -1396,24 +1396,24 @@ namespace MA5Client {
                 for (int index = 0; index < msgArray.Count; ++index)
                 {
                     msg = (Form1.MsgStruct)msgArray[index];
-                    if (bolDayOnly && msg._0_Date != shortDateString)
+                    if (bolDayOnly && msg.Date != shortDateString)
                         continue;
                     if (Background != Color.White)
                         Background = Color.White;
                     else
                         Background = Color.LightGray;
-                    if (msg._7_Result.ToLower().IndexOf("error") > -1)
+                    if (msg.Result.ToLower().IndexOf("error") > -1)
                         Fore = Color.Red;
                     else
                         Fore = Color.Black;
-                    strArray[0] = msg._0_Date;
-                    strArray[1] = msg._1_Time;
-                    strArray[2] = msg._2_Ref;
-                    strArray[3] = msg._3_To;
-                    strArray[4] = msg._4_From;
-                    strArray[5] = msg._5_DataRef;
-                    strArray[6] = msg._6_Msg;
-                    strArray[7] = msg._7_Result;
+                    strArray[0] = msg.Date;
+                    strArray[1] = msg.Time;
+                    strArray[2] = msg.Ref;
+                    strArray[3] = msg.To;
+                    strArray[4] = msg.From;
+                    strArray[5] = msg.DataRef;
+                    strArray[6] = msg.Msg;
+                    strArray[7] = msg.Result;
                     cHtml.Add_TableRow(strArray, ColWidths, false, 0, Fore, Background);
                     Application.DoEvents();
                 }
@@ -2336,14 +2336,14 @@ namespace MA5Client {
             try
             {
                 Form1.MsgStruct msgStruct = new Form1.MsgStruct();
-                msgStruct._0_Date = DateTime.Now.ToShortDateString();
-                msgStruct._1_Time = DateTime.Now.ToShortTimeString();
-                msgStruct._2_Ref = str1;
-                msgStruct._3_To = strTo;
-                msgStruct._4_From = strFrom;
-                msgStruct._5_DataRef = strDataRef;
-                msgStruct._6_Msg = strMsg;
-                msgStruct._7_Result = strResult;
+                msgStruct.Date = DateTime.Now.ToShortDateString();
+                msgStruct.Time = DateTime.Now.ToShortTimeString();
+                msgStruct.Ref = str1;
+                msgStruct.To = strTo;
+                msgStruct.From = strFrom;
+                msgStruct.DataRef = strDataRef;
+                msgStruct.Msg = strMsg;
+                msgStruct.Result = strResult;
                 string path = "";
                 this.Log_LoadCurrentMsgs();
                 this.maryMsgs[0].Add((object)msgStruct);
@@ -2353,7 +2353,7 @@ namespace MA5Client {
                     path = this.Msg_MsgToLine(msgStruct);
                     streamWriter.WriteLine(path);
                 }
-                if (msgStruct._0_Date.Equals(this.dateTimePicker1.Value.ToShortDateString()))
+                if (msgStruct.Date.Equals(this.dateTimePicker1.Value.ToShortDateString()))
                 {
                     this.Log_ListInsert(msgStruct);
                     this.Log_ListResizeColumns();
@@ -2371,14 +2371,14 @@ namespace MA5Client {
         {
             try
             {
-                ListViewItem listViewItem = this.lstLog.Items.Insert(0, msg._0_Date);
-                listViewItem.SubItems.Add(msg._1_Time);
-                listViewItem.SubItems.Add(msg._2_Ref);
-                listViewItem.SubItems.Add(msg._3_To);
-                listViewItem.SubItems.Add(msg._4_From);
-                listViewItem.SubItems.Add(msg._5_DataRef);
-                listViewItem.SubItems.Add(msg._6_Msg);
-                listViewItem.SubItems.Add(msg._7_Result);
+                ListViewItem listViewItem = this.lstLog.Items.Insert(0, msg.Date);
+                listViewItem.SubItems.Add(msg.Time);
+                listViewItem.SubItems.Add(msg.Ref);
+                listViewItem.SubItems.Add(msg.To);
+                listViewItem.SubItems.Add(msg.From);
+                listViewItem.SubItems.Add(msg.DataRef);
+                listViewItem.SubItems.Add(msg.Msg);
+                listViewItem.SubItems.Add(msg.Result);
             }
             catch (Exception ex)
             {
@@ -2424,15 +2424,15 @@ namespace MA5Client {
             string str = "";
             try
             {
-                msg._0_Date = this.Msg_Replace(msg._0_Date);
-                msg._1_Time = this.Msg_Replace(msg._1_Time);
-                msg._2_Ref = this.Msg_Replace(msg._2_Ref);
-                msg._3_To = this.Msg_Replace(msg._3_To);
-                msg._4_From = this.Msg_Replace(msg._4_From);
-                msg._5_DataRef = this.Msg_Replace(msg._5_DataRef);
-                msg._6_Msg = this.Msg_Replace(msg._6_Msg);
-                msg._7_Result = this.Msg_Replace(msg._7_Result);
-                str = msg._0_Date + ";" + msg._1_Time + ";" + msg._2_Ref + ";" + msg._3_To + ";" + msg._4_From + ";" + msg._5_DataRef + ";" + msg._6_Msg + ";" + msg._7_Result;
+                msg.Date = this.Msg_Replace(msg.Date);
+                msg.Time = this.Msg_Replace(msg.Time);
+                msg.Ref = this.Msg_Replace(msg.Ref);
+                msg.To = this.Msg_Replace(msg.To);
+                msg.From = this.Msg_Replace(msg.From);
+                msg.DataRef = this.Msg_Replace(msg.DataRef);
+                msg.Msg = this.Msg_Replace(msg.Msg);
+                msg.Result = this.Msg_Replace(msg.Result);
+                str = msg.Date + ";" + msg.Time + ";" + msg.Ref + ";" + msg.To + ";" + msg.From + ";" + msg.DataRef + ";" + msg.Msg + ";" + msg.Result;
             }
             catch (Exception ex)
             {
@@ -2462,37 +2462,37 @@ namespace MA5Client {
             {
                 string[] strArray = strLine.Split(';');
                 if (strArray.Length > 0)
-                    msgStruct._0_Date = strArray[0];
+                    msgStruct.Date = strArray[0];
                 else
-                    msgStruct._0_Date = "";
+                    msgStruct.Date = "";
                 if (strArray.Length > 1)
-                    msgStruct._1_Time = strArray[1];
+                    msgStruct.Time = strArray[1];
                 else
-                    msgStruct._1_Time = "";
+                    msgStruct.Time = "";
                 if (strArray.Length > 2)
-                    msgStruct._2_Ref = strArray[2];
+                    msgStruct.Ref = strArray[2];
                 else
-                    msgStruct._2_Ref = "";
+                    msgStruct.Ref = "";
                 if (strArray.Length > 3)
-                    msgStruct._3_To = strArray[3];
+                    msgStruct.To = strArray[3];
                 else
-                    msgStruct._3_To = "";
+                    msgStruct.To = "";
                 if (strArray.Length > 4)
-                    msgStruct._4_From = strArray[4];
+                    msgStruct.From = strArray[4];
                 else
-                    msgStruct._4_From = "";
+                    msgStruct.From = "";
                 if (strArray.Length > 5)
-                    msgStruct._5_DataRef = strArray[5];
+                    msgStruct.DataRef = strArray[5];
                 else
-                    msgStruct._5_DataRef = "";
+                    msgStruct.DataRef = "";
                 if (strArray.Length > 6)
-                    msgStruct._6_Msg = strArray[6];
+                    msgStruct.Msg = strArray[6];
                 else
-                    msgStruct._6_Msg = "";
+                    msgStruct.Msg = "";
                 if (strArray.Length > 7)
-                    msgStruct._7_Result = strArray[7];
+                    msgStruct.Result = strArray[7];
                 else
-                    msgStruct._7_Result = "";
+                    msgStruct.Result = "";
             }
             catch (Exception ex)
             {
@@ -2575,9 +2575,9 @@ namespace MA5Client {
                 for (int index2 = 0; index2 < arrayList.Count; ++index2)
                 {
                     Form1.MsgStruct msg = (Form1.MsgStruct)arrayList[index2];
-                    if (Information.IsDate((object)msg._0_Date))
+                    if (Information.IsDate((object)msg.Date))
                     {
-                        DateTime dateTime = DateTime.Parse(msg._0_Date);
+                        DateTime dateTime = DateTime.Parse(msg.Date);
                         if (toShortDateString == dateTime.ToShortDateString())
                             this.Log_ListInsert((Form1.MsgStruct)arrayList[index2]);
                     }
@@ -3077,33 +3077,33 @@ namespace MA5Client {
                     for (int index2 = this.maryMsgs[index1].Count - 1; index2 > -1; --index2)
                     {
                         Form1.MsgStruct maryMsg1 = (Form1.MsgStruct)this.maryMsgs[index1][index2];
-                        if (maryMsg1._0_Date == shortDateString1 || maryMsg1._0_Date == shortDateString2)
+                        if (maryMsg1.Date == shortDateString1 || maryMsg1.Date == shortDateString2)
                         {
-                            if (maryMsg1._2_Ref == strAlarmRef)
+                            if (maryMsg1.Ref == strAlarmRef)
                             {
-                                if (maryMsg1._7_Result == "")
+                                if (maryMsg1.Result == "")
                                 {
-                                    if (maryMsg1._5_DataRef != "" && this.ClearScadaAlarms && this.mScada == cScadaData.ScadaBrandEnum.Microscan)
+                                    if (maryMsg1.DataRef != "" && this.ClearScadaAlarms && this.mScada == cScadaData.ScadaBrandEnum.Microscan)
                                     {
-                                        if (this.scadaData.Clear_Alarm(maryMsg1._5_DataRef, "MA5." + strUser, this.mScada))
+                                        if (this.scadaData.Clear_Alarm(maryMsg1.DataRef, "MA5." + strUser, this.mScada))
                                         {
-                                            maryMsg1._7_Result = "Ackn'd to Microscan by " + strUser + " at " + DateTime.Now.ToShortTimeString();
-                                            str1 = "(" + strUser + ") (AL:" + strAlarmRef + ")|Ackn rec'd thank you, Microscan Alarm cleared for " + maryMsg1._6_Msg;
+                                            maryMsg1.Result = "Ackn'd to Microscan by " + strUser + " at " + DateTime.Now.ToShortTimeString();
+                                            str1 = "(" + strUser + ") (AL:" + strAlarmRef + ")|Ackn rec'd thank you, Microscan Alarm cleared for " + maryMsg1.Msg;
                                         }
                                         else if (this.mScada == cScadaData.ScadaBrandEnum.Microscan)
                                         {
-                                            maryMsg1._7_Result = "Ackn'd via Microscan";
-                                            str1 = "(" + strUser + ") (AL:" + strAlarmRef + ")|Already " + maryMsg1._7_Result;
+                                            maryMsg1.Result = "Ackn'd via Microscan";
+                                            str1 = "(" + strUser + ") (AL:" + strAlarmRef + ")|Already " + maryMsg1.Result;
                                         }
                                     }
                                     else
                                     {
-                                        maryMsg1._7_Result = "Ackn'd by " + strUser + " at " + DateTime.Now.ToShortTimeString();
+                                        maryMsg1.Result = "Ackn'd by " + strUser + " at " + DateTime.Now.ToShortTimeString();
                                         str1 = "(" + strUser + ") (AL:" + strAlarmRef + ")|Ackn rec'd thank you.";
                                     }
                                     this.maryMsgs[index1][index2] = (object)maryMsg1;
                                     this.Log_SaveMonth(index1);
-                                    if (this.dateTimePicker1.Value.ToShortDateString() == maryMsg1._0_Date)
+                                    if (this.dateTimePicker1.Value.ToShortDateString() == maryMsg1.Date)
                                     {
                                         for (int index3 = 0; index3 < this.lstLog.Items.Count; ++index3)
                                         {
@@ -3111,7 +3111,7 @@ namespace MA5Client {
                                             if (listViewItem.SubItems.Count == 8 && listViewItem.SubItems[2].Text == strAlarmRef)
                                             {
                                                 listViewItem.SubItems.RemoveAt(7);
-                                                listViewItem.SubItems.Add(maryMsg1._7_Result);
+                                                listViewItem.SubItems.Add(maryMsg1.Result);
                                                 index3 = this.lstLog.Items.Count;
                                             }
                                         }
@@ -3119,7 +3119,7 @@ namespace MA5Client {
                                     this.alarmsToSend.RemoveAllAlarmRef(strAlarmRef);
                                 }
                                 else
-                                    str1 = "(" + strUser + ") (AL:" + strAlarmRef + ")|Already " + maryMsg1._7_Result;
+                                    str1 = "(" + strUser + ") (AL:" + strAlarmRef + ")|Already " + maryMsg1.Result;
                                 index2 = -1;
                                 index1 = this.maryMsgs.Length;
                             }
@@ -3142,15 +3142,15 @@ namespace MA5Client {
                 for (int index = 0; index < msgs.Count; ++index)
                 {
                     Form1.MsgStruct msg1 = msgs[index];
-                    string strMsg = msgs[index]._6_Msg;
+                    string strMsg = msgs[index].Msg;
                     stringList.Clear();
                     bool flag = true;
-                    this.alarmGroups.IndexByName = msg1._3_To;
+                    this.alarmGroups.IndexByName = msg1.To;
                     if (this.alarmGroups.Index == -1)
                     {
                         flag = false;
-                        msg1._6_Msg = "Err-Al.Grp NOT FOUND '" + msg1._3_To + "'. " + msg1._6_Msg;
-                        msg1._7_Result = "Err-Al.Grp NOT FOUND";
+                        msg1.Msg = "Err-Al.Grp NOT FOUND '" + msg1.To + "'. " + msg1.Msg;
+                        msg1.Result = "Err-Al.Grp NOT FOUND";
                     }
                     else
                     {
@@ -3158,8 +3158,8 @@ namespace MA5Client {
                         if (this.rosters.Index == -1)
                         {
                             flag = false;
-                            msg1._6_Msg = "Err-Roster NOT FOUND in Al.Grp '" + msg1._3_To + "'. " + msg1._6_Msg;
-                            msg1._7_Result = "Err-Roster NOT FOUND in Al.Grp";
+                            msg1.Msg = "Err-Roster NOT FOUND in Al.Grp '" + msg1.To + "'. " + msg1.Msg;
+                            msg1.Result = "Err-Roster NOT FOUND in Al.Grp";
                         }
                         else
                         {
@@ -3177,21 +3177,21 @@ namespace MA5Client {
                             if (stringList.Count == 0)
                             {
                                 flag = false;
-                                msg1._6_Msg = "Err-Valid Users NOT FOUND in Al.Grp '" + msg1._3_To + "'. " + msg1._6_Msg;
-                                msg1._7_Result = "Err-Valid Users NOT FOUND in Al.Grp";
+                                msg1.Msg = "Err-Valid Users NOT FOUND in Al.Grp '" + msg1.To + "'. " + msg1.Msg;
+                                msg1.Result = "Err-Valid Users NOT FOUND in Al.Grp";
                             }
                         }
                     }
-                    msg1._2_Ref = this.Log_Add(msg1._3_To, msg1._4_From, msg1._5_DataRef, msg1._6_Msg, msg1._7_Result);
+                    msg1.Ref = this.Log_Add(msg1.To, msg1.From, msg1.DataRef, msg1.Msg, msg1.Result);
                     if (this.licence.IsOK)
-                        msg1._6_Msg = "(AL:" + msg1._2_Ref + ")|" + msg1._6_Msg;
+                        msg1.Msg = "(AL:" + msg1.Ref + ")|" + msg1.Msg;
                     else
-                        msg1._6_Msg = "MA5 Licence has expired! Please contact " + this.Company_Contact + " of " + this.Company_Name + ". " + msg1._6_Msg;
-                    string Text = msg1._6_Msg.Replace("|", "\r\n");
+                        msg1.Msg = "MA5 Licence has expired! Please contact " + this.Company_Contact + " of " + this.Company_Name + ". " + msg1.Msg;
+                    string Text = msg1.Msg.Replace("|", "\r\n");
                     if (!this.mbolEmail_IsText)
                     {
                         cHtml.Clear();
-                        cHtml.PageStart("Alarm " + msg1._2_Ref);
+                        cHtml.PageStart("Alarm " + msg1.Ref);
                         cHtml.Add_TableStart(true);
                         cHtml.Add_TableRow(Text, true, 0, Color.Black, Color.Red);
                         cHtml.Add_TableEnd();
@@ -3207,39 +3207,39 @@ namespace MA5Client {
                             {
                                 string strSubject = "Alarm Msg from " + this.Company_Name + " - " + strMsg;
                                 this.MA5Server_SendEmail(this.users.Address, strSubject, Text);
-                                this.Log_Add(stringList[index1], msg1._4_From, msg1._5_DataRef, msg1._6_Msg, msg1._7_Result);
+                                this.Log_Add(stringList[index1], msg1.From, msg1.DataRef, msg1.Msg, msg1.Result);
                                 stringList.RemoveAt(index1);
                             }
                         }
-                        if (msg1._4_From != "")
-                            msg1._6_Msg = "-" + msg1._4_From + "- " + msg1._6_Msg;
+                        if (msg1.From != "")
+                            msg1.Msg = "-" + msg1.From + "- " + msg1.Msg;
                         if (this.alarmGroups.WaitMins <= 0)
                         {
                             for (int index1 = 0; index1 < stringList.Count; ++index1)
                             {
-                                this.MA5Server_SendGsm("(" + stringList[index1] + ") " + msg1._6_Msg);
-                                this.Log_Add(stringList[index1], msg1._4_From, msg1._5_DataRef, msg1._6_Msg, "Send Alarm Msg");
+                                this.MA5Server_SendGsm("(" + stringList[index1] + ") " + msg1.Msg);
+                                this.Log_Add(stringList[index1], msg1.From, msg1.DataRef, msg1.Msg, "Send Alarm Msg");
                             }
                         }
                         else if (stringList.Count > 0)
                         {
                             int num1 = 1;
                             int count = stringList.Count;
-                            this.MA5Server_SendGsm("(" + stringList[0] + ") " + msg1._6_Msg);
-                            this.Log_Add(stringList[0], msg1._4_From, msg1._5_DataRef, msg1._6_Msg, "Send Alarm Msg (" + num1.ToString() + " of " + count.ToString() + ")");
+                            this.MA5Server_SendGsm("(" + stringList[0] + ") " + msg1.Msg);
+                            this.Log_Add(stringList[0], msg1.From, msg1.DataRef, msg1.Msg, "Send Alarm Msg (" + num1.ToString() + " of " + count.ToString() + ")");
                             DateTime date = DateTime.Now;
                             for (int index1 = 1; index1 < stringList.Count; ++index1)
                             {
                                 date = date.AddMinutes((double)this.alarmGroups.WaitMins);
                                 int num2 = index1 + 1;
-                                this.alarmsToSend.Add(date, msg1._2_Ref, stringList[index1], msg1._6_Msg, "(" + num2.ToString() + " of " + count.ToString() + ")");
+                                this.alarmsToSend.Add(date, msg1.Ref, stringList[index1], msg1.Msg, "(" + num2.ToString() + " of " + count.ToString() + ")");
                             }
                         }
                     }
                     else
                     {
-                        this.MA5Server_SendEmail(this.mlstWarningEmails, "MA5 - " + msg1._7_Result, Text);
-                        this.Log_Add(msg1._3_To, msg1._4_From, msg1._5_DataRef, msg1._6_Msg, msg1._7_Result);
+                        this.MA5Server_SendEmail(this.mlstWarningEmails, "MA5 - " + msg1.Result, Text);
+                        this.Log_Add(msg1.To, msg1.From, msg1.DataRef, msg1.Msg, msg1.Result);
                     }
                 }
             }
@@ -3277,12 +3277,12 @@ namespace MA5Client {
                     Color color = Pink;
                     for (int index = 0; index < msgs.Count; ++index)
                     {
-                        strArray[0] = msgs[index]._8_Created;
-                        strArray[1] = msgs[index]._0_Date + " " + msgs[index]._1_Time;
-                        strArray[2] = msgs[index]._3_To;
-                        strArray[3] = msgs[index]._4_From;
-                        strArray[4] = msgs[index]._5_DataRef;
-                        strArray[5] = msgs[index]._6_Msg;
+                        strArray[0] = msgs[index].Created;
+                        strArray[1] = msgs[index].Date + " " + msgs[index].Time;
+                        strArray[2] = msgs[index].To;
+                        strArray[3] = msgs[index].From;
+                        strArray[4] = msgs[index].DataRef;
+                        strArray[5] = msgs[index].Msg;
                         if (color == Pink)
                             color = Color.White;
                         else
@@ -3294,26 +3294,26 @@ namespace MA5Client {
                     this.MA5Server_SendEmail(this.mlstWarningEmails, "MA5 - Batch of Alarm Messages", cHtml.Source);
                     for (int index = msgs.Count - 1; index > -1; --index)
                     {
-                        if (msgs[index]._3_To == "" || msgs[index]._3_To != this.BatchMsgs_ExemptGrp)
+                        if (msgs[index].To == "" || msgs[index].To != this.BatchMsgs_ExemptGrp)
                             msgs.RemoveAt(index);
                     }
                     if (this.BatchMsgs_AlarmGroup != "")
                     {
                         Form1.MsgStruct msg = new Form1.MsgStruct();
-                        msg._0_Date = DateTime.Now.ToShortDateString();
-                        msg._1_Time = DateTime.Now.ToShortTimeString();
-                        msg._2_Ref = "";
-                        msg._3_To = this.BatchMsgs_AlarmGroup;
-                        msg._4_From = "";
-                        msg._5_DataRef = "";
-                        msg._6_Msg = "MA5 Batch Alarm Warning - " + count.ToString() + " Alarm Msgs have been batched and emailed to: ";
+                        msg.Date = DateTime.Now.ToShortDateString();
+                        msg.Time = DateTime.Now.ToShortTimeString();
+                        msg.Ref = "";
+                        msg.To = this.BatchMsgs_AlarmGroup;
+                        msg.From = "";
+                        msg.DataRef = "";
+                        msg.Msg = "MA5 Batch Alarm Warning - " + count.ToString() + " Alarm Msgs have been batched and emailed to: ";
                         for (int index = 0; index < this.Warning_Email.Count; ++index)
                         {
                             if (index > 0)
-                                msg._6_Msg += ", ";
-                            msg._6_Msg += this.Warning_Email[index].Replace('@', '*');
+                                msg.Msg += ", ";
+                            msg.Msg += this.Warning_Email[index].Replace('@', '*');
                         }
-                        msg._7_Result = "";
+                        msg.Result = "";
                         msgs.Add(msg);
                     }
                 }
@@ -3365,18 +3365,18 @@ namespace MA5Client {
                         while (stringList.Count < 6)
                             stringList.Add("");
                         Form1.MsgStruct msgStruct;
-                        msgStruct._0_Date = DateTime.Now.ToShortDateString();
-                        msgStruct._1_Time = DateTime.Now.ToShortTimeString();
-                        msgStruct._2_Ref = "";
-                        msgStruct._3_To = stringList[0].Replace("To:<", "").Replace(">", "").Trim();
-                        msgStruct._4_From = strFrom;
+                        msgStruct.Date = DateTime.Now.ToShortDateString();
+                        msgStruct.Time = DateTime.Now.ToShortTimeString();
+                        msgStruct.Ref = "";
+                        msgStruct.To = stringList[0].Replace("To:<", "").Replace(">", "").Trim();
+                        msgStruct.From = strFrom;
                         if (flag)
-                            msgStruct._5_DataRef = "";
+                            msgStruct.DataRef = "";
                         else
-                            msgStruct._5_DataRef = stringList[5].Replace("Source=", "").Trim();
-                        msgStruct._6_Msg = (stringList[3] + " " + stringList[4]).Trim();
-                        msgStruct._7_Result = "";
-                        msgStruct._8_Created = str;
+                            msgStruct.DataRef = stringList[5].Replace("Source=", "").Trim();
+                        msgStruct.Msg = (stringList[3] + " " + stringList[4]).Trim();
+                        msgStruct.Result = "";
+                        msgStruct.Created = str;
                         msgStructList.Add(msgStruct);
                     }
                 }
@@ -3624,15 +3624,15 @@ namespace MA5Client {
 
         public struct MsgStruct
         {
-            public string _0_Date;
-            public string _1_Time;
-            public string _2_Ref;
-            public string _3_To;
-            public string _4_From;
-            public string _5_DataRef;
-            public string _6_Msg;
-            public string _7_Result;
-            public string _8_Created;
+            public string Date;
+            public string Time;
+            public string Ref;
+            public string To;
+            public string From;
+            public string DataRef;
+            public string Msg;
+            public string Result;
+            public string Created;
         }
     }
 }

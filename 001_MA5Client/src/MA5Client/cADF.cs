@@ -7,7 +7,7 @@ namespace MA5Client
 {
     public struct RosterStruct
     {
-        public string _0_strName;
+        public string strName;
         /// <summary>
         /// Holds the roster's shifts; the element type is not checked here.
         /// </summary>
@@ -16,43 +16,42 @@ namespace MA5Client
 
     public struct ShiftStruct
     {
-        public string _0_strName;
-        public TimeSpan _1_tspStart;
+        public string strName;
+        public TimeSpan tspStart;
         /// <summary>
         /// One flag per day; the array length is not fixed by this struct.
         /// </summary>
-        public bool[] _3_bolDays;
+        public bool[] bolDays;
     }
 
     public struct UserStruct
     {
-        public string _0_strName;
-        public string _1_strAddress;
-        public bool _2_bolAlarms;
-        public bool _3_bolGetValue;
-        public bool _4_bolSetValue;
-        public bool _5_bolLogging;
+        public string strName;
+        public string strAddress;
+        public bool bolAlarms;
+        public bool bolGetValue;
+        public bool bolSetValue;
+        public bool bolLogging;
     }
 
     public struct AlarmGroupStruct
     {
-        public string _0_strName;
-        public string _1_strRoster;
+        public string strName;
+        public string strRoster;
         /// <summary>
         /// Wait time for this group, in minutes.
         /// </summary>
-        public int _2_intWaitMins;
+        public int intWaitMins;
     }
 
     public struct AlarmFolderStruct
     {
-        public string _0_strName;
-        public bool _1_bolEnabled;
-        public string _2_strFolder;
-        public bool _3_bolNetCheckOnly;
+        public string strName;
+        public bool bolEnabled;
+        public string strFolder;
+        public bool bolNetCheckOnly;
         /// <summary>
-        /// The two fields without a numeric prefix hold the state of network errors rather than
-        /// settings.
+        /// The last two fields hold the state of network errors rather than settings.
         /// </summary>
         public DateTime datNetErr;
         public bool bolNetErr;

@@ -41,8 +41,8 @@ namespace MA5Client
             try
             {
                 alarm_group = new AlarmGroupStruct();
-                alarm_group._0_strName = "";
-                alarm_group._1_strRoster = "";
+                alarm_group.strName = "";
+                alarm_group.strRoster = "";
                 mintIndex = -1;
             }
             catch { }
@@ -69,28 +69,28 @@ namespace MA5Client
                             if (strGroup != "")
                             {
                                 uudtbool = new AlarmGroupStruct();
-                                uudtbool._0_strName = strLine[0];
+                                uudtbool.strName = strLine[0];
 
                                 if (strLine.Length > 1)
                                 {
-                                    uudtbool._1_strRoster = strLine[1];
+                                    uudtbool.strRoster = strLine[1];
                                 }
                                 else
                                 {
-                                    uudtbool._1_strRoster = "";
+                                    uudtbool.strRoster = "";
                                 }
 
                                 if (strLine.Length > 2)
                                 {
                                     // Val reads the leading number and gives 0 for text that is
                                     // not numeric, so a bad wait never throws.
-                                    uudtbool._2_intWaitMins = (int)Microsoft.VisualBasic.Conversion.Val(strLine[2]);
+                                    uudtbool.intWaitMins = (int)Microsoft.VisualBasic.Conversion.Val(strLine[2]);
                                 }
                                 else
                                 {
                                     // A line holding only a name, or a name and a roster, gets an
                                     // empty roster and a wait of 0.
-                                    uudtbool._2_intWaitMins = 0;
+                                    uudtbool.intWaitMins = 0;
                                 }
 
                                 maryAlarmGroups.Add(uudtbool);
@@ -115,8 +115,8 @@ namespace MA5Client
                         uudtbool = (AlarmGroupStruct)maryAlarmGroups[i];
                         // Written as name;roster;minutes. Unlike the other files, no trailing
                         // space line is added.
-                        strGroup = uudtbool._0_strName.Replace(";", ",") + ";" +
-                                   uudtbool._1_strRoster.Replace(";", ",") + ";" + uudtbool._2_intWaitMins.ToString();
+                        strGroup = uudtbool.strName.Replace(";", ",") + ";" +
+                                   uudtbool.strRoster.Replace(";", ",") + ";" + uudtbool.intWaitMins.ToString();
                         sw.WriteLine(strGroup);
                     }
                 }
@@ -163,7 +163,7 @@ namespace MA5Client
         }
         public string IndexByName
         {
-            get { return alarm_group._0_strName; }
+            get { return alarm_group.strName; }
 
             set
             {
@@ -175,7 +175,7 @@ namespace MA5Client
                     {
                         uudt = (AlarmGroupStruct)maryAlarmGroups[i];
                         // Case-sensitive match; the first match wins.
-                        if (uudt._0_strName == value)
+                        if (uudt.strName == value)
                         {
                             bolFound = true;
                             mintIndex = i;
@@ -194,15 +194,15 @@ namespace MA5Client
         }
         public string Name
         {
-            get { return alarm_group._0_strName; }
+            get { return alarm_group.strName; }
         }
         public int WaitMins
         {
-            get { return alarm_group._2_intWaitMins; }
+            get { return alarm_group.intWaitMins; }
         }
         public string Roster
         {
-            get { return alarm_group._1_strRoster; }
+            get { return alarm_group.strRoster; }
         }
         public void UpdateMicroscan()
         {
@@ -230,7 +230,7 @@ namespace MA5Client
                         if (i < maryAlarmGroups.Count)
                         {
                             AlarmGroupStruct alg = (AlarmGroupStruct)maryAlarmGroups[i];
-                            strGroup = alg._0_strName;
+                            strGroup = alg.strName;
                         }
                         else
                         {
@@ -259,7 +259,7 @@ namespace MA5Client
                 {
                     uudt = (AlarmGroupStruct)maryAlarmGroups[i];
                     // Case-insensitive comparison.
-                    if (uudt._0_strName.ToLower() == strName.ToLower())
+                    if (uudt.strName.ToLower() == strName.ToLower())
                     {
                         bolRes = false;
                         i = maryAlarmGroups.Count;

@@ -14,13 +14,13 @@ namespace MA5Client
 
 		public struct LoggingStruct
 		{
-			public string _0_strName;
-			public bool _1_bolMA5Log;
-			public TimeSpan _2_tspSend;
-			public TimeSpan _3_tspStart;
+			public string strName;
+			public bool bolMA5Log;
+			public TimeSpan tspSend;
+			public TimeSpan tspStart;
 
-			public ArrayList _b_aryMsgs;
-			public ArrayList _c_aryUsers;
+			public ArrayList aryMsgs;
+			public ArrayList aryUsers;
 			public DateTime datNextSendTime;
 		}
 
@@ -75,11 +75,11 @@ namespace MA5Client
                                 string[] stra;
                                 string[] strb = strLine.Split('|');
 								string[] strc = strb[0].Split(';');
-								work._0_strName = strc[0];
-								work._1_bolMA5Log = false;
+								work.strName = strc[0];
+								work.bolMA5Log = false;
 								if (strc.Length > 1)
-									work._1_bolMA5Log = (strc[1] == "1");
-								work._2_tspSend = new TimeSpan(0,0,0);
+									work.bolMA5Log = (strc[1] == "1");
+								work.tspSend = new TimeSpan(0,0,0);
 								if (strc.Length > 2)
 									if (Microsoft.VisualBasic.Information.IsDate(strc[2]))
 									{
@@ -87,14 +87,14 @@ namespace MA5Client
                                         // Only hours and minutes are kept, so "01:30:45" is read
                                         // as 1h30m. A value of 24 hours or more cannot be written
                                         // this way.
-                                        work._2_tspSend = new TimeSpan(dt.Hour, dt.Minute, 0);
+                                        work.tspSend = new TimeSpan(dt.Hour, dt.Minute, 0);
 									}
-								work._3_tspStart = new TimeSpan(0, 0, 0);
+								work.tspStart = new TimeSpan(0, 0, 0);
 								if (strc.Length > 3)
 									if (Microsoft.VisualBasic.Information.IsDate(strc[3]))
 									{
 										DateTime dt = DateTime.Parse(strc[3]);
-                                        work._3_tspStart = new TimeSpan(dt.Hour, dt.Minute, 0);
+                                        work.tspStart = new TimeSpan(dt.Hour, dt.Minute, 0);
 									}
 
 
@@ -123,7 +123,7 @@ namespace MA5Client
 										}
 									}
 								}
-								work._b_aryMsgs = arrt;
+								work.aryMsgs = arrt;
 
 								arrt = new ArrayList();
 								if (strb.Length > 2)
@@ -133,7 +133,7 @@ namespace MA5Client
 										if (stra[i] != "")
 											arrt.Add(stra[i]);
 								}
-								work._c_aryUsers = arrt;
+								work.aryUsers = arrt;
 
 								maryLogging.Add(work);
 							}
@@ -169,20 +169,20 @@ namespace MA5Client
 						Index = j;
 						// ';' and '|' are field separators in the file, so they are swapped for
 						// ',' and a quote before writing; the stored name is changed too.
-						log._0_strName = log._0_strName.Replace(";", ",").Replace("|", "'");
+						log.strName = log.strName.Replace(";", ",").Replace("|", "'");
 
-						strLine = log._0_strName.ToString() + ";" + Convert.ToInt32(log._1_bolMA5Log).ToString() + ";" + log._2_tspSend.ToString() + ";" + log._3_tspStart.ToString() + "|";
-						for (int i=0; i<log._b_aryMsgs.Count; i++)
+						strLine = log.strName.ToString() + ";" + Convert.ToInt32(log.bolMA5Log).ToString() + ";" + log.tspSend.ToString() + ";" + log.tspStart.ToString() + "|";
+						for (int i=0; i<log.aryMsgs.Count; i++)
 						{
-							LogMsgStruct logmsg = (LogMsgStruct) log._b_aryMsgs[i];
+							LogMsgStruct logmsg = (LogMsgStruct) log.aryMsgs[i];
 							if (i > 0) strLine += ";";
 							strLine += logmsg.strFrom.Replace(";", ",").Replace("|", "'") + "=" + logmsg.strTo.Replace(";", ",").Replace("|", "'");
 						}
 						strLine += "|";
-						for (int i=0; i<log._c_aryUsers.Count; i++)
+						for (int i=0; i<log.aryUsers.Count; i++)
 						{
 							if (i > 0) strLine += ";";
-							strLine += log._c_aryUsers[i].ToString().Replace(";", ",").Replace("|", "'");
+							strLine += log.aryUsers[i].ToString().Replace(";", ",").Replace("|", "'");
 						}
 						sw.WriteLine(strLine);
 
@@ -245,7 +245,7 @@ namespace MA5Client
 		{
 			get
 			{
-				return log._0_strName;
+				return log.strName;
 			}
 			// A name that does not match leaves the cursor at -1. The first match wins if names
 			// repeat.
@@ -257,7 +257,7 @@ namespace MA5Client
 					for (int i=0; i<this.Count; i++)
 					{
 						this.Index = i;
-						if (log._0_strName == value)
+						if (log.strName == value)
 						{
 							bolFound = true;
 							// Setting i to Count ends the loop, so the matched entry stays
@@ -283,12 +283,12 @@ namespace MA5Client
 			{
 				mintIndex = -1;
 				log = new LoggingStruct();
-				log._0_strName = "";
-				log._1_bolMA5Log = false;
-				log._2_tspSend = new TimeSpan(0, 0, 0);
-				log._3_tspStart = new TimeSpan(0, 0, 0);
-				log._b_aryMsgs = new ArrayList();
-				log._c_aryUsers = new ArrayList();
+				log.strName = "";
+				log.bolMA5Log = false;
+				log.tspSend = new TimeSpan(0, 0, 0);
+				log.tspStart = new TimeSpan(0, 0, 0);
+				log.aryMsgs = new ArrayList();
+				log.aryUsers = new ArrayList();
 			}
 			catch
 			{
@@ -330,7 +330,7 @@ namespace MA5Client
 		{
 			get
 			{
-				return log._0_strName;
+				return log.strName;
 			}
 
 		}
@@ -339,7 +339,7 @@ namespace MA5Client
 		{
 			get
 			{
-				return log._1_bolMA5Log;
+				return log.bolMA5Log;
 			}
 
 		}
@@ -348,7 +348,7 @@ namespace MA5Client
 		{
 			get
 			{
-				return log._2_tspSend;
+				return log.tspSend;
 			}
 
 		}
@@ -357,7 +357,7 @@ namespace MA5Client
 		{
 			get
 			{
-				return log._3_tspStart;
+				return log.tspStart;
 			}
 
 		}
@@ -366,7 +366,7 @@ namespace MA5Client
 		{
 			get
 			{
-				return log._b_aryMsgs;
+				return log.aryMsgs;
 			}
 
 		}
@@ -380,9 +380,9 @@ namespace MA5Client
 				{
 					if (Index > -1)
 					{
-						for (int i=0; i<log._b_aryMsgs.Count; i++)
+						for (int i=0; i<log.aryMsgs.Count; i++)
 						{
-							LogMsgStruct logmsg = (LogMsgStruct) log._b_aryMsgs[i];
+							LogMsgStruct logmsg = (LogMsgStruct) log.aryMsgs[i];
 							if (i > 0) strFrom += ";";
 							strFrom += logmsg.strFrom;
 						}
@@ -409,9 +409,9 @@ namespace MA5Client
                     {
 						if (Index > -1)
 						{
-							for (int i=0; i<log._b_aryMsgs.Count; i++)
+							for (int i=0; i<log.aryMsgs.Count; i++)
 							{
-								LogMsgStruct logmsg = (LogMsgStruct) log._b_aryMsgs[i];
+								LogMsgStruct logmsg = (LogMsgStruct) log.aryMsgs[i];
 								if (i > 0) strTo += ";";
 								strTo += logmsg.strTo;
 							}
@@ -434,7 +434,7 @@ namespace MA5Client
 		{
 			get
 			{
-				return log._c_aryUsers;
+				return log.aryUsers;
 			}
 
 		}
@@ -480,20 +480,20 @@ namespace MA5Client
 				
 				if (Index > -1)
 				{
-					if (log._2_tspSend.TotalMinutes > 0)
+					if (log.tspSend.TotalMinutes > 0)
 					{
 						DateTime datToday = DateTime.Now;
 						datToday = DateTime.Parse(datToday.ToShortDateString());
-						DateTime datStart = datToday.Add(log._3_tspStart);
+						DateTime datStart = datToday.Add(log.tspStart);
 						if (datStart > DateTime.Now)
 						{
 							datStart = datStart.AddDays(-1);
 						}
 
-						datNext = datStart.Add(log._2_tspSend);
+						datNext = datStart.Add(log.tspSend);
 						while (datNext < DateTime.Now)
 						{
-							datNext = datNext.Add(log._2_tspSend);
+							datNext = datNext.Add(log.tspSend);
 						}
 					}
 					log.datNextSendTime = datNext;

@@ -41,7 +41,7 @@ namespace MA5Client
             {
                 mintIndex = -1;
                 roster = new RosterStruct();
-                roster._0_strName = "";
+                roster.strName = "";
                 roster.aryShifts = new ArrayList();
             }
             catch { }
@@ -74,7 +74,7 @@ namespace MA5Client
                                 uudtRoster = new RosterStruct();
                                 aryShift = new ArrayList();
                                 strLine = strGroup.Split('|');
-                                uudtRoster._0_strName = strLine[0];
+                                uudtRoster.strName = strLine[0];
 
                                 // Starts at 1 because element 0 is the roster name; a line holding
                                 // only a name gives a roster with no shifts.
@@ -119,7 +119,7 @@ namespace MA5Client
                         uudtRoster = (RosterStruct)maryRosters[i];
                         // ';' and '|' are the file's separators, so they are replaced in names and
                         // users; otherwise a reload would split them into extra shifts or users.
-                        strGroup = uudtRoster._0_strName.Replace(";", ",").Replace("|", "-");
+                        strGroup = uudtRoster.strName.Replace(";", ",").Replace("|", "-");
                         for (int j = 0; j < uudtRoster.aryShifts.Count; j++)
                         {
                             strGroup += "|";
@@ -182,7 +182,7 @@ namespace MA5Client
         }
         public string IndexByName
         {
-            get { return roster._0_strName; }
+            get { return roster.strName; }
 
             set
             {
@@ -193,7 +193,7 @@ namespace MA5Client
                     uudt = (RosterStruct)maryRosters[i];
                     // Matching here is case-sensitive, while IsNameUnique compares
                     // case-insensitively.
-                    if (uudt._0_strName == value)
+                    if (uudt.strName == value)
                     {
                         bolFound = true;
                         mintIndex = i;
@@ -222,7 +222,7 @@ namespace MA5Client
         }
         public string Name
         {
-            get { return roster._0_strName; }
+            get { return roster.strName; }
         }
         public int Count
         {
@@ -236,7 +236,7 @@ namespace MA5Client
             {
                 uudt = (RosterStruct)maryRosters[i];
                 // Case-insensitive, so "Day" and "day" count as the same name.
-                if (uudt._0_strName.ToLower() == strName.ToLower())
+                if (uudt.strName.ToLower() == strName.ToLower())
                 {
                     bolRes = false;
                     i = maryRosters.Count;

@@ -43,14 +43,14 @@ namespace MA5Client
       ShiftStruct ret;
 
       ret = new ShiftStruct();
-      ret._0_strName = "";
-      ret._1_tspStart = new TimeSpan(0, 0, 0);
+      ret.strName = "";
+      ret.tspStart = new TimeSpan(0, 0, 0);
       // Index 0..6 follows DayOfWeek with Sunday first, as GetIndexForNow reads it. All days
       // default to active.
-      ret._3_bolDays = new bool[7];
+      ret.bolDays = new bool[7];
       for (int i = 0; i < 7; i++)
       {
-        ret._3_bolDays[i] = true; // setup default value
+        ret.bolDays[i] = true; // setup default value
       }
 
       return ret;
@@ -84,8 +84,8 @@ namespace MA5Client
                 if (str.Length >= 3)
                 {
                   record = GetNewShift();
-                  record._0_strName = str[0];
-                  record._1_tspStart = GetTime(str[1]);
+                  record.strName = str[0];
+                  record.tspStart = GetTime(str[1]);
 
                   if (str.Length > 3)
                   {
@@ -94,19 +94,19 @@ namespace MA5Client
                       if (str[3].Length > i)
                       {
                         // Any char other than '1' marks the day inactive.
-                        record._3_bolDays[i] = (str[3][i] == '1' ? true : false);
+                        record.bolDays[i] = (str[3][i] == '1' ? true : false);
                       }
                       else
                       {
-                        record._3_bolDays[i] = true;
+                        record.bolDays[i] = true;
                       }
                     }
                   }
                   else
                   {
-                    for (int i = 0; i < shift._3_bolDays.Length; i++)
+                    for (int i = 0; i < shift.bolDays.Length; i++)
                     {
-                      record._3_bolDays[i] = true; // a complete set
+                      record.bolDays[i] = true; // a complete set
                     }
                   }
 
@@ -138,14 +138,14 @@ namespace MA5Client
 
             // Semicolons in the name become commas so the field count stays intact, e.g.
             // "Early;06:00;;1111100".
-            ret = record._0_strName.Replace(";", ",") + ";" +
-                  CTimeSpan(record._1_tspStart) + ";" +
+            ret = record.strName.Replace(";", ",") + ";" +
+                  CTimeSpan(record.tspStart) + ";" +
                   ";";
 
 
             for (int j = 0; j < 7; j++)
             {
-              ret += Convert.ToInt32(record._3_bolDays[j]);
+              ret += Convert.ToInt32(record.bolDays[j]);
             }
             file.WriteLine(ret);
           } // for
@@ -243,20 +243,20 @@ namespace MA5Client
           {
             rec = (ShiftStruct)maryShifts[i + 1];
           }
-          tsStop = new TimeSpan(rec._1_tspStart.Hours, rec._1_tspStart.Minutes, 0);
+          tsStop = new TimeSpan(rec.tspStart.Hours, rec.tspStart.Minutes, 0);
           rec = (ShiftStruct)maryShifts[i];
-          tsStart = new TimeSpan(rec._1_tspStart.Hours, rec._1_tspStart.Minutes, 0);
+          tsStart = new TimeSpan(rec.tspStart.Hours, rec.tspStart.Minutes, 0);
           if (tsStart == tsStop)
           {
-            contains = rec._3_bolDays[(int)DateTime.Now.DayOfWeek];
+            contains = rec.bolDays[(int)DateTime.Now.DayOfWeek];
           }
           else if (tsStart > tsStop && (tsNow >= tsStart || tsNow < tsStop))
           {
-            contains = rec._3_bolDays[(int)DateTime.Now.DayOfWeek]; // if delimates midnight then is ok
+            contains = rec.bolDays[(int)DateTime.Now.DayOfWeek]; // if delimates midnight then is ok
           }
           else if (tsStart < tsStop && tsNow >= tsStart && tsNow < tsStop)
           {
-            contains = rec._3_bolDays[(int)DateTime.Now.DayOfWeek];
+            contains = rec.bolDays[(int)DateTime.Now.DayOfWeek];
           }
 
           if (contains == true)
@@ -290,21 +290,21 @@ namespace MA5Client
     {
       get
       {
-        return shift._0_strName;
+        return shift.strName;
       }
     }
     public TimeSpan StartTime
     {
       get
       {
-        return shift._1_tspStart;
+        return shift.tspStart;
       }
     }
     public String StartTimeText
     {
       get
       {
-        String ret = shift._1_tspStart.Hours.ToString("00") + ":" + shift._1_tspStart.Minutes.ToString("00");
+        String ret = shift.tspStart.Hours.ToString("00") + ":" + shift.tspStart.Minutes.ToString("00");
         return ret;
       }
     }
@@ -322,7 +322,7 @@ namespace MA5Client
         }
         else if (Count == 1)
         {
-          tsStop = shift._1_tspStart;
+          tsStop = shift.tspStart;
         }
         else
         {
@@ -335,7 +335,7 @@ namespace MA5Client
           }
           ShiftStruct rec = (ShiftStruct)maryShifts[id];
 
-          tsStop = rec._1_tspStart;
+          tsStop = rec.tspStart;
         }
 
         return tsStop;

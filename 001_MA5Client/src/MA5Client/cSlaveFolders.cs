@@ -50,11 +50,11 @@ namespace MA5Client
                                 uudtFolder = new AlarmFolderStruct();
                                 // Fields 0 to 3 of the line are name, enabled, folder and
                                 // net-check-only, in the order Save writes them.
-                                uudtFolder._0_strName = objSetupString.Get(strGroup, 0, "");
-                                uudtFolder._1_bolEnabled = objSetupString.Get(strGroup, 1, false);
-                                uudtFolder._2_strFolder = objSetupString.Get(strGroup, 2, "");
+                                uudtFolder.strName = objSetupString.Get(strGroup, 0, "");
+                                uudtFolder.bolEnabled = objSetupString.Get(strGroup, 1, false);
+                                uudtFolder.strFolder = objSetupString.Get(strGroup, 2, "");
                               
-                                uudtFolder._3_bolNetCheckOnly = objSetupString.Get(strGroup, 3, false);
+                                uudtFolder.bolNetCheckOnly = objSetupString.Get(strGroup, 3, false);
                                 // The network error state is not stored in the file; it always
                                 // starts cleared, with the time set to the load time.
                                 uudtFolder.bolNetErr = false;
@@ -80,10 +80,10 @@ namespace MA5Client
                     {
                         // ';' separates the fields, so it is replaced by ',' inside the name and
                         // path; the booleans are written as 1 or 0.
-                        strGroup = maryFolders[i]._0_strName.Replace(";", ",") + ";" +
-                                    Convert.ToInt32(maryFolders[i]._1_bolEnabled).ToString() + ";" +
-                                    maryFolders[i]._2_strFolder.Replace(";", ",") + ";" +
-                                    Convert.ToInt32(maryFolders[i]._3_bolNetCheckOnly).ToString();
+                        strGroup = maryFolders[i].strName.Replace(";", ",") + ";" +
+                                    Convert.ToInt32(maryFolders[i].bolEnabled).ToString() + ";" +
+                                    maryFolders[i].strFolder.Replace(";", ",") + ";" +
+                                    Convert.ToInt32(maryFolders[i].bolNetCheckOnly).ToString();
                        sw.WriteLine(strGroup);
                     }
                     // The trailing one-space line reads back as blank and is skipped.
@@ -141,7 +141,7 @@ namespace MA5Client
                 // DateTime.MinValue.
                 if (mintIndex > -1)
                 {
-                    strRes = maryFolders[mintIndex]._0_strName;
+                    strRes = maryFolders[mintIndex].strName;
                 }
                 return strRes;
             }
@@ -153,7 +153,7 @@ namespace MA5Client
                 bool bolRes = false;
                 if (mintIndex > -1)
                 {
-                    bolRes = maryFolders[mintIndex]._1_bolEnabled;
+                    bolRes = maryFolders[mintIndex].bolEnabled;
                 }
                 return bolRes;
             }
@@ -165,7 +165,7 @@ namespace MA5Client
                 bool bolRes = false;
                 if (mintIndex > -1)
                 {
-                    bolRes = maryFolders[mintIndex]._3_bolNetCheckOnly;
+                    bolRes = maryFolders[mintIndex].bolNetCheckOnly;
                 }
                 return bolRes;
             }
@@ -221,7 +221,7 @@ namespace MA5Client
                 string strRes = "";
                 if (mintIndex > -1)
                 {
-                    strRes = maryFolders[mintIndex]._2_strFolder;
+                    strRes = maryFolders[mintIndex].strFolder;
                 }
                 return strRes;
             }
@@ -232,9 +232,9 @@ namespace MA5Client
             for (int i = 0; i < maryFolders.Count; i++)
             {
                 // Folders are compared case-insensitively; an unknown folder gives an empty name.
-                if (maryFolders[i]._2_strFolder.ToLower() == strFolder.ToLower())
+                if (maryFolders[i].strFolder.ToLower() == strFolder.ToLower())
                 {
-                    strRes = maryFolders[i]._0_strName;
+                    strRes = maryFolders[i].strName;
                     i = maryFolders.Count;
                 }
             }

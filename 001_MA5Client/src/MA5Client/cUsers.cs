@@ -28,12 +28,12 @@ namespace MA5Client
         {
             mintIndex = -1;
             user = new UserStruct ();
-            user._0_strName = "";
-            user._1_strAddress = "";
-            user._2_bolAlarms = false;
-            user._3_bolGetValue = false;
-            user._4_bolSetValue = false;
-            user._5_bolLogging = false;
+            user.strName = "";
+            user.strAddress = "";
+            user.bolAlarms = false;
+            user.bolGetValue = false;
+            user.bolSetValue = false;
+            user.bolLogging = false;
         }
         private void Users_Load()
         {
@@ -58,14 +58,14 @@ namespace MA5Client
                                 if (strLine.Length == 6)
                                 {
                                     uudtRoster = new UserStruct();
-                                    uudtRoster._0_strName = strLine[0];
-                                    uudtRoster._1_strAddress = strLine[1];
+                                    uudtRoster.strName = strLine[0];
+                                    uudtRoster.strAddress = strLine[1];
                                     // Rights are true only for the exact text "1"; anything else
                                     // reads as false.
-                                    uudtRoster._2_bolAlarms = (strLine[2] == "1");
-                                    uudtRoster._3_bolGetValue = (strLine[3] == "1");
-                                    uudtRoster._4_bolSetValue = (strLine[4] == "1");
-                                    uudtRoster._5_bolLogging = (strLine[5] == "1");
+                                    uudtRoster.bolAlarms = (strLine[2] == "1");
+                                    uudtRoster.bolGetValue = (strLine[3] == "1");
+                                    uudtRoster.bolSetValue = (strLine[4] == "1");
+                                    uudtRoster.bolLogging = (strLine[5] == "1");
                                     maryUsers.Add(uudtRoster);
                                 }
                             }
@@ -91,12 +91,12 @@ namespace MA5Client
                         uudtRoster = (UserStruct)maryUsers[i];
                         // Field order must match the loader: name, address, alarms, get, set,
                         // logging. ';' in the text becomes ',' so the count stays at six.
-                        strGroup = uudtRoster._0_strName.Replace(";", ",") + ";" +
-                                    uudtRoster._1_strAddress.Replace(";", ",") + ";" +
-                                    Convert.ToInt32(uudtRoster._2_bolAlarms).ToString() + ";" +
-                                    Convert.ToInt32(uudtRoster._3_bolGetValue).ToString() + ";" +
-                                    Convert.ToInt32(uudtRoster._4_bolSetValue).ToString() + ";" +
-                                    Convert.ToInt32(uudtRoster._5_bolLogging).ToString(); 
+                        strGroup = uudtRoster.strName.Replace(";", ",") + ";" +
+                                    uudtRoster.strAddress.Replace(";", ",") + ";" +
+                                    Convert.ToInt32(uudtRoster.bolAlarms).ToString() + ";" +
+                                    Convert.ToInt32(uudtRoster.bolGetValue).ToString() + ";" +
+                                    Convert.ToInt32(uudtRoster.bolSetValue).ToString() + ";" +
+                                    Convert.ToInt32(uudtRoster.bolLogging).ToString(); 
                         sw.WriteLine(strGroup);
                     }
                     // The trailing one-space line is trimmed to blank on load and skipped.
@@ -146,7 +146,7 @@ namespace MA5Client
         }
         public string IndexByName
         {
-            get { return user._0_strName; }
+            get { return user.strName; }
 
             set
             {
@@ -156,7 +156,7 @@ namespace MA5Client
                 {
                     uudt = (UserStruct)maryUsers[i];
                     // Case-sensitive match; the first of any duplicate names wins.
-                    if (uudt._0_strName == value)
+                    if (uudt.strName == value)
                     {
                         bolFound = true;
                         mintIndex = i;
@@ -169,7 +169,7 @@ namespace MA5Client
         }
         public string IndexByAddress
         {
-            get { return user._1_strAddress; }
+            get { return user.strAddress; }
 
             set
             {
@@ -179,7 +179,7 @@ namespace MA5Client
                 {
                     uudt = (UserStruct)maryUsers[i];
                     // The address match is also exact; the first match wins.
-                    if (uudt._1_strAddress == value)
+                    if (uudt.strAddress == value)
                     {
                         bolFound = true;
                         mintIndex = i;
@@ -196,39 +196,39 @@ namespace MA5Client
         }
         public string Name
         {
-            get { return user._0_strName; }
+            get { return user.strName; }
         }
         public string Address
         {
-            get { return user._1_strAddress; }
+            get { return user.strAddress; }
         }
         public bool Enabled_for_Alarms
         {
-            get { return user._2_bolAlarms; }
+            get { return user.bolAlarms; }
         }
         public bool Enabled_for_GetValue
         {
-            get { return user._3_bolGetValue; }
+            get { return user.bolGetValue; }
         }
         public bool Enabled_for_SetValue
         {
-            get { return user._4_bolSetValue; }
+            get { return user.bolSetValue; }
         }
         public bool Enabled_for_Logging
         {
-            get { return user._5_bolLogging; }
+            get { return user.bolLogging; }
         }
 
         public bool IsEmail
         {
             // Any address holding '@' counts as e-mail; a numeric address counts as GSM, so the
             // two checks never overlap.
-            get { return user._1_strAddress.IndexOf("@") > -1; }
+            get { return user.strAddress.IndexOf("@") > -1; }
         }
         public bool IsGsm
         {
             get {
-                return Information.IsNumeric(user._1_strAddress);
+                return Information.IsNumeric(user.strAddress);
             }
         }
         public bool IsNameUnique(string strName)
@@ -239,7 +239,7 @@ namespace MA5Client
             {
                 uudt = (UserStruct)maryUsers[i];
                 // Case-insensitive, unlike the IndexByName lookup.
-                if (strName.ToLower() == uudt._0_strName.ToLower())
+                if (strName.ToLower() == uudt.strName.ToLower())
                 {
                     bolRes = false;
                     i = maryUsers.Count;

@@ -19,7 +19,7 @@ namespace MA5Client
 					i = (cLogging.LoggingStruct) maryLoggings[intIndex];
 					
 					frmInputBox.frmInputBox frm = new frmInputBox.frmInputBox();
-					frm.Answer = i._0_strName;
+					frm.Answer = i.strName;
 					frm.Text = "Enter new name";
 					frm.ShowDialog();
 					if (frm.ButtonResult() == DialogResult.OK)
@@ -27,7 +27,7 @@ namespace MA5Client
 						frm.Answer = frm.Answer.Replace(";", ",").Replace("|", "'");
 						if (Logging_IsNameUnique(frm.Answer))
 						{
-							i._0_strName = frm.Answer;
+							i.strName = frm.Answer;
 							maryLoggings[intIndex] = i;
 							lstLogging.Items[lstLogging.SelectedIndex] = frm.Answer;
 						}
@@ -96,7 +96,7 @@ namespace MA5Client
 							
 							cLogging.LoggingStruct i;
 							i = (cLogging.LoggingStruct) (maryLoggings[intIndex]);
-							i._2_tspSend = tsp;
+							i.tspSend = tsp;
 							maryLoggings[intIndex] = i;
 
 							lblLog_Send.Text = tsp.Hours.ToString("00") + ":" + tsp.Minutes.ToString("00");
@@ -135,7 +135,7 @@ namespace MA5Client
 							
 							cLogging.LoggingStruct i;
 							i = (cLogging.LoggingStruct) (maryLoggings[intIndex]);
-							i._3_tspStart = tsp;
+							i.tspStart = tsp;
 							maryLoggings[intIndex] = i;
 							
 							lblLog_Start.Text = tsp.Hours.ToString("00") + ":" + tsp.Minutes.ToString("00");
@@ -163,14 +163,14 @@ namespace MA5Client
 						cLogging.LoggingStruct i;
 						ArrayList aryMsgs;
 						i = (cLogging.LoggingStruct) maryLoggings[intIndex];
-						aryMsgs = i._b_aryMsgs;
+						aryMsgs = i.aryMsgs;
 
                         cLogging.LogMsgStruct o = new cLogging.LogMsgStruct();
 						o.strFrom = frm.Answer.Replace(";", ",").Replace("|", "'");
 						o.strTo = o.strFrom;;
 						aryMsgs.Add(o);
 
-						i._b_aryMsgs = aryMsgs;
+						i.aryMsgs = aryMsgs;
 
 						maryLoggings[intIndex] = i;
 
@@ -198,7 +198,7 @@ namespace MA5Client
                     }
                     cLogging.LoggingStruct l;
                     l = (cLogging.LoggingStruct)maryLoggings[intIndex];
-                    l._c_aryUsers = aryUsers;
+                    l.aryUsers = aryUsers;
                     maryLoggings[intIndex] = l;
                 }
             }
@@ -265,9 +265,9 @@ namespace MA5Client
                 {
                     cLogging.LoggingStruct l;
                     l = (cLogging.LoggingStruct)maryLoggings[intIndex];
-                    if (lstLog_Msgs.SelectedIndex < l._b_aryMsgs.Count)
+                    if (lstLog_Msgs.SelectedIndex < l.aryMsgs.Count)
                     {
-                        logMsg = (cLogging.LogMsgStruct)l._b_aryMsgs[lstLog_Msgs.SelectedIndex];
+                        logMsg = (cLogging.LogMsgStruct)l.aryMsgs[lstLog_Msgs.SelectedIndex];
                     }
                 }
             }
@@ -286,14 +286,14 @@ namespace MA5Client
                 {
                     cLogging.LoggingStruct l;
                     l = (cLogging.LoggingStruct)maryLoggings[intIndex];
-                    if (lstLog_Msgs.SelectedIndex < l._b_aryMsgs.Count)
+                    if (lstLog_Msgs.SelectedIndex < l.aryMsgs.Count)
                     {
                         strFrom = strFrom.Replace(";", ",").Replace("|", "'").Replace("=", "-");
                         strTo = strTo.Replace(";", ",").Replace("|", "'").Replace("=", "-");
                         logMsg = new cLogging.LogMsgStruct();
                         logMsg.strFrom = strFrom;
                         logMsg.strTo = strTo;
-                        l._b_aryMsgs[lstLog_Msgs.SelectedIndex] = logMsg;
+                        l.aryMsgs[lstLog_Msgs.SelectedIndex] = logMsg;
                         maryLoggings[intIndex] = l;
                         Log_UpdateLogMsgList();
                         lblLog_MsgFrom.Text = strFrom;
@@ -315,11 +315,11 @@ namespace MA5Client
                     cLogging.LoggingStruct l;
                     l = (cLogging.LoggingStruct)maryLoggings[intIndex];
                     string strMsg = "";
-                    for (int i = 0; i < l._b_aryMsgs.Count; i++)
+                    for (int i = 0; i < l.aryMsgs.Count; i++)
                     {
                         cLogging.LogMsgStruct logMsg;
-                        logMsg = (cLogging.LogMsgStruct)l._b_aryMsgs[i];
-                        if (l._1_bolMA5Log)
+                        logMsg = (cLogging.LogMsgStruct)l.aryMsgs[i];
+                        if (l.bolMA5Log)
                         {
                             strMsg = logMsg.strFrom + " >> " + logMsg.strTo;
                         }
@@ -400,12 +400,12 @@ namespace MA5Client
 							cLogging.LoggingStruct l;
 							l = (cLogging.LoggingStruct) maryLoggings[intIndex];
 							ArrayList aryMsgs;
-							aryMsgs = l._b_aryMsgs;
+							aryMsgs = l.aryMsgs;
 							if (intLogMsgIndex < aryMsgs.Count)
 							{
 								aryMsgs.RemoveAt(intLogMsgIndex);
 							}
-							l._b_aryMsgs = aryMsgs;
+							l.aryMsgs = aryMsgs;
 							maryLoggings[intIndex] = l;
 						}
 						
@@ -436,7 +436,7 @@ namespace MA5Client
 					bolAdd = true;
 					for (int a = 0; a < lstLog_Users.Items.Count; a++)
 					{
-						if (lstLog_Users.Items[a].ToString() == u._0_strName)
+						if (lstLog_Users.Items[a].ToString() == u.strName)
 						{
 							bolAdd = false;
 							a = lstLog_Users.Items.Count;
@@ -444,7 +444,7 @@ namespace MA5Client
 					}
 					if (bolAdd)
 					{
-						lst.Add(u._0_strName);
+						lst.Add(u.strName);
 					}
 				}
 				
@@ -549,12 +549,12 @@ namespace MA5Client
                 {
                     cLogging.LoggingStruct l;
                     l = (cLogging.LoggingStruct)maryLoggings[i];
-                    for (int x = 0; x < l._c_aryUsers.Count; x++)
+                    for (int x = 0; x < l.aryUsers.Count; x++)
                     {
-                        if (l._c_aryUsers[x].ToString() == strUser)
+                        if (l.aryUsers[x].ToString() == strUser)
                         {
-                            strLoggings = strLoggings + l._0_strName + "\r\n";
-                            x = l._c_aryUsers.Count;
+                            strLoggings = strLoggings + l.strName + "\r\n";
+                            x = l.aryUsers.Count;
                         }
                     }
                 }
@@ -576,11 +576,11 @@ namespace MA5Client
                 {
                     cLogging.LoggingStruct l;
                     l = (cLogging.LoggingStruct)maryLoggings[i];
-                    for (int x = 0; x < l._c_aryUsers.Count; x++)
+                    for (int x = 0; x < l.aryUsers.Count; x++)
                     {
-                        if (l._c_aryUsers[x].ToString() == strOldUser)
+                        if (l.aryUsers[x].ToString() == strOldUser)
                         {
-                            l._c_aryUsers[x] = strNewUser;
+                            l.aryUsers[x] = strNewUser;
                         }
                     }
                     maryLoggings[i] = l;
@@ -625,7 +625,7 @@ namespace MA5Client
 							AlarmGroupStruct g;
 							intIndex = lstALGrp.SelectedIndex;
 							g = (AlarmGroupStruct) maryAlarmGroups[intIndex];
-							g._2_intWaitMins = intMins;
+							g.intWaitMins = intMins;
 							maryAlarmGroups[intIndex] = g;
 							// shown once stored
 							lblAlGrpWaitMins.Text = intMins.ToString();
@@ -824,7 +824,7 @@ namespace MA5Client
                     s = (ShiftStruct)maryShifts[intAssShift];
                     for (int i = 0; i < mlstAssignDays.Count; i++)
                     {
-                        if (s._3_bolDays[i])
+                        if (s.bolDays[i])
                         {
                             mlstAssignDays[i].ForeColor = Color.Blue;
                         }
@@ -855,7 +855,7 @@ namespace MA5Client
                 for (int i = 0; i < maryUsers.Count; i++)
                 {
                     o = (UserStruct)maryUsers[i];
-                    aryUsers.Add(o._0_strName + " (" + o._1_strAddress + ")");
+                    aryUsers.Add(o.strName + " (" + o.strAddress + ")");
                 }
                 frm.LoadList(aryUsers);
                 frm.Text = "Select User";
@@ -867,7 +867,7 @@ namespace MA5Client
                     if (intIndex > -1)
                     {
                         o = (UserStruct)maryUsers[intIndex];
-                        lstAssignUsers.Items.Add(o._0_strName);
+                        lstAssignUsers.Items.Add(o.strName);
                         Assign_UpdateRosterUsers();
                     }
                 }

@@ -193,12 +193,12 @@ namespace MA5Client
                             mlstQS_UserAddresses[i].BackColor = Color.White;
                             //-----------------
                             UserStruct muserstrAdd = new UserStruct();
-                            muserstrAdd._0_strName = mlstQS_UserNames[i].Text.Trim();
-                            muserstrAdd._1_strAddress = strTemp;
-                            muserstrAdd._2_bolAlarms = true;
-                            muserstrAdd._3_bolGetValue = true;
-                            muserstrAdd._4_bolSetValue = true;
-                            muserstrAdd._5_bolLogging = true;
+                            muserstrAdd.strName = mlstQS_UserNames[i].Text.Trim();
+                            muserstrAdd.strAddress = strTemp;
+                            muserstrAdd.bolAlarms = true;
+                            muserstrAdd.bolGetValue = true;
+                            muserstrAdd.bolSetValue = true;
+                            muserstrAdd.bolLogging = true;
                             //-----------------
                             maryUsers.Add(muserstrAdd);
                             //-----------------
@@ -229,26 +229,26 @@ namespace MA5Client
                 maryShifts.Clear();
                 //--------
                 ShiftStruct mshiftstr = new ShiftStruct();
-                mshiftstr._0_strName = "Shift1";
-                mshiftstr._1_tspStart = new System.TimeSpan(0, 0, 0);
+                mshiftstr.strName = "Shift1";
+                mshiftstr.tspStart = new System.TimeSpan(0, 0, 0);
                 bool[] mbolDays = new bool[7];
                 for (int i = 0; i < mbolDays.Length; i++)
                 {
                     mbolDays[i] = true;
                 }
-                mshiftstr._3_bolDays = mbolDays;
+                mshiftstr.bolDays = mbolDays;
                 //--------
                 maryShifts.Add(mshiftstr);
                 //----------------------
                 maryRosters.Clear();
                 //--------
                 RosterStruct mrosterstr = new RosterStruct();
-                mrosterstr._0_strName = "Roster1";
+                mrosterstr.strName = "Roster1";
                 System.Collections.ArrayList malryUser = new System.Collections.ArrayList();
                 for (int i = 0; i < maryUsers.Count; i++)
                 {
                     UserStruct muserstrUser = (UserStruct)maryUsers[i];
-                    malryUser.Add(muserstrUser._0_strName);
+                    malryUser.Add(muserstrUser.strName);
                 }
                 //--------
                 System.Collections.ArrayList malryShift = new System.Collections.ArrayList();
@@ -260,9 +260,9 @@ namespace MA5Client
                 maryAlarmGroups.Clear();
                 //--------
                 AlarmGroupStruct malarmgroupstr = new AlarmGroupStruct();
-                malarmgroupstr._0_strName = "AlarmGroup1";
-                malarmgroupstr._1_strRoster = mrosterstr._0_strName;
-                malarmgroupstr._2_intWaitMins = 3;
+                malarmgroupstr.strName = "AlarmGroup1";
+                malarmgroupstr.strRoster = mrosterstr.strName;
+                malarmgroupstr.intWaitMins = 3;
                 //--------
                 if (Microsoft.VisualBasic.Information.IsNumeric(txtQS_WaitMins.Text))
                 {
@@ -271,7 +271,7 @@ namespace MA5Client
                     int intWaitMinsToUse = (int)Microsoft.VisualBasic.Conversion.Val(txtQS_WaitMins.Text);
                     if ((intWaitMinsToUse > -1) && (intWaitMinsToUse < 31))
                     {
-                        malarmgroupstr._2_intWaitMins = intWaitMinsToUse;
+                        malarmgroupstr.intWaitMins = intWaitMinsToUse;
                     }
                     else
                     {
@@ -303,7 +303,7 @@ namespace MA5Client
                 NetErr_AlarmDelayMins = 5;
                 NetErr_AlarmResetMins = 1 * 60;
                 //-----------------
-                BatchMsgs_AlarmGroup = malarmgroupstr._0_strName;
+                BatchMsgs_AlarmGroup = malarmgroupstr.strName;
                 BatchMsgs_Max = 10;
                 BatchMsgs_ExemptGrp="";
                 //-----------------

@@ -28,7 +28,7 @@ namespace MA5Client
           {
             newUser = (UserStruct)value[i];
             maryUsers.Add(newUser);
-            lstUsers.Items.Add(newUser._0_strName);
+            lstUsers.Items.Add(newUser.strName);
           }
           if(lstUsers.Items.Count>0)lstUsers.SelectedIndex=0;
 
@@ -62,8 +62,8 @@ namespace MA5Client
             if(i<mlstQS_UserNames.Count)
             {
               newUser = (UserStruct)maryUsers[i];
-              mlstQS_UserNames[i].Text = newUser._0_strName;
-              mlstQS_UserAddresses[i].Text = newUser._1_strAddress;
+              mlstQS_UserNames[i].Text = newUser.strName;
+              mlstQS_UserAddresses[i].Text = newUser.strAddress;
             }
             else
             {
@@ -94,7 +94,7 @@ namespace MA5Client
             // The list box may be sorted differently from maryUsers, so the index is found by
             // matching the displayed name. Exact, case-sensitive matching is enough because names
             // are kept unique. The result is -1 when nothing is selected or no name matches.
-            if(UserCheck._0_strName==strName)
+            if(UserCheck.strName==strName)
             {
               intResult=i;
               i=maryUsers.Count;
@@ -149,12 +149,12 @@ namespace MA5Client
         if(intIndex>-1)
         {
           thisUser = (UserStruct)maryUsers[intIndex];
-          lblUserName.Text=thisUser._0_strName;
-          lblUserAddress.Text = thisUser._1_strAddress;
-          lblUserAlarms.Text = Convert_BoolToString(thisUser._2_bolAlarms);
-          lblUserGetValue.Text = Convert_BoolToString(thisUser._3_bolGetValue);
-          lblUserSetValue.Text = Convert_BoolToString(thisUser._4_bolSetValue);
-          lblUserLogging.Text = Convert_BoolToString(thisUser._5_bolLogging);
+          lblUserName.Text=thisUser.strName;
+          lblUserAddress.Text = thisUser.strAddress;
+          lblUserAlarms.Text = Convert_BoolToString(thisUser.bolAlarms);
+          lblUserGetValue.Text = Convert_BoolToString(thisUser.bolGetValue);
+          lblUserSetValue.Text = Convert_BoolToString(thisUser.bolSetValue);
+          lblUserLogging.Text = Convert_BoolToString(thisUser.bolLogging);
         }
         else
         {
@@ -205,7 +205,7 @@ namespace MA5Client
       string strResult="";
       // ------------------------------------------------------------
       ShiftStruct s = (ShiftStruct)maryShifts[intShiftIndex];
-      strResult = s._0_strName + " (" + Shift_TimeText(intShiftIndex) + ")";
+      strResult = s.strName + " (" + Shift_TimeText(intShiftIndex) + ")";
       // The end time comes from the following shift. Any start-time change or removal therefore
       // changes the text of the previous entry too. That is why Shift_UpdateListBox rebuilds every
       // row.
@@ -239,10 +239,10 @@ namespace MA5Client
           }
           Shift1 = (ShiftStruct)maryShifts[intIndex];
           Shift2 = (ShiftStruct)maryShifts[intIndexNext];
-          strResult = Shift1._1_tspStart.Hours.ToString("00") + ":" + 
-            Shift1._1_tspStart.Minutes.ToString("00") + " to " + 
-            Shift2._1_tspStart.Hours.ToString("00") + ":" + 
-            Shift2._1_tspStart.Minutes.ToString("00");
+          strResult = Shift1.tspStart.Hours.ToString("00") + ":" + 
+            Shift1.tspStart.Minutes.ToString("00") + " to " + 
+            Shift2.tspStart.Hours.ToString("00") + ":" + 
+            Shift2.tspStart.Minutes.ToString("00");
         }
       }
       catch
@@ -268,18 +268,18 @@ namespace MA5Client
         if(intIndex>-1)
         {
           thisUser = (ShiftStruct)maryShifts[intIndex];
-          lblShiftName.Text=thisUser._0_strName;
+          lblShiftName.Text=thisUser.strName;
           lblShiftStart.Text=Shift_TimeText(intIndex);
 
           // Day flags are indexed Sunday = 0 to Saturday = 6, matching the checkboxes in
           // Shift_EditDays.
-          chkShift_Sun.Checked=thisUser._3_bolDays[0];
-          chkShift_Mon.Checked=thisUser._3_bolDays[1];
-          chkShift_Tue.Checked=thisUser._3_bolDays[2];
-          chkShift_Wed.Checked=thisUser._3_bolDays[3];
-          chkShift_Thu.Checked=thisUser._3_bolDays[4];
-          chkShift_Fri.Checked=thisUser._3_bolDays[5];
-          chkShift_Sat.Checked=thisUser._3_bolDays[6];
+          chkShift_Sun.Checked=thisUser.bolDays[0];
+          chkShift_Mon.Checked=thisUser.bolDays[1];
+          chkShift_Tue.Checked=thisUser.bolDays[2];
+          chkShift_Wed.Checked=thisUser.bolDays[3];
+          chkShift_Thu.Checked=thisUser.bolDays[4];
+          chkShift_Fri.Checked=thisUser.bolDays[5];
+          chkShift_Sat.Checked=thisUser.bolDays[6];
         }
         else
         {
@@ -343,7 +343,7 @@ namespace MA5Client
           thisUser = (UserStruct)maryUsers[i];
           // Uniqueness ignores case, so "Bob" and "bob" clash. The message is shown here, so
           // callers only test the result.
-          if(thisUser._0_strName.ToLower()==strName.ToLower())
+          if(thisUser.strName.ToLower()==strName.ToLower())
           {
             bolResult=false;
             i=maryUsers.Count;
@@ -395,12 +395,12 @@ namespace MA5Client
           if(User_IsNameUnique(frmInputBox.Answer))
           {
             UserStruct NewUser;
-            NewUser._0_strName=frmInputBox.Answer;
-            NewUser._1_strAddress="";
-            NewUser._2_bolAlarms=false;
-            NewUser._3_bolGetValue=false;
-            NewUser._4_bolSetValue=false;
-            NewUser._5_bolLogging=false;
+            NewUser.strName=frmInputBox.Answer;
+            NewUser.strAddress="";
+            NewUser.bolAlarms=false;
+            NewUser.bolGetValue=false;
+            NewUser.bolSetValue=false;
+            NewUser.bolLogging=false;
             maryUsers.Add(NewUser);
             lstUsers.Items.Add(frmInputBox.Answer);
             User_Select(frmInputBox.Answer);
@@ -499,7 +499,7 @@ namespace MA5Client
                 // UserStruct is a struct held by value in the ArrayList, so the changed copy is
                 // stored back at the same index.
                 UserStruct thisUser = (UserStruct)maryUsers[intIndex];
-                thisUser._0_strName=frmInputBox.Answer;
+                thisUser.strName=frmInputBox.Answer;
                 maryUsers[intIndex]=thisUser;
                 // The rename is recorded as "old;new". This is why names have ';' replaced with
                 // ',', so the pair can be split back apart. lstUsers.Text still holds the old name
@@ -544,7 +544,7 @@ namespace MA5Client
         {
           UserStruct thisUser = (UserStruct)maryUsers[intIndex];
           frmInputBox.frmInputBox frmInputBox = new frmInputBox.frmInputBox();
-          frmInputBox.Answer=thisUser._1_strAddress;
+          frmInputBox.Answer=thisUser.strAddress;
           frmInputBox.Text="Enter new User Address";
           frmInputBox.ShowDialog();
           // ------------------------------------------------------------
@@ -552,7 +552,7 @@ namespace MA5Client
           {
             // Addresses also get ';' replaced by ','.
             frmInputBox.Answer=frmInputBox.Answer.Replace(";",",");
-            thisUser._1_strAddress=frmInputBox.Answer;
+            thisUser.strAddress=frmInputBox.Answer;
             maryUsers[intIndex]=thisUser;
             lblUserAddress.Text=frmInputBox.Answer;
           }
@@ -586,7 +586,7 @@ namespace MA5Client
           // The pre-selected button reflects the current value: Yes when enabled, No otherwise.
           // Pressing Enter then keeps the setting.
           MessageBoxDefaultButton dbDef = MessageBoxDefaultButton.Button2;
-          if(thisUser._2_bolAlarms)dbDef=MessageBoxDefaultButton.Button1;
+          if(thisUser.bolAlarms)dbDef=MessageBoxDefaultButton.Button1;
           DialogResult iOption = MessageBox.Show("Enable for Alarms","User Setup",MessageBoxButtons.YesNoCancel,
             MessageBoxIcon.Question,dbDef); 
           // ------------------------------------------------------------
@@ -594,7 +594,7 @@ namespace MA5Client
           {
             if(iOption == DialogResult.Yes)
             {
-              thisUser._2_bolAlarms=true;
+              thisUser.bolAlarms=true;
               lblUserAlarms.Text = Convert_BoolToString(true);
               // UserStruct is stored by value in the ArrayList. The edited copy must be written
               // back or the change is lost.
@@ -606,7 +606,7 @@ namespace MA5Client
               // leaves the setting and label unchanged without a message.
               if(!Roster_UserExists(lstUsers.Text))
               {
-                thisUser._2_bolAlarms=false;
+                thisUser.bolAlarms=false;
                 lblUserAlarms.Text = Convert_BoolToString(false);
                 maryUsers[intIndex]=thisUser;
               }
@@ -640,14 +640,14 @@ namespace MA5Client
         {
           UserStruct thisUser = (UserStruct)maryUsers[intIndex];
           MessageBoxDefaultButton dbDef = MessageBoxDefaultButton.Button2;
-          if(thisUser._3_bolGetValue)dbDef=MessageBoxDefaultButton.Button1;
+          if(thisUser.bolGetValue)dbDef=MessageBoxDefaultButton.Button1;
           DialogResult iOption = MessageBox.Show("Enable for GetValue","User Setup",MessageBoxButtons.YesNoCancel,
             MessageBoxIcon.Question,dbDef);
           // ------------------------------------------------------------
           if(iOption != DialogResult.Cancel)
           {
-            thisUser._3_bolGetValue=(iOption == DialogResult.Yes);
-            lblUserGetValue.Text = Convert_BoolToString(thisUser._3_bolGetValue);
+            thisUser.bolGetValue=(iOption == DialogResult.Yes);
+            lblUserGetValue.Text = Convert_BoolToString(thisUser.bolGetValue);
             maryUsers[intIndex]=thisUser;
           }
         }
@@ -678,14 +678,14 @@ namespace MA5Client
         {
           UserStruct thisUser = (UserStruct)maryUsers[intIndex];
           MessageBoxDefaultButton dbDef = MessageBoxDefaultButton.Button2;
-          if(thisUser._4_bolSetValue)dbDef=MessageBoxDefaultButton.Button1;
+          if(thisUser.bolSetValue)dbDef=MessageBoxDefaultButton.Button1;
           DialogResult iOption = MessageBox.Show("Enable for SetValue","User Setup",MessageBoxButtons.YesNoCancel,
             MessageBoxIcon.Question,dbDef);
           // ------------------------------------------------------------
           if(iOption != DialogResult.Cancel)
           {
-            thisUser._4_bolSetValue=(iOption == DialogResult.Yes);
-            lblUserSetValue.Text = Convert_BoolToString(thisUser._4_bolSetValue);
+            thisUser.bolSetValue=(iOption == DialogResult.Yes);
+            lblUserSetValue.Text = Convert_BoolToString(thisUser.bolSetValue);
             maryUsers[intIndex]=thisUser;
           }
         }
@@ -716,15 +716,15 @@ namespace MA5Client
         {
           UserStruct thisUser = (UserStruct)maryUsers[intIndex];
           MessageBoxDefaultButton dbDef = MessageBoxDefaultButton.Button2;
-          if(thisUser._5_bolLogging)dbDef=MessageBoxDefaultButton.Button1;
+          if(thisUser.bolLogging)dbDef=MessageBoxDefaultButton.Button1;
 
           DialogResult iOption = MessageBox.Show("Enable for Logging","User Setup",MessageBoxButtons.YesNoCancel,
             MessageBoxIcon.Question, dbDef);
           // ------------------------------------------------------------
           if(iOption != DialogResult.Cancel)
           {
-            thisUser._5_bolLogging=(iOption == DialogResult.Yes);
-            lblUserLogging.Text = Convert_BoolToString(thisUser._5_bolLogging);
+            thisUser.bolLogging=(iOption == DialogResult.Yes);
+            lblUserLogging.Text = Convert_BoolToString(thisUser.bolLogging);
             maryUsers[intIndex]=thisUser;
           }
         }
@@ -768,11 +768,11 @@ namespace MA5Client
           int intIndex;
           // ------------------------------------------------------------
           NewShift = frm.shifts.GetNewShift();
-          NewShift._0_strName=frmInputBox.Answer;
+          NewShift.strName=frmInputBox.Answer;
           if(maryShifts.Count==0)
           {
             // The first shift defaults to midnight.
-            NewShift._1_tspStart=new TimeSpan(0,0,0);
+            NewShift.tspStart=new TimeSpan(0,0,0);
           }
           else
           {
@@ -780,7 +780,7 @@ namespace MA5Client
             // Each new shift defaults to 4 hours after the last one. TimeSpan.Add does not wrap at
             // a day, so 22:00 gives 1.02:00:00. The label shows only Hours and Minutes, which
             // reads "02:00".
-            NewShift._1_tspStart = PrevShift._1_tspStart.Add(TimeSpan.FromHours(4));
+            NewShift.tspStart = PrevShift.tspStart.Add(TimeSpan.FromHours(4));
           }
           maryShifts.Add(NewShift);
           intIndex=maryShifts.Count-1;
@@ -870,14 +870,14 @@ namespace MA5Client
           ShiftStruct thisShift = (ShiftStruct)maryShifts[intIndex];
           // ------------------------------------------------------------
           frmInputBox.frmInputBox frmInputBox = new frmInputBox.frmInputBox();
-          frmInputBox.Answer=thisShift._0_strName;
+          frmInputBox.Answer=thisShift.strName;
           frmInputBox.Text="Enter new Shift Name";
           frmInputBox.ShowDialog();
           // ------------------------------------------------------------
           if(frmInputBox.ButtonResult() == DialogResult.OK)
           {
             frmInputBox.Answer=frmInputBox.Answer.Replace(";",",");
-            thisShift._0_strName=frmInputBox.Answer;
+            thisShift.strName=frmInputBox.Answer;
             // The shift is a value copy and must be written back before the list entries are
             // rebuilt from maryShifts.
             maryShifts[intIndex]=thisShift;
@@ -906,15 +906,15 @@ namespace MA5Client
           // ------------------------------------------------------------
           ShiftStruct thisShift = (ShiftStruct)maryShifts[intIndex];
           // ------------------------------------------------------------
-          thisShift._3_bolDays[0]=chkShift_Sun.Checked;          
-          thisShift._3_bolDays[1]=chkShift_Mon.Checked;          
-          thisShift._3_bolDays[2]=chkShift_Tue.Checked;          
-          thisShift._3_bolDays[3]=chkShift_Wed.Checked;          
-          thisShift._3_bolDays[4]=chkShift_Thu.Checked;          
-          thisShift._3_bolDays[5]=chkShift_Fri.Checked;          
-          thisShift._3_bolDays[6]=chkShift_Sat.Checked;          
+          thisShift.bolDays[0]=chkShift_Sun.Checked;          
+          thisShift.bolDays[1]=chkShift_Mon.Checked;          
+          thisShift.bolDays[2]=chkShift_Tue.Checked;          
+          thisShift.bolDays[3]=chkShift_Wed.Checked;          
+          thisShift.bolDays[4]=chkShift_Thu.Checked;          
+          thisShift.bolDays[5]=chkShift_Fri.Checked;          
+          thisShift.bolDays[6]=chkShift_Sat.Checked;          
 
-          // The struct copy is written back. If _3_bolDays is an array, the element writes above
+          // The struct copy is written back. If bolDays is an array, the element writes above
           // already reach the stored shift through the shared reference.
           maryShifts[intIndex]=thisShift;
           Assign_UpdateUserList();
@@ -947,7 +947,7 @@ namespace MA5Client
         {
           ShiftStruct thisShift = (ShiftStruct)maryShifts[intIndex];
           frmInputBox.frmInputBox frmInputBox = new frmInputBox.frmInputBox();
-          frmInputBox.Answer=CTimeSpan(thisShift._1_tspStart);
+          frmInputBox.Answer=CTimeSpan(thisShift.tspStart);
           frmInputBox.Text="Enter new Shift Start Time";
           frmInputBox.ShowDialog();
           // ------------------------------------------------------------
@@ -961,7 +961,7 @@ namespace MA5Client
               // Formatting to "HH:mm" and parsing again drops seconds and any date part. Only hour
               // and minute reach the start time. For example, "7:05:59" becomes 07:05.
               dt = DateTime.Parse(dt.ToString("HH:mm"));
-              thisShift._1_tspStart = new TimeSpan(dt.Hour,dt.Minute,0);
+              thisShift.tspStart = new TimeSpan(dt.Hour,dt.Minute,0);
               maryShifts[intIndex]=thisShift;
               Shift_UpdateListBox();
             }
@@ -1092,8 +1092,8 @@ namespace MA5Client
           {
             thisRoster = (RosterStruct)value[i];
             maryRosters.Add(thisRoster);
-            lstRosters.Items.Add(thisRoster._0_strName);
-            lstAssignRosters.Items.Add(thisRoster._0_strName);
+            lstRosters.Items.Add(thisRoster.strName);
+            lstAssignRosters.Items.Add(thisRoster.strName);
           }
           if(lstRosters.Items.Count>0)
           {
@@ -1125,7 +1125,7 @@ namespace MA5Client
         for(int i=0;i<maryRosters.Count;i++)
         {
           thisRoster = (RosterStruct)maryRosters[i];
-          if(thisRoster._0_strName.ToLower()==strName.ToLower())
+          if(thisRoster.strName.ToLower()==strName.ToLower())
           {
             bolResult=false;
             i=maryRosters.Count;
@@ -1172,7 +1172,7 @@ namespace MA5Client
             if(aryUsers.Count>0)
             {
               bolResult=true;
-              strRosters = strRosters + thisRoster._0_strName + "\r\n";
+              strRosters = strRosters + thisRoster.strName + "\r\n";
             }
           }
         }
@@ -1206,7 +1206,7 @@ namespace MA5Client
           if(Roster_IsNameUnique(frmInputBox.Answer))
           {
             RosterStruct NewRoster;
-            NewRoster._0_strName=frmInputBox.Answer;
+            NewRoster.strName=frmInputBox.Answer;
             ArrayList aryShifts = new ArrayList();
             // A new roster starts with one empty user list per existing shift, so aryShifts[i]
             // lines up with maryShifts[i].

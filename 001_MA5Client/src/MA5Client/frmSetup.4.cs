@@ -69,7 +69,7 @@ namespace MA5Client
                     RosterStruct v = (RosterStruct)maryRosters[i];
                     frmInputBox.frmInputBox frmI = new frmInputBox.frmInputBox();
                     frmI.Text = "Enter new Roster Name";
-                    frmI.Answer = v._0_strName;
+                    frmI.Answer = v.strName;
                     frmI.ShowDialog();
                     if (frmI.ButtonResult() == DialogResult.OK)
                     {
@@ -85,7 +85,7 @@ namespace MA5Client
                                 // matched against.
                                 AlarmGroup_UpdateRosterName(lblRosterName.Text, frmI.Answer);
                                 lblRosterName.Text = frmI.Answer;
-                                v._0_strName = frmI.Answer;
+                                v.strName = frmI.Answer;
                                 maryRosters[i] = v;
                                 // Both list boxes are indexed the same as maryRosters, so the same
                                 // index is renamed in each.
@@ -129,7 +129,7 @@ namespace MA5Client
                         {
                             if (aryUsers[k].ToString() == strUser)
                             {
-                                strShifts = strShifts + v._0_strName + ": " + Shift_GetListEntry(j) + "\r\n";
+                                strShifts = strShifts + v.strName + ": " + Shift_GetListEntry(j) + "\r\n";
                                 // Ends the inner loop after the first match, so each roster-shift
                                 // is listed once even if the user appears twice in it.
                                 k = aryUsers.Count;
@@ -183,12 +183,12 @@ namespace MA5Client
                 if (i > -1)
                 {
                     RosterStruct v = (RosterStruct)maryRosters[i];
-                    DialogResult rslt = MessageBox.Show("Confirm to remove Roster: " + v._0_strName, "Remove Roster", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+                    DialogResult rslt = MessageBox.Show("Confirm to remove Roster: " + v.strName, "Remove Roster", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                     if (rslt == DialogResult.OK)
                     {
                         // A roster still used by an alarm group is not removed.
                         // AlarmGroup_RosterExists shows which groups use it.
-                        if (!AlarmGroup_RosterExists(v._0_strName))
+                        if (!AlarmGroup_RosterExists(v.strName))
                         {
                             maryRosters.RemoveAt(i);
                             lstRosters.Items.RemoveAt(i);
@@ -258,7 +258,7 @@ namespace MA5Client
                     if (maryAlarmGroups.Count > 0)
                     {
                         AlarmGroupStruct algrp = (AlarmGroupStruct)maryAlarmGroups[0];
-                        intWaitMins = algrp._2_intWaitMins;
+                        intWaitMins = algrp.intWaitMins;
                     }
                     txtQS_WaitMins.Text = intWaitMins.ToString();
 
@@ -288,7 +288,7 @@ namespace MA5Client
                 for (int i = 0; i < value.Count; i++)
                 {
                     AlarmFolderStruct folder = value[i];
-                    lstSlaveFolders.Items.Add(folder._0_strName);
+                    lstSlaveFolders.Items.Add(folder.strName);
                     mlstSlaveFolders.Add(folder);
                 }
                 if (lstSlaveFolders.Items.Count > 0)
@@ -309,10 +309,10 @@ namespace MA5Client
             bool bol = (i > -1);
             if (bol)
             {
-                chkAlarmFoldersEnable.Checked = mlstSlaveFolders[i]._1_bolEnabled;
-                txtAlarmFoldersFolder.Text = mlstSlaveFolders[i]._2_strFolder;
-                txtAlarmFoldersName.Text = mlstSlaveFolders[i]._0_strName;
-                chkAlarmFolders_NetCheckOnly.Checked = mlstSlaveFolders[i]._3_bolNetCheckOnly;
+                chkAlarmFoldersEnable.Checked = mlstSlaveFolders[i].bolEnabled;
+                txtAlarmFoldersFolder.Text = mlstSlaveFolders[i].strFolder;
+                txtAlarmFoldersName.Text = mlstSlaveFolders[i].strName;
+                chkAlarmFolders_NetCheckOnly.Checked = mlstSlaveFolders[i].bolNetCheckOnly;
             }
             else
             {
@@ -345,9 +345,9 @@ namespace MA5Client
                 if (i > -1)
                 {
                     AlarmGroupStruct algrp = (AlarmGroupStruct)maryAlarmGroups[i];
-                    lblALGrpName.Text = algrp._0_strName;
-                    lblALGrp_Roster.Text = algrp._1_strRoster;
-                    lblAlGrpWaitMins.Text = algrp._2_intWaitMins.ToString();
+                    lblALGrpName.Text = algrp.strName;
+                    lblALGrp_Roster.Text = algrp.strRoster;
+                    lblAlGrpWaitMins.Text = algrp.intWaitMins.ToString();
                 }
                 else
                 {
@@ -399,8 +399,8 @@ namespace MA5Client
                     if (AlarmGroup_IsNameUnique(frmI.Answer))
                     {
                         AlarmGroupStruct algrp = new AlarmGroupStruct();
-                        algrp._0_strName = frmI.Answer;
-                        algrp._1_strRoster = "";
+                        algrp.strName = frmI.Answer;
+                        algrp.strRoster = "";
                         maryAlarmGroups.Add(algrp);
                         AlarmGroup_SetListEntry(algrp);
                         // The new group is appended last, so selecting the last entry selects it.
@@ -428,7 +428,7 @@ namespace MA5Client
                     for (int l = 0; l < maryRosters.Count; l++)
                     {
                         RosterStruct r = (RosterStruct)maryRosters[l];
-                        aryRosters.Add(r._0_strName);
+                        aryRosters.Add(r.strName);
                     }
                     frmListBox.frmListBox frmL = new frmListBox.frmListBox();
                     frmL.LoadList(aryRosters);
@@ -442,7 +442,7 @@ namespace MA5Client
                         {
                             lblALGrp_Roster.Text = frmL.Answer;
                             AlarmGroupStruct algrp = (AlarmGroupStruct)maryAlarmGroups[i];
-                            algrp._1_strRoster = frmL.Answer;
+                            algrp.strRoster = frmL.Answer;
                             maryAlarmGroups[i] = algrp;
                         }
                     }
@@ -489,7 +489,7 @@ namespace MA5Client
                             {
                                 lblALGrpName.Text = frmI.Answer;
                                 AlarmGroupStruct algrp = (AlarmGroupStruct)maryAlarmGroups[i];
-                                algrp._0_strName = frmI.Answer;
+                                algrp.strName = frmI.Answer;
                                 maryAlarmGroups[i] = algrp;
                                 AlarmGroup_SetListEntry(i, algrp);
                                 if (bolIsBatchAlarmGroup)
@@ -568,7 +568,7 @@ namespace MA5Client
         {
             try
             {
-                string strEntry = ". " + algrp._0_strName;
+                string strEntry = ". " + algrp.strName;
                 if (!(intIndex <= -1 || intIndex >= lstALGrp.Items.Count))
                 {
                     strEntry = intIndex.ToString() + strEntry;
@@ -590,9 +590,9 @@ namespace MA5Client
                 for (int i = 0; i < maryAlarmGroups.Count; i++)
                 {
                     AlarmGroupStruct algrp = (AlarmGroupStruct)maryAlarmGroups[i];
-                    if (algrp._1_strRoster == strOldName)
+                    if (algrp.strRoster == strOldName)
                     {
-                        algrp._1_strRoster = strNewName;
+                        algrp.strRoster = strNewName;
                         maryAlarmGroups[i] = algrp;
                     }
                 }
@@ -612,7 +612,7 @@ namespace MA5Client
                 for (int i = 0; i < maryAlarmGroups.Count; i++)
                 {
                     AlarmGroupStruct algrp = (AlarmGroupStruct)maryAlarmGroups[i];
-                    if (algrp._0_strName.ToLower() == strName.ToLower())
+                    if (algrp.strName.ToLower() == strName.ToLower())
                     {
                         bol = false;
                         // Ends the loop at the first match.
@@ -638,10 +638,10 @@ namespace MA5Client
                 for (int i = 0; i < maryAlarmGroups.Count; i++)
                 {
                     AlarmGroupStruct algrp = (AlarmGroupStruct)maryAlarmGroups[i];
-                    if (algrp._1_strRoster == strRosterName)
+                    if (algrp.strRoster == strRosterName)
                     {
                         bol = true;
-                        strMessage = strMessage + i.ToString() + ". " + algrp._0_strName + "\r\n";
+                        strMessage = strMessage + i.ToString() + ". " + algrp.strName + "\r\n";
 
                     }
                 }
@@ -666,7 +666,7 @@ namespace MA5Client
                 if (!(value <= -1 || value >= maryAlarmGroups.Count))
                 {
                     AlarmGroupStruct algrp = (AlarmGroupStruct)maryAlarmGroups[value];
-                    txtNetErr_AlarmGroup.Text = value.ToString() + ". " + algrp._0_strName;
+                    txtNetErr_AlarmGroup.Text = value.ToString() + ". " + algrp.strName;
                 }
             }
         }
@@ -749,7 +749,7 @@ namespace MA5Client
                     {
                         cLogging.LoggingStruct logging = (cLogging.LoggingStruct)value[i];
                         maryLoggings.Add(logging);
-                        lstLogging.Items.Add(logging._0_strName);
+                        lstLogging.Items.Add(logging.strName);
                     }
                     // Setting SelectedIndex raises SelectedIndexChanged, which calls
                     // Logging_Update. With an empty list no event fires, so Logging_Update is
@@ -781,7 +781,7 @@ namespace MA5Client
                     for (int j = 0; j < maryLoggings.Count; j++)
                     {
                         cLogging.LoggingStruct logging = (cLogging.LoggingStruct)maryLoggings[j];
-                        if (logging._0_strName == lstLogging.Text)
+                        if (logging.strName == lstLogging.Text)
                         {
                             i = j;
                             j = maryLoggings.Count;
@@ -801,7 +801,7 @@ namespace MA5Client
                 {
                     cLogging.LoggingStruct logging = (cLogging.LoggingStruct)maryLoggings[i];
                     // Unlike alarm group names, this comparison is case-sensitive.
-                    if (logging._0_strName == strName)
+                    if (logging.strName == strName)
                     {
                         bol = false;
                         i = maryLoggings.Count;
@@ -830,28 +830,28 @@ namespace MA5Client
                 int i = Logging_GetIndex();
                 // These blank defaults are shown when no entry is selected.
                 cLogging.LoggingStruct logging = new cLogging.LoggingStruct();
-                logging._0_strName = "";
-                logging._1_bolMA5Log = false;
-                logging._2_tspSend = new TimeSpan(0, 0, 0);
-                logging._3_tspStart = new TimeSpan(0, 0, 0);
-                logging._b_aryMsgs = new ArrayList();
-                logging._c_aryUsers = new ArrayList();
+                logging.strName = "";
+                logging.bolMA5Log = false;
+                logging.tspSend = new TimeSpan(0, 0, 0);
+                logging.tspStart = new TimeSpan(0, 0, 0);
+                logging.aryMsgs = new ArrayList();
+                logging.aryUsers = new ArrayList();
                 lstLog_Msgs.Items.Clear();
                 lstLog_Users.Items.Clear();
                 if ((i > -1))
                 {
                     logging = (cLogging.LoggingStruct)maryLoggings[i];
                 }
-                lblLog_Name.Text = logging._0_strName;
-                Log_IsMA5Log = logging._1_bolMA5Log;
-                lblLog_Send.Text = Convert_TimeSpanToString(logging._2_tspSend);
-                lblLog_Start.Text = Convert_TimeSpanToString(logging._3_tspStart);
+                lblLog_Name.Text = logging.strName;
+                Log_IsMA5Log = logging.bolMA5Log;
+                lblLog_Send.Text = Convert_TimeSpanToString(logging.tspSend);
+                lblLog_Start.Text = Convert_TimeSpanToString(logging.tspStart);
                 Log_UpdateLogMsgList();
                 // Selects the first message so the message controls have a selection to work on.
                 if (lstLog_Msgs.Items.Count > 0) lstLog_Msgs.SelectedIndex = 0;
-                for (int j = 0; j < logging._c_aryUsers.Count; j++)
+                for (int j = 0; j < logging.aryUsers.Count; j++)
                 {
-                    lstLog_Users.Items.Add(logging._c_aryUsers[j].ToString());
+                    lstLog_Users.Items.Add(logging.aryUsers[j].ToString());
                 }
                 if (lstLog_Users.Items.Count > 0) lstLog_Users.SelectedIndex = 0;
                 // The controls depend on Logging_GetIndex rather than only on the list selection.
@@ -899,9 +899,9 @@ namespace MA5Client
                     cLogging.LoggingStruct logging = (cLogging.LoggingStruct)maryLoggings[i];
                     // The "To" controls are shown only for logs sent to another MA5. With no entry
                     // selected they stay visible.
-                    lblLog_MsgTo.Visible = logging._1_bolMA5Log;
-                    lblLog_MsgToLabel.Visible = logging._1_bolMA5Log;
-                    cmdLog_MsgTo.Visible = logging._1_bolMA5Log;
+                    lblLog_MsgTo.Visible = logging.bolMA5Log;
+                    lblLog_MsgToLabel.Visible = logging.bolMA5Log;
+                    cmdLog_MsgTo.Visible = logging.bolMA5Log;
                 }
                 else
                 {
@@ -934,12 +934,12 @@ namespace MA5Client
                     if (Logging_IsNameUnique(frmI.Answer))
                     {
                         cLogging.LoggingStruct logging = new cLogging.LoggingStruct();
-                        logging._0_strName = frmI.Answer;
-                        logging._1_bolMA5Log = false;
-                        logging._2_tspSend = new TimeSpan(0, 0, 0);
-                        logging._3_tspStart = new TimeSpan(0, 0, 0);
-                        logging._b_aryMsgs = new ArrayList();
-                        logging._c_aryUsers = new ArrayList();
+                        logging.strName = frmI.Answer;
+                        logging.bolMA5Log = false;
+                        logging.tspSend = new TimeSpan(0, 0, 0);
+                        logging.tspStart = new TimeSpan(0, 0, 0);
+                        logging.aryMsgs = new ArrayList();
+                        logging.aryUsers = new ArrayList();
                         maryLoggings.Add(logging);
                         lstLogging.Items.Add(frmI.Answer);
                         // The entry is selected by name, and the selection change loads it into
@@ -1004,11 +1004,11 @@ namespace MA5Client
                 if (i > -1)
                 {
                     cLogging.LoggingStruct logging = (cLogging.LoggingStruct)maryLoggings[i];
-                    logging._1_bolMA5Log = bolIsMA5;
+                    logging.bolMA5Log = bolIsMA5;
                     // The change is written back into maryLoggings before the controls are
                     // refreshed from it.
                     maryLoggings[i] = logging;
-                    Log_IsMA5Log = logging._1_bolMA5Log;
+                    Log_IsMA5Log = logging.bolMA5Log;
                     Log_MsgsUpdateControls();
                     Log_UpdateLogMsgList();
                 }

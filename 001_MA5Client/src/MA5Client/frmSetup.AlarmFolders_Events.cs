@@ -30,11 +30,11 @@ namespace MA5Client
                 // are saved. The name is kept to the same rule as the edit path.
                 strData = objBox.Answer.Replace(";", "");
                 data = new AlarmFolderStruct();
-                data._0_strName = strData;
+                data.strName = strData;
                 // New folders start disabled and with no path. They stay inactive until a path is
                 // chosen and the box is ticked.
-                data._1_bolEnabled = false;
-                data._2_strFolder = "";
+                data.bolEnabled = false;
+                data.strFolder = "";
                 mlstSlaveFolders.Add(data);
                 lstSlaveFolders.Items.Add(strData);
                 lstSlaveFolders.SelectedIndex = lstSlaveFolders.Items.Count - 1;
@@ -63,7 +63,7 @@ namespace MA5Client
                 {
                     strData = objBox.Answer.Replace(";", "");
                     data = mlstSlaveFolders[intIndex];
-                    data._0_strName = strData;
+                    data.strName = strData;
                     mlstSlaveFolders[intIndex] = data;
                     // The list box text, the stored struct and the name box are all updated so the
                     // three stay in step.
@@ -95,7 +95,7 @@ namespace MA5Client
                 if (((bool)chkAlarmFoldersEnable.Tag) == true)
                 {
                     data = mlstSlaveFolders[intIndex];
-                    data._1_bolEnabled = chkAlarmFoldersEnable.Checked;
+                    data.bolEnabled = chkAlarmFoldersEnable.Checked;
                     mlstSlaveFolders[intIndex] = data;
                 }
             }
@@ -125,7 +125,7 @@ namespace MA5Client
                         strFldr = folderBrowserDialog1.SelectedPath;
                         txtAlarmFoldersFolder.Text= strFldr;
                         data = mlstSlaveFolders[intIndex];
-                        data._2_strFolder = strFldr;
+                        data.strFolder = strFldr;
                         mlstSlaveFolders[intIndex] = data;
                     }
                 }

@@ -68,7 +68,7 @@ namespace MA5Client
                 {
                     rosData = (RosterStruct)maryRosters[intRoster];
 
-                    strHeader = "Roster " + (intRoster + 1).ToString() + ": " + rosData._0_strName;
+                    strHeader = "Roster " + (intRoster + 1).ToString() + ": " + rosData.strName;
                     objHtml.Table.BackColor.color = System.Drawing.Color.SteelBlue;
                     objHtml.Add_TableStart(false);
                     objHtml.Table.RowStart();
@@ -111,14 +111,14 @@ namespace MA5Client
 
                         // First cell has the Shift name, times and days
                         objHtml.Table.CellStart();
-                        objHtml.Add_Text(shfData._0_strName, true, 0, Color.Black);
+                        objHtml.Add_Text(shfData.strName, true, 0, Color.Black);
                         strBetween = Shift_TimeText(intShift) + " starting <br>";
                         // Day flags are read as DayOfWeek values, so index 0 is Sunday. The first
                         // three letters of each enabled day are appended, giving for example " Mon
                         // Wed".
-                        for (intDay = 0; intDay < shfData._3_bolDays.Length; intDay++)
+                        for (intDay = 0; intDay < shfData.bolDays.Length; intDay++)
                         {
-                            if (shfData._3_bolDays[intDay])
+                            if (shfData.bolDays[intDay])
                             {
                                 iDay = (DayOfWeek)intDay;
                                 strBetween = strBetween + " " + iDay.ToString().Substring(0, 3);
@@ -152,9 +152,9 @@ namespace MA5Client
                             for (intSlave = 0; intSlave < maryUsers.Count; intSlave++)
                             {
                                 usrData = (UserStruct)maryUsers[intSlave];
-                                if (strData == usrData._0_strName)
+                                if (strData == usrData.strName)
                                 {
-                                    if (usrData._1_strAddress.IndexOf('@') > -1)
+                                    if (usrData.strAddress.IndexOf('@') > -1)
                                     {
                                         bolFound = true;
                                         intSlave = maryUsers.Count;

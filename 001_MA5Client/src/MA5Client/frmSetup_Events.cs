@@ -33,7 +33,7 @@ namespace MA5Client
                 for (intIndex = 0; intIndex < maryAlarmGroups.Count; intIndex++)
                 {
                     data = (AlarmGroupStruct)maryAlarmGroups[intIndex];
-                    aryData.Add(intIndex.ToString() + ". " + data._0_strName);
+                    aryData.Add(intIndex.ToString() + ". " + data.strName);
                 }
                 objBox = new frmListBox.frmListBox();
                 objBox.LoadList(aryData);
@@ -146,7 +146,7 @@ namespace MA5Client
                 if (((bool)chkAlarmFoldersEnable.Tag) == true)
                 {
                     data = mlstSlaveFolders[intIndex];
-                    data._3_bolNetCheckOnly = chkAlarmFolders_NetCheckOnly.Checked;
+                    data.bolNetCheckOnly = chkAlarmFolders_NetCheckOnly.Checked;
                     mlstSlaveFolders[intIndex] = data;
                 }
             }
@@ -295,7 +295,7 @@ namespace MA5Client
                 for (intIndex = 0; intIndex < maryAlarmGroups.Count; intIndex++)
                 {
                     AlarmGroupStruct data = (AlarmGroupStruct)maryAlarmGroups[intIndex];
-                    aryData.Add(data._0_strName);
+                    aryData.Add(data.strName);
                 }
                 objBox = new frmListBox.frmListBox();
                 objBox.LoadList(aryData);
@@ -334,7 +334,7 @@ namespace MA5Client
                 for (intIndex = 0; intIndex < maryAlarmGroups.Count; intIndex++)
                 {
                     AlarmGroupStruct data = (AlarmGroupStruct)maryAlarmGroups[intIndex];
-                    aryData.Add(data._0_strName);
+                    aryData.Add(data.strName);
                 }
                 objBox = new frmListBox.frmListBox();
                 objBox.LoadList(aryData);
