@@ -113,19 +113,19 @@ namespace MA5Client
                 //-----------------
                 IniFiles.INI objINI = new IniFiles.INI();
                 strTemp = txtQS_AdminEmail.Text.Trim();
-                System.Collections.Generic.List<string> marstr = new System.Collections.Generic.List<string>(); ;
+                System.Collections.Generic.List<string> aryAdminEmails = new System.Collections.Generic.List<string>(); ;
                 // The admin email box may hold several addresses, which ToStrList splits into a
                 // list. Each address needs an '@' at index 1 or later, so "a@b" passes but "@b"
                 // and "ab" fail. An empty box gives nothing to check and so counts as valid here.
-                marstr = objINI.ToStrList(strTemp);
+                aryAdminEmails = objINI.ToStrList(strTemp);
                 bool bolIsValid = true;
-                for (int i = 0; i < marstr.Count; i++)
+                for (int i = 0; i < aryAdminEmails.Count; i++)
                 {
-                    if (!(marstr[i].IndexOf('@') >= 1))
+                    if (!(aryAdminEmails[i].IndexOf('@') >= 1))
                     {
                         bolIsValid = false;
                         bolGo = false;
-                        txtQS_Error.Text = txtQS_Error.Text + "Admin Email - Incorrect Format - Email(" + (i + 1) + ") - " + marstr[i] + "\r\n";
+                        txtQS_Error.Text = txtQS_Error.Text + "Admin Email - Incorrect Format - Email(" + (i + 1) + ") - " + aryAdminEmails[i] + "\r\n";
                     }
                 }
                 // The same address list feeds both the daily report recipients and the warning
@@ -134,14 +134,14 @@ namespace MA5Client
                 if (bolIsValid)
                 {
                     txtQS_AdminEmail.BackColor = Color.White;
-                    Report_EmailDailyTo = marstr;
-                    Warning_Email = marstr;
-                    System.Collections.ArrayList mconlstr = new System.Collections.ArrayList();
-                    for (int i = 0; i < marstr.Count; i++)
+                    Report_EmailDailyTo = aryAdminEmails;
+                    Warning_Email = aryAdminEmails;
+                    System.Collections.ArrayList aryEmailDailyTo = new System.Collections.ArrayList();
+                    for (int i = 0; i < aryAdminEmails.Count; i++)
                     {
-                        mconlstr.Add(marstr[i]);
+                        aryEmailDailyTo.Add(aryAdminEmails[i]);
                     }
-                    mobjSvrSet.Report_EmailDailyTo = mconlstr;
+                    mobjSvrSet.Report_EmailDailyTo = aryEmailDailyTo;
                 }
                 else
                 {
@@ -192,15 +192,15 @@ namespace MA5Client
                         {
                             mlstQS_UserAddresses[i].BackColor = Color.White;
                             //-----------------
-                            UserStruct muserstrAdd = new UserStruct();
-                            muserstrAdd.strName = mlstQS_UserNames[i].Text.Trim();
-                            muserstrAdd.strAddress = strTemp;
-                            muserstrAdd.bolAlarms = true;
-                            muserstrAdd.bolGetValue = true;
-                            muserstrAdd.bolSetValue = true;
-                            muserstrAdd.bolLogging = true;
+                            UserStruct newUser = new UserStruct();
+                            newUser.strName = mlstQS_UserNames[i].Text.Trim();
+                            newUser.strAddress = strTemp;
+                            newUser.bolAlarms = true;
+                            newUser.bolGetValue = true;
+                            newUser.bolSetValue = true;
+                            newUser.bolLogging = true;
                             //-----------------
-                            maryUsers.Add(muserstrAdd);
+                            maryUsers.Add(newUser);
                             //-----------------
                         }
                         else
@@ -228,41 +228,41 @@ namespace MA5Client
                 //----------------------
                 maryShifts.Clear();
                 //--------
-                ShiftStruct mshiftstr = new ShiftStruct();
-                mshiftstr.strName = "Shift1";
-                mshiftstr.tspStart = new System.TimeSpan(0, 0, 0);
-                bool[] mbolDays = new bool[7];
-                for (int i = 0; i < mbolDays.Length; i++)
+                ShiftStruct newShift = new ShiftStruct();
+                newShift.strName = "Shift1";
+                newShift.tspStart = new System.TimeSpan(0, 0, 0);
+                bool[] bolDays = new bool[7];
+                for (int i = 0; i < bolDays.Length; i++)
                 {
-                    mbolDays[i] = true;
+                    bolDays[i] = true;
                 }
-                mshiftstr.bolDays = mbolDays;
+                newShift.bolDays = bolDays;
                 //--------
-                maryShifts.Add(mshiftstr);
+                maryShifts.Add(newShift);
                 //----------------------
                 maryRosters.Clear();
                 //--------
-                RosterStruct mrosterstr = new RosterStruct();
-                mrosterstr.strName = "Roster1";
-                System.Collections.ArrayList malryUser = new System.Collections.ArrayList();
+                RosterStruct newRoster = new RosterStruct();
+                newRoster.strName = "Roster1";
+                System.Collections.ArrayList aryRosterUsers = new System.Collections.ArrayList();
                 for (int i = 0; i < maryUsers.Count; i++)
                 {
-                    UserStruct muserstrUser = (UserStruct)maryUsers[i];
-                    malryUser.Add(muserstrUser.strName);
+                    UserStruct thisUser = (UserStruct)maryUsers[i];
+                    aryRosterUsers.Add(thisUser.strName);
                 }
                 //--------
-                System.Collections.ArrayList malryShift = new System.Collections.ArrayList();
-                malryShift.Add(malryUser);
-                mrosterstr.aryShifts = malryShift;
+                System.Collections.ArrayList aryRosterShifts = new System.Collections.ArrayList();
+                aryRosterShifts.Add(aryRosterUsers);
+                newRoster.aryShifts = aryRosterShifts;
                 //--------
-                maryRosters.Add(mrosterstr);
+                maryRosters.Add(newRoster);
                 //-----------------
                 maryAlarmGroups.Clear();
                 //--------
-                AlarmGroupStruct malarmgroupstr = new AlarmGroupStruct();
-                malarmgroupstr.strName = "AlarmGroup1";
-                malarmgroupstr.strRoster = mrosterstr.strName;
-                malarmgroupstr.intWaitMins = 3;
+                AlarmGroupStruct newAlarmGroup = new AlarmGroupStruct();
+                newAlarmGroup.strName = "AlarmGroup1";
+                newAlarmGroup.strRoster = newRoster.strName;
+                newAlarmGroup.intWaitMins = 3;
                 //--------
                 if (Microsoft.VisualBasic.Information.IsNumeric(txtQS_WaitMins.Text))
                 {
@@ -271,7 +271,7 @@ namespace MA5Client
                     int intWaitMinsToUse = (int)Microsoft.VisualBasic.Conversion.Val(txtQS_WaitMins.Text);
                     if ((intWaitMinsToUse > -1) && (intWaitMinsToUse < 31))
                     {
-                        malarmgroupstr.intWaitMins = intWaitMinsToUse;
+                        newAlarmGroup.intWaitMins = intWaitMinsToUse;
                     }
                     else
                     {
@@ -288,7 +288,7 @@ namespace MA5Client
                 }
 
                 //--------
-                maryAlarmGroups.Add(malarmgroupstr);
+                maryAlarmGroups.Add(newAlarmGroup);
                 //-----------------
                 AutoDeleteMonths = 12;
                 //-----------------
@@ -303,7 +303,7 @@ namespace MA5Client
                 NetErr_AlarmDelayMins = 5;
                 NetErr_AlarmResetMins = 1 * 60;
                 //-----------------
-                BatchMsgs_AlarmGroup = malarmgroupstr.strName;
+                BatchMsgs_AlarmGroup = newAlarmGroup.strName;
                 BatchMsgs_Max = 10;
                 BatchMsgs_ExemptGrp="";
                 //-----------------
