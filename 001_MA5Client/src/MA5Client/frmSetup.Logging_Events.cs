@@ -682,48 +682,48 @@ namespace MA5Client
 		private void mnuH_Help_Click(object sender, System.EventArgs e)
 		{
 			try {
-                AppTools.App a = new AppTools.App();
-                HelpViewer.cHtmlHelp h;
-                h = new HelpViewer.cHtmlHelp(this.Handle, a.AppPath() + "\\MA5.chm");
+                AppTools.App objApp = new AppTools.App();
+                HelpViewer.cHtmlHelp objHelp;
+                objHelp = new HelpViewer.cHtmlHelp(this.Handle, objApp.AppPath() + "\\MA5.chm");
                 if (tabSetup.SelectedIndex == 0)
                 {
-                    h.ShowTopic("ClientSetup-General.html");
+                    objHelp.ShowTopic("ClientSetup-General.html");
                 }
                 else if (tabSetup.SelectedIndex == 1)
                 {
-                    h.ShowTopic("ClientSetup-Operation.html");
+                    objHelp.ShowTopic("ClientSetup-Operation.html");
                 }
                 else if (tabSetup.SelectedIndex == 2)
                 {
-                    h.ShowTopic("ClientSetup-Users.html");
+                    objHelp.ShowTopic("ClientSetup-Users.html");
                 }
                 else if (tabSetup.SelectedIndex == 3)
                 {
-                    h.ShowTopic("ClientSetup-Shifts.html");
+                    objHelp.ShowTopic("ClientSetup-Shifts.html");
                 }
                 else if (tabSetup.SelectedIndex == 4)
                 {
-                    h.ShowTopic("ClientSetup-Rosters.html");
+                    objHelp.ShowTopic("ClientSetup-Rosters.html");
                 }
                 else if (tabSetup.SelectedIndex == 5)
                 {
-                    h.ShowTopic("ClientSetup-AlarmGroups.html");
+                    objHelp.ShowTopic("ClientSetup-AlarmGroups.html");
                 }
                 else if (tabSetup.SelectedIndex == 6)
                 {
-                    h.ShowTopic("ClientSetup-Alarms.html");
+                    objHelp.ShowTopic("ClientSetup-Alarms.html");
                 }
                 else if (tabSetup.SelectedIndex == 7)
                 {
-                    h.ShowTopic("ClientSetup-Logging.html");
+                    objHelp.ShowTopic("ClientSetup-Logging.html");
                 }
                 else if (tabSetup.SelectedIndex == 8)
                 {
-                    h.ShowTopic("ClientSetup-MA5Server.html");
+                    objHelp.ShowTopic("ClientSetup-MA5Server.html");
                 }
                 else
                 {
-                    h.ShowTopic("Client-Main.html");
+                    objHelp.ShowTopic("Client-Main.html");
                 }
 			} catch {
 			}
