@@ -436,7 +436,7 @@ namespace MA5Client {
                         using (StreamReader streamReader = new StreamReader(file.FullName))
                             strInboxMsg = streamReader.ReadToEnd();
                         file.Delete();
-                        bool flag1 = false;
+                        bool bolUserFound = false;
                         strFrom = "MA5 Client";
                         strUser = "";
                         // each file gets its own reply, result and data request
@@ -450,25 +450,25 @@ namespace MA5Client {
                             {
                                 strInboxMsg = strInboxMsg.Replace("(" + this.users.Name + ")", "").Trim();
                                 strUser = this.users.Name;
-                                flag1 = true;
+                                bolUserFound = true;
                                 if (strInboxMsg.IndexOf("(AL:") > -1)
                                 {
                                     if (this.users.Enabled_for_Alarms)
                                     {
-                                        bool flag2 = false;
+                                        bool bolAcknowledged = false;
                                         int startIndex = strInboxMsg.IndexOf("(AL:");
-                                        int num1 = strInboxMsg.IndexOf(")", startIndex);
-                                        if (num1 == startIndex + 8 && startIndex > -1)
+                                        int intEnd = strInboxMsg.IndexOf(")", startIndex);
+                                        if (intEnd == startIndex + 8 && startIndex > -1)
                                         {
                                             string str = strInboxMsg.Substring(startIndex + 4, 4);
                                             if (Information.IsNumeric(str))
                                             {
                                                 strOutboxMsg = this.Alarms_Accept(str, this.users.Name);
                                                 strResult = "Ackn'd Alarm";
-                                                flag2 = strOutboxMsg != "";
+                                                bolAcknowledged = strOutboxMsg != "";
                                             }
                                         }
-                                        if (!flag2)
+                                        if (!bolAcknowledged)
                                         {
                                             strResult = "Error Ackn'ing alarm - not found in todays or yesterdays alarms. " + strInboxMsg;
                                             strOutboxMsg = "(" + this.users.Name + ") " + strResult;
@@ -516,20 +516,20 @@ namespace MA5Client {
                                     strResult = "MA5 Service NOT recognised";
                                 }
                                 Index = this.users.Count;
-                                if (!flag1)
+                                if (!bolUserFound)
                                     strUser = "Unknown";
                                 this.Log_Add(strFrom, strUser, strRef, strInboxMsg, strResult);
-                                bool flag3 = false;
+                                bool bolSendReply = false;
                                 if (strOutboxMsg.IndexOf("|Already") > -1)
-                                    flag3 = true;
+                                    bolSendReply = true;
                                 else if (strOutboxMsg != "")
                                 {
                                     if (strResult == "Ackn'd Alarm")
-                                        flag3 = this.SendAckn;
+                                        bolSendReply = this.SendAckn;
                                     else
-                                        flag3 = true;
+                                        bolSendReply = true;
                                 }
-                                if (flag3)
+                                if (bolSendReply)
                                 {
                                     this.MA5Server_SendGsm(strOutboxMsg);
                                     this.Log_Add(strUser, "MA5 Client", "", strOutboxMsg, "");
@@ -552,12 +552,12 @@ namespace MA5Client {
             {
                 if (Directory.Exists(this.mstrMA5ClientDataFolder))
                 {
-                    int num;
-                    for (num = 0; File.Exists(this.mstrMA5ClientDataFolder + "\\ToGsm" + num.ToString() + ".txt"); ++num)
+                    int intFile;
+                    for (intFile = 0; File.Exists(this.mstrMA5ClientDataFolder + "\\ToGsm" + intFile.ToString() + ".txt"); ++intFile)
                         ;
-                    string path = this.mstrMA5ClientDataFolder + "\\ToGsm" + num.ToString() + ".txt";
-                    using (StreamWriter text = new StreamWriter(path, false))
-                        text.Write(strMsg);
+                    string path = this.mstrMA5ClientDataFolder + "\\ToGsm" + intFile.ToString() + ".txt";
+                    using (StreamWriter streamWriter = new StreamWriter(path, false))
+                        streamWriter.Write(strMsg);
                 }
             }
             catch
@@ -571,10 +571,10 @@ namespace MA5Client {
             {
                 if (Directory.Exists(this.mstrMA5ClientDataFolder))
                 {
-                    int num;
-                    for (num = 0; File.Exists(this.mstrMA5ClientDataFolder + "\\ToEmail" + num.ToString() + ".txt"); ++num)
+                    int intFile;
+                    for (intFile = 0; File.Exists(this.mstrMA5ClientDataFolder + "\\ToEmail" + intFile.ToString() + ".txt"); ++intFile)
                         ;
-                    string path = this.mstrMA5ClientDataFolder + "\\ToEmail" + num.ToString() + ".txt";
+                    string path = this.mstrMA5ClientDataFolder + "\\ToEmail" + intFile.ToString() + ".txt";
                     using (StreamWriter streamWriter = new StreamWriter(path, false))
                     {
                         streamWriter.WriteLine(strTo);
@@ -612,17 +612,17 @@ namespace MA5Client {
             {
                 if (Directory.Exists(this.mstrMA5ClientDataFolder))
                 {
-                    int num;
-                    for (num = 0; File.Exists(this.mstrMA5ClientDataFolder + "\\Users" + num.ToString() + ".txt"); ++num)
+                    int intFile;
+                    for (intFile = 0; File.Exists(this.mstrMA5ClientDataFolder + "\\Users" + intFile.ToString() + ".txt"); ++intFile)
                         ;
-                    string path = this.mstrMA5ClientDataFolder + "\\Users" + num.ToString() + ".txt";
-                    using (StreamWriter text = new StreamWriter(path, false))
+                    string path = this.mstrMA5ClientDataFolder + "\\Users" + intFile.ToString() + ".txt";
+                    using (StreamWriter streamWriter = new StreamWriter(path, false))
                     {
                         for (int index = 0; index < this.users.Count; ++index)
                         {
                             this.users.Index = index;
                             if (this.users.IsGsm)
-                                text.WriteLine(this.users.Name + ";" + this.users.Address);
+                                streamWriter.WriteLine(this.users.Name + ";" + this.users.Address);
                         }
                     }
                 }
@@ -637,7 +637,7 @@ namespace MA5Client {
             try
             {
                 ArrayList strUsers = new ArrayList();
-                strUsers.Add((object)strUserName);
+                strUsers.Add(strUserName);
                 this.ScadaData_ProcessMsg(strUsers, strMsg, "", "");
             }
             catch
@@ -648,10 +648,10 @@ namespace MA5Client {
         private string RemoveAnyCase(string strSource, string strRemove)
         {
             string str = strSource;
-            int num1 = strSource.ToUpper().IndexOf(strRemove.ToUpper());
+            int intPos = strSource.ToUpper().IndexOf(strRemove.ToUpper());
             int length = strRemove.Length;
-            if (num1 > -1 && length > 0)
-                str = strSource.Remove(num1, length);
+            if (intPos > -1 && length > 0)
+                str = strSource.Remove(intPos, length);
             return str;
         }
 
@@ -663,19 +663,19 @@ namespace MA5Client {
         {
             try
             {
-                bool flag1 = false;
-                string str1 = "";
+                bool bolSendReply = false;
+                string strReplyPrefix = "";
                 ArrayList strReturn = new ArrayList();
                 if (strMsgFrom.ToUpper().IndexOf("(GET)") > -1)
                 {
-                    flag1 = true;
-                    str1 = "";
+                    bolSendReply = true;
+                    strReplyPrefix = "";
                     strMsgFrom = this.RemoveAnyCase(strMsgFrom, "(Get)").Trim();
                     strReturn = this.scadaData.GetData(strMsgFrom, this.mScada, true);
                 }
                 else if (strMsgFrom.ToUpper().IndexOf("(SET)") > -1)
                 {
-                    flag1 = false;
+                    bolSendReply = false;
                     strMsgFrom = this.RemoveAnyCase(strMsgFrom, "(Set)").Trim();
                     this.scadaData.SetData(strMsgFrom, this.users.Name, this.mScada);
                     Form1.ConfirmScadaStruct confirmScadaStruct = new Form1.ConfirmScadaStruct();
@@ -687,108 +687,108 @@ namespace MA5Client {
                         if (this.users.Index > -1)
                         {
                             confirmScadaStruct.strUserName = this.users.Name;
-                            this.maryConfirmScada.Add((object)confirmScadaStruct);
+                            this.maryConfirmScada.Add(confirmScadaStruct);
                         }
                     }
                 }
                 else if (strMsgFrom.ToUpper().IndexOf("(LOG)") > -1)
                 {
-                    flag1 = false;
-                    str1 = "";
+                    bolSendReply = false;
+                    strReplyPrefix = "";
                     strMsgFrom = this.RemoveAnyCase(strMsgFrom, "(Log)").Trim();
                     this.scadaData.SetData(strMsgFrom, this.users.Name, this.mScada);
                 }
                 else if (strMsgFrom.ToUpper().IndexOf("(SENDLOG)") > -1)
                 {
-                    flag1 = true;
-                    str1 = strLoggingID;
+                    bolSendReply = true;
+                    strReplyPrefix = strLoggingID;
                     strMsgFrom = this.RemoveAnyCase(strMsgFrom, "(SendLog)").Trim();
                     bool bolGetUnRequestedValues = strMsgTo == "";
                     strReturn = this.scadaData.GetData(strMsgFrom, this.mScada, bolGetUnRequestedValues);
                     if (!bolGetUnRequestedValues)
                     {
-                        string[] strArray = strMsgTo.Split(';');
-                        if (strArray.Length == strReturn.Count)
+                        string[] aryToRefs = strMsgTo.Split(';');
+                        if (aryToRefs.Length == strReturn.Count)
                         {
                             for (int index = 0; index < strReturn.Count; ++index)
                             {
-                                string str2 = strReturn[index].ToString();
-                                int num1 = str2.IndexOf("=");
-                                if (num1 > -1)
+                                string strEntry = strReturn[index].ToString();
+                                int intPos = strEntry.IndexOf("=");
+                                if (intPos > -1)
                                 {
-                                    string str3 = strArray[index] + str2.Substring(num1, str2.Length - num1);
-                                    strReturn[index] = (object)str3;
+                                    string strRenamed = aryToRefs[index] + strEntry.Substring(intPos, strEntry.Length - intPos);
+                                    strReturn[index] = strRenamed;
                                 }
                             }
                         }
                         else
                         {
                             strReturn.Clear();
-                            strReturn.Add((object)"From and To references mismatched!");
+                            strReturn.Add("From and To references mismatched!");
                         }
                     }
                 }
-                if (flag1)
+                if (bolSendReply)
                 {
-                    bool flag2 = false;
-                    bool flag3 = false;
-                    ArrayList arrayList1 = new ArrayList();
-                    string str2 = "";
-                    for (int index1 = 0; index1 < aryUsers.Count; ++index1)
+                    bool bolAnyGsm = false;
+                    bool bolAnyEmail = false;
+                    ArrayList aryGsmTexts = new ArrayList();
+                    string strGsmText = "";
+                    for (int intUser = 0; intUser < aryUsers.Count; ++intUser)
                     {
-                        this.users.IndexByName = aryUsers[index1].ToString();
+                        this.users.IndexByName = aryUsers[intUser].ToString();
                         if (this.users.IsGsm)
-                            flag2 = true;
+                            bolAnyGsm = true;
                         if (this.users.IsEmail)
-                            flag3 = true;
+                            bolAnyEmail = true;
                     }
-                    if (flag2)
+                    if (bolAnyGsm)
                     {
-                        int num = 140 - str2.Length - 2;
+                        int intMaxLength = 140 - strGsmText.Length - 2;
                         int length = 0;
-                        for (int index2 = 0; index2 < strReturn.Count; ++index2)
+                        for (int intItem = 0; intItem < strReturn.Count; ++intItem)
                         {
-                            if (str2 != "")
+                            if (strGsmText != "")
                             {
-                                length = strReturn[index2].ToString().Length;
-                                if (str2.Length + 2 + length <= num)
-                                    str2 = str2 + "|" + strReturn[index2].ToString();
+                                length = strReturn[intItem].ToString().Length;
+                                if (strGsmText.Length + 2 + length <= intMaxLength)
+                                    strGsmText = strGsmText + "|" + strReturn[intItem].ToString();
                                 else
                                 {
-                                    arrayList1.Add((object)str2);
-                                    str2 = "";
+                                    aryGsmTexts.Add(strGsmText);
+                                    strGsmText = "";
                                 }
                             }
-                            if (str2 == "")
+                            if (strGsmText == "")
                             {
-                                str2 = str1 + "|" + strReturn[index2].ToString();
-                                if (str2.Length >= num)
+                                strGsmText = strReplyPrefix + "|" + strReturn[intItem].ToString();
+                                if (strGsmText.Length >= intMaxLength)
                                 {
-                                    str2 = str2.Substring(0, num);
-                                    arrayList1.Add((object)str2);
-                                    str2 = "";
+                                    strGsmText = strGsmText.Substring(0, intMaxLength);
+                                    aryGsmTexts.Add(strGsmText);
+                                    strGsmText = "";
                                 }
                             }
                         }
-                        if (str2 != "")
+                        if (strGsmText != "")
                         {
-                            arrayList1.Add((object)str2);
-                            str2 = "";
+                            aryGsmTexts.Add(strGsmText);
+                            strGsmText = "";
                         }
-                        for (int index1 = 0; index1 < aryUsers.Count; ++index1)
+                        for (int intUser = 0; intUser < aryUsers.Count; ++intUser)
                         {
-                            this.users.IndexByName = aryUsers[index1].ToString();
+                            this.users.IndexByName = aryUsers[intUser].ToString();
                             if (this.users.IsGsm)
                             {
-                                for (int index2 = 0; index2 < arrayList1.Count; ++index2)
+                                for (int intItem = 0; intItem < aryGsmTexts.Count; ++intItem)
                                 {
-                                    this.MA5Server_SendGsm("(" + this.users.Name + ") " + arrayList1[index2].ToString());
-                                    this.Log_Add(this.users.Name, "MA5 Client", "", arrayList1[index2].ToString(), "");
+                                    this.MA5Server_SendGsm("(" + this.users.Name + ") " + aryGsmTexts[intItem].ToString());
+                                    this.Log_Add(this.users.Name, "MA5 Client", "", aryGsmTexts[intItem].ToString(), "");
                                 }
                             }
                         }
                     }
-                    if (flag3)
+                    if (bolAnyEmail)
                     {
                         string strSubject = "MA5 Log Report for " + DateTime.Now.ToString("MMM dd, yyyy. HH:mm:ss");
                         cHtml cHtml = new cHtml();
@@ -799,8 +799,8 @@ namespace MA5Client {
                         cHtml.Table.BackColor.color = Color.Transparent;
                         cHtml.Add_TableStart(false);
                         int[] ColWidths = new int[2] { 300, 100 };
-                        string[] strArray1 = new string[2] { "Description", "Value" };
-                        cHtml.Add_TableRow(strArray1, ColWidths, true, 0, Color.Black, Color.SteelBlue);
+                        string[] aryCells = new string[2] { "Description", "Value" };
+                        cHtml.Add_TableRow(aryCells, ColWidths, true, 0, Color.Black, Color.SteelBlue);
                         Color clrBk = Color.LightGray;
                         Color Fore = Color.Black;
                         for (int index = 0; index < strReturn.Count; ++index)
@@ -809,13 +809,13 @@ namespace MA5Client {
                                 clrBk = Color.White;
                             else
                                 clrBk = Color.LightGray;
-                            string[] strArray2 = strReturn[index].ToString().Split('=');
-                            strArray1[0] = strArray2[0];
-                            if (strArray2.Length > 1)
-                                strArray1[1] = strArray2[1];
+                            string[] aryNameValue = strReturn[index].ToString().Split('=');
+                            aryCells[0] = aryNameValue[0];
+                            if (aryNameValue.Length > 1)
+                                aryCells[1] = aryNameValue[1];
                             else
-                                strArray1[1] = "";
-                            cHtml.Add_TableRow(strArray1, ColWidths, false, 0, Fore, clrBk);
+                                aryCells[1] = "";
+                            cHtml.Add_TableRow(aryCells, ColWidths, false, 0, Fore, clrBk);
                             Application.DoEvents();
                         }
                         cHtml.Add_TableEnd();
@@ -866,7 +866,7 @@ namespace MA5Client {
 
         private string GetNewReportFile()
         {
-            string str = "";
+            string strFile = "";
             try
             {
                 foreach (FileInfo file in new DirectoryInfo(this.mstrDataTempFolder).GetFiles("Report*.html"))
@@ -875,109 +875,109 @@ namespace MA5Client {
                     if (lastWriteTime.AddHours(1.0) < DateTime.Now)
                         file.Delete();
                 }
-                int num;
-                for (num = 0; File.Exists(this.mstrDataTempFolder + "\\Report" + num.ToString() + ".html"); ++num)
+                int intFile;
+                for (intFile = 0; File.Exists(this.mstrDataTempFolder + "\\Report" + intFile.ToString() + ".html"); ++intFile)
                     ;
-                str = this.mstrDataTempFolder + "\\Report" + num.ToString() + ".html";
+                strFile = this.mstrDataTempFolder + "\\Report" + intFile.ToString() + ".html";
             }
             catch
             {
             }
-            return str;
+            return strFile;
         }
 
         private bool Startup()
         {
-            bool flag1 = false;
+            bool bolExit = false;
             try
             {
                 string Value = "";
                 this.SetFoldersAndFiles();
-                INI ini1 = new INI();
+                INI MicroscanIni = new INI();
                 App app = new App();
                 if (this.mScada == cScadaData.ScadaBrandEnum.Microscan)
                 {
-                    ini1.FileName = "win.ini";
-                    ini1.AppName = "mscanv5";
-                    ini1.KeyName = "directory";
-                    string path = ini1.Value + "\\Microscan.ini";
-                    ini1.FileName = path;
-                    ini1.AppName = "setup";
-                    ini1.KeyName = "accessoryclosetime";
-                    Value = ini1.Value;
-                    if (!Information.IsNumeric((object)Value))
+                    MicroscanIni.FileName = "win.ini";
+                    MicroscanIni.AppName = "mscanv5";
+                    MicroscanIni.KeyName = "directory";
+                    string path = MicroscanIni.Value + "\\Microscan.ini";
+                    MicroscanIni.FileName = path;
+                    MicroscanIni.AppName = "setup";
+                    MicroscanIni.KeyName = "accessoryclosetime";
+                    Value = MicroscanIni.Value;
+                    if (!Information.IsNumeric(Value))
                         Value = "0";
-                    int num2 = (int)Conversion.Val(Value);
-                    if (num2 < 30)
+                    int intCloseTime = (int)Conversion.Val(Value);
+                    if (intCloseTime < 30)
                     {
-                        int num3 = 30;
-                        ini1.Value = num3.ToString();
+                        int intMinimum = 30;
+                        MicroscanIni.Value = intMinimum.ToString();
                     }
-                    ini1.FileName = path;
-                    ini1.AppName = "setup";
-                    ini1.KeyName = "restartdelaytime";
-                    Value = ini1.Value;
-                    if (!Information.IsNumeric((object)Value))
+                    MicroscanIni.FileName = path;
+                    MicroscanIni.AppName = "setup";
+                    MicroscanIni.KeyName = "restartdelaytime";
+                    Value = MicroscanIni.Value;
+                    if (!Information.IsNumeric(Value))
                         Value = "0";
-                    int num4 = (int)Conversion.Val(Value);
-                    if (num4 < 15)
+                    int intRestartDelay = (int)Conversion.Val(Value);
+                    if (intRestartDelay < 15)
                     {
-                        int num3 = 15;
-                        ini1.Value = num3.ToString();
+                        int intMinimum = 15;
+                        MicroscanIni.Value = intMinimum.ToString();
                     }
-                    ini1.FileName = "win.ini";
-                    ini1.AppName = "mscanv5";
-                    ini1.KeyName = "jobsetupdir";
-                    string str = ini1.Value + "\\win.ini";
-                    string jobIniFile = ini1.GetJobINIFile();
-                    ini1.FileName = jobIniFile;
-                    ini1.AppName = "Accessory_Setup";
-                    ArrayList section = ini1.Section;
-                    string str1 = app.AppExe() + ".exe";
-                    int num5 = -1;
+                    MicroscanIni.FileName = "win.ini";
+                    MicroscanIni.AppName = "mscanv5";
+                    MicroscanIni.KeyName = "jobsetupdir";
+                    string str = MicroscanIni.Value + "\\win.ini";
+                    string jobIniFile = MicroscanIni.GetJobINIFile();
+                    MicroscanIni.FileName = jobIniFile;
+                    MicroscanIni.AppName = "Accessory_Setup";
+                    ArrayList section = MicroscanIni.Section;
+                    string strFile = app.AppExe() + ".exe";
+                    int intItem = -1;
                     for (int index = 0; index < section.Count; ++index)
                     {
-                        if (((INI.IniStruct)section[index]).strValue.ToLower().IndexOf(str1.ToLower()) > -1)
+                        if (((INI.IniStruct)section[index]).strValue.ToLower().IndexOf(strFile.ToLower()) > -1)
                         {
-                            num5 = (int)Conversion.Val(((INI.IniStruct)section[index]).strKey);
+                            intItem = (int)Conversion.Val(((INI.IniStruct)section[index]).strKey);
                             index = section.Count;
                         }
                     }
-                    bool flag2 = true;
-                    if (num5 == -1)
+                    bool bolFound = true;
+                    if (intItem == -1)
                     {
                         do
                         {
-                            flag2 = false;
-                            ++num5;
+                            bolFound = false;
+                            ++intItem;
                             for (int index = 0; index < section.Count; ++index)
                             {
-                                if (((INI.IniStruct)section[index]).strKey == num5.ToString())
-                                    flag2 = true;
+                                if (((INI.IniStruct)section[index]).strKey == intItem.ToString())
+                                    bolFound = true;
                             }
                         }
-                        while (flag2);
+                        while (bolFound);
                     }
                     if (!this.IsDevelopmentMode)
                     {
-                        ini1.KeyName = num5.ToString();
-                        ini1.Value = app.AppPath() + "\\" + str1 + ",MA5 Client";
-                        ini1.AppName = "Accessory_Run";
-                        ini1.Value = "1";
+                        MicroscanIni.KeyName = intItem.ToString();
+                        MicroscanIni.Value = app.AppPath() + "\\" + strFile + ",MA5 Client";
+                        MicroscanIni.AppName = "Accessory_Run";
+                        MicroscanIni.Value = "1";
                     }
-                    ini1.AppName = "Pager";
-                    ini1.KeyName = "Protocol";
-                    ini1.Value = "2";
-                    ini1.AppName = "Pager";
-                    ini1.KeyName = "Dir";
-                    ini1.Value = this.mstrAlarmFolder;
-                    ini1.AppName = "Pager";
-                    ini1.KeyName = "Enable";
-                    ini1.Value = "1";
-                    ini1.AppName = "Pager";
-                    ini1.KeyName = "mma";
-                    flag1 = ini1.Value != "1";
-                    ini1.Value = "1";
+                    MicroscanIni.AppName = "Pager";
+                    MicroscanIni.KeyName = "Protocol";
+                    MicroscanIni.Value = "2";
+                    MicroscanIni.AppName = "Pager";
+                    MicroscanIni.KeyName = "Dir";
+                    MicroscanIni.Value = this.mstrAlarmFolder;
+                    MicroscanIni.AppName = "Pager";
+                    MicroscanIni.KeyName = "Enable";
+                    MicroscanIni.Value = "1";
+                    MicroscanIni.AppName = "Pager";
+                    MicroscanIni.KeyName = "mma";
+                    bolExit = MicroscanIni.Value != "1";
+                    MicroscanIni.Value = "1";
                 }
                 this.Company_Contact = this.Company_Contact;
                 this.lblCompanyName.Text = this.Company_Name;
@@ -1004,35 +1004,35 @@ namespace MA5Client {
             {
                 this.ErrLog.Add(ex);
             }
-            return flag1;
+            return bolExit;
         }
 
         public string NewMsgRef()
         {
-            string str = "";
-            int num = 0;
+            string strRef = "";
+            int intRef = 0;
             try
             {
                 INI ini = new INI();
                 ini.FileName = this.mstrIniFile;
                 ini.AppName = "General";
                 ini.KeyName = "MsgRef";
-                str = ini.Value;
-                if (Information.IsNumeric((object)str))
-                    num = (int)Conversion.Val(str);
+                strRef = ini.Value;
+                if (Information.IsNumeric(strRef))
+                    intRef = (int)Conversion.Val(strRef);
                 else
-                    num = 0;
-                ++num;
-                if (num > 9999)
-                    num = 1;
-                str = num.ToString("0000");
-                ini.Value = str;
+                    intRef = 0;
+                ++intRef;
+                if (intRef > 9999)
+                    intRef = 1;
+                strRef = intRef.ToString("0000");
+                ini.Value = strRef;
             }
             catch (Exception ex)
             {
                 this.ErrLog.Add(ex);
             }
-            return str;
+            return strRef;
         }
 
         private void mnuS_Setup_Click(object sender, EventArgs e)
@@ -1054,10 +1054,10 @@ namespace MA5Client {
         {
             try
             {
-                bool flag = true;
+                bool bolGo = true;
                 if (this.Pwd != "")
                 {
-                    flag = false;
+                    bolGo = false;
                     frmInputBox frmInputBox = new frmInputBox();
                     frmInputBox.Answer = "";
                     frmInputBox.PwdChar = '*';
@@ -1066,17 +1066,17 @@ namespace MA5Client {
                     if (frmInputBox.ButtonResult() == DialogResult.OK)
                     {
                         if (frmInputBox.Answer == this.Pwd || frmInputBox.Answer == "<MASTER_PASSWORD>")
-                            flag = true;
+                            bolGo = true;
                         else
                         {
-                            flag = false;
+                            bolGo = false;
                             MessageBox.Show("Incorrect Password - please try again !", "MA5 Password", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         }
                     }
                 }
-                if (flag && eSetType == frmSetup.eSetupType.QuickSet && this.LastSetupType != frmSetup.eSetupType.QuickSet)
-                    flag = MessageBox.Show("Warning!\r\n\r\n Changing to 'Quick Set' will replace ALL of the Advanced settings!\r\n\r\nDo you wish to continue?", "MA5 Setup", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes;
-                if (!flag)
+                if (bolGo && eSetType == frmSetup.eSetupType.QuickSet && this.LastSetupType != frmSetup.eSetupType.QuickSet)
+                    bolGo = MessageBox.Show("Warning!\r\n\r\n Changing to 'Quick Set' will replace ALL of the Advanced settings!\r\n\r\nDo you wish to continue?", "MA5 Setup", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes;
+                if (!bolGo)
                     return;
                 frmSetup setup = new frmSetup();
                 setup.frm = this;
@@ -1115,10 +1115,10 @@ namespace MA5Client {
                 setup.Email_IsText = this.Email_IsText;
                 setup.IsFirstQuickSet = bolIsFirstQuickSet;
                 setup.ShowDialog();
-                bool flag2 = setup.Result == DialogResult.OK;
-                if (flag2 && eSetType == frmSetup.eSetupType.QuickSet && this.LastSetupType != frmSetup.eSetupType.QuickSet)
-                    flag2 = MessageBox.Show("Warning!\r\n\r\n Please confirm to replace all of the existing\r\nAdvanced settings with these new 'Quick Set' settings.\r\n\r\nDo you wish to continue and replace?", "MA5 Setup", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes;
-                if (flag2)
+                bool bolSave = setup.Result == DialogResult.OK;
+                if (bolSave && eSetType == frmSetup.eSetupType.QuickSet && this.LastSetupType != frmSetup.eSetupType.QuickSet)
+                    bolSave = MessageBox.Show("Warning!\r\n\r\n Please confirm to replace all of the existing\r\nAdvanced settings with these new 'Quick Set' settings.\r\n\r\nDo you wish to continue and replace?", "MA5 Setup", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes;
+                if (bolSave)
                 {
                     this.Company_Name = setup.Company_Name;
                     this.Company_Contact = setup.Company_Contact;
@@ -1195,14 +1195,14 @@ namespace MA5Client {
                 if (this.mbolUpdatingTimer || this.mbolStartup)
                     return;
                 this.mbolUpdatingTimer = true;
-                bool flag = false;
+                bool bolClose = false;
                 this.pnlTime.Text = DateTime.Now.ToString("HH:mm:ss");
                 if (this.mScada == cScadaData.ScadaBrandEnum.Microscan && this.MyApp.AppRunning("MicroScanV5", "") == false && (this.IsDevelopmentMode == false))
                 {
-                    flag = true;
+                    bolClose = true;
                     this.Close();
                 }
-                if (!flag)
+                if (!bolClose)
                 {
                     this.MA5Server_CheckIncoming();
                     this.UpdateConfirmScada();
@@ -1216,16 +1216,16 @@ namespace MA5Client {
                     }
                     this.Logging_CheckNext();
                     this.Alarms_CheckNextToSend();
-                    int num = 10 - (int)((DateTime.Now.Ticks - this.mdatLastScan.Ticks) / TimeSpan.TicksPerSecond);
-                    if (num < 1 || num > 10)
+                    int intSecs = 10 - (int)((DateTime.Now.Ticks - this.mdatLastScan.Ticks) / TimeSpan.TicksPerSecond);
+                    if (intSecs < 1 || intSecs > 10)
                     {
                         this.mdatLastScan = DateTime.Now;
-                        num = 10;
+                        intSecs = 10;
                         this.Alarms_Scan00();
                         this.Alarms_DeleteOldHtmFiles();
                         this.CheckGsmAlarm();
                     }
-                    this.pnlScanSecs.Text = "Scan in " + num.ToString() + " secs";
+                    this.pnlScanSecs.Text = "Scan in " + intSecs.ToString() + " secs";
                     if (this.licence.IsRegistered == false)
                     {
                         if (this.pnlGsmServer.Text.StartsWith("Trial") || this.pnlGsmServer.Text.StartsWith("Agent"))
@@ -1286,7 +1286,7 @@ namespace MA5Client {
                     ini.AppName = "Report";
                     ini.KeyName = "LastDateSent";
                     string Value = ini.Value;
-                    if (Information.IsDate((object)Value))
+                    if (Information.IsDate(Value))
                         dateTime = DateTime.Parse(Value);
                 }
                 catch (Exception ex)
@@ -1316,14 +1316,14 @@ namespace MA5Client {
         {
             try
             {
-                string shortDateString = this.Report_LastDateSent.ToShortDateString();
+                string strLastDateSent = this.Report_LastDateSent.ToShortDateString();
                 DateTime now = DateTime.Now;
-                if (shortDateString != now.AddDays(-1.0).ToShortDateString())
+                if (strLastDateSent != now.AddDays(-1.0).ToShortDateString())
                 {
                     now = DateTime.Now;
-                    DateTime dateTime = now.AddDays(-1.0);
-                    this.Report_LastDateSent = dateTime;
-                    this.EmailReport(dateTime, true, this.Report_EmailDailyTo);
+                    DateTime datYesterday = now.AddDays(-1.0);
+                    this.Report_LastDateSent = datYesterday;
+                    this.EmailReport(datYesterday, true, this.Report_EmailDailyTo);
                 }
             }
             catch (Exception ex)
@@ -1373,7 +1373,7 @@ namespace MA5Client {
             try
             {
                 ArrayList msgArray = this.Log_LoadMonth(datDate);
-                string shortDateString = datDate.ToShortDateString();
+                string strDate = datDate.ToShortDateString();
                 Form1.MsgStruct msg;
                 cHtml cHtml = new cHtml();
                 cHtml.PageStart("Gsm Server Report");
@@ -1389,14 +1389,14 @@ namespace MA5Client {
                 cHtml.Table.BackColor.color = Color.Transparent;
                 cHtml.Add_TableStart(false);
                 int[] ColWidths = new int[8] { 75, 75, 40, 110, 110, 40, 292, 240 };
-                string[] strArray = new string[8] { "Date", "Time", "Ref", "To", "From", "DataRef", "Message", "Result" };
-                cHtml.Add_TableRow(strArray, ColWidths, true, 0, Color.Black, Color.SteelBlue);
+                string[] aryCells = new string[8] { "Date", "Time", "Ref", "To", "From", "DataRef", "Message", "Result" };
+                cHtml.Add_TableRow(aryCells, ColWidths, true, 0, Color.Black, Color.SteelBlue);
                 Color Background = Color.LightGray;
                 Color Fore = Color.Black;
                 for (int index = 0; index < msgArray.Count; ++index)
                 {
                     msg = (Form1.MsgStruct)msgArray[index];
-                    if (bolDayOnly && msg.Date != shortDateString)
+                    if (bolDayOnly && msg.Date != strDate)
                         continue;
                     if (Background != Color.White)
                         Background = Color.White;
@@ -1406,15 +1406,15 @@ namespace MA5Client {
                         Fore = Color.Red;
                     else
                         Fore = Color.Black;
-                    strArray[0] = msg.Date;
-                    strArray[1] = msg.Time;
-                    strArray[2] = msg.Ref;
-                    strArray[3] = msg.To;
-                    strArray[4] = msg.From;
-                    strArray[5] = msg.DataRef;
-                    strArray[6] = msg.Msg;
-                    strArray[7] = msg.Result;
-                    cHtml.Add_TableRow(strArray, ColWidths, false, 0, Fore, Background);
+                    aryCells[0] = msg.Date;
+                    aryCells[1] = msg.Time;
+                    aryCells[2] = msg.Ref;
+                    aryCells[3] = msg.To;
+                    aryCells[4] = msg.From;
+                    aryCells[5] = msg.DataRef;
+                    aryCells[6] = msg.Msg;
+                    aryCells[7] = msg.Result;
+                    cHtml.Add_TableRow(aryCells, ColWidths, false, 0, Fore, Background);
                     Application.DoEvents();
                 }
                 cHtml.Add_TableEnd();
@@ -1442,7 +1442,7 @@ namespace MA5Client {
                         ini.AppName = "General";
                         ini.KeyName = "AutoDeleteMonths";
                         string Value = ini.Value;
-                        if (!Information.IsNumeric((object)Value))
+                        if (!Information.IsNumeric(Value))
                         {
                             this.mintAutoDeleteMonths = 12;
                             ini.Value = this.mintAutoDeleteMonths.ToString();
@@ -1834,8 +1834,8 @@ namespace MA5Client {
                 ini.KeyName = "directory";
                 string Value = ini.Value;
                 ini.KeyName = "jobname";
-                string str1 = Value + "\\" + ini.Value;
-                if (Value != "" && Directory.Exists(str1))
+                string strBaseFolder = Value + "\\" + ini.Value;
+                if (Value != "" && Directory.Exists(strBaseFolder))
                 {
                     this.mScada = cScadaData.ScadaBrandEnum.Microscan;
                     this.mstrMA5ClientDataFolder = Value + "\\" + appName + "Data";
@@ -1843,16 +1843,16 @@ namespace MA5Client {
                 }
                 else
                 {
-                    str1 = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-                    if (!Directory.Exists(str1))
-                        Directory.CreateDirectory(str1);
-                    str1 = str1 + "\\MA5";
-                    if (!Directory.Exists(str1))
-                        Directory.CreateDirectory(str1);
-                    this.mstrMA5ClientDataFolder = str1 + "\\" + appName + "Data";
-                    this.mstrAlarmFolder = str1 + "\\Alarms";
+                    strBaseFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+                    if (!Directory.Exists(strBaseFolder))
+                        Directory.CreateDirectory(strBaseFolder);
+                    strBaseFolder = strBaseFolder + "\\MA5";
+                    if (!Directory.Exists(strBaseFolder))
+                        Directory.CreateDirectory(strBaseFolder);
+                    this.mstrMA5ClientDataFolder = strBaseFolder + "\\" + appName + "Data";
+                    this.mstrAlarmFolder = strBaseFolder + "\\Alarms";
                 }
-                this.mstrSetupFolder = str1 + "\\Setup";
+                this.mstrSetupFolder = strBaseFolder + "\\Setup";
                 if (!Directory.Exists(this.mstrSetupFolder))
                     Directory.CreateDirectory(this.mstrSetupFolder);
                 this.mstrSetupFolder = this.mstrSetupFolder + "\\" + appName;
@@ -1860,7 +1860,7 @@ namespace MA5Client {
                     Directory.CreateDirectory(this.mstrSetupFolder);
                 this.mstrIniFile = this.mstrSetupFolder + "\\" + appName + ".ini";
                 this.mstrAlarmFolder = this.AlarmFolder;
-                this.mstrDataFolder = str1 + "\\Data";
+                this.mstrDataFolder = strBaseFolder + "\\Data";
                 if (!Directory.Exists(this.mstrDataFolder))
                     Directory.CreateDirectory(this.mstrDataFolder);
                 this.mstrDataFolder = this.mstrDataFolder + "\\" + appName;
@@ -2332,13 +2332,13 @@ namespace MA5Client {
           string strMsg,
           string strResult)
         {
-            string str1 = this.NewMsgRef();
+            string strRef = this.NewMsgRef();
             try
             {
                 Form1.MsgStruct msgStruct = new Form1.MsgStruct();
                 msgStruct.Date = DateTime.Now.ToShortDateString();
                 msgStruct.Time = DateTime.Now.ToShortTimeString();
-                msgStruct.Ref = str1;
+                msgStruct.Ref = strRef;
                 msgStruct.To = strTo;
                 msgStruct.From = strFrom;
                 msgStruct.DataRef = strDataRef;
@@ -2346,7 +2346,7 @@ namespace MA5Client {
                 msgStruct.Result = strResult;
                 string path = "";
                 this.Log_LoadCurrentMsgs();
-                this.maryMsgs[0].Add((object)msgStruct);
+                this.maryMsgs[0].Add(msgStruct);
                 string fileName = this.Log_FileName(this.mdatMsgs);
                 using (StreamWriter streamWriter = new StreamWriter(fileName, true))
                 {
@@ -2364,7 +2364,7 @@ namespace MA5Client {
             {
                 this.ErrLog.Add(ex);
             }
-            return str1;
+            return strRef;
         }
 
         private void Log_ListInsert(Form1.MsgStruct msg)
@@ -2460,37 +2460,37 @@ namespace MA5Client {
             msgStruct = new Form1.MsgStruct();
             try
             {
-                string[] strArray = strLine.Split(';');
-                if (strArray.Length > 0)
-                    msgStruct.Date = strArray[0];
+                string[] aryFields = strLine.Split(';');
+                if (aryFields.Length > 0)
+                    msgStruct.Date = aryFields[0];
                 else
                     msgStruct.Date = "";
-                if (strArray.Length > 1)
-                    msgStruct.Time = strArray[1];
+                if (aryFields.Length > 1)
+                    msgStruct.Time = aryFields[1];
                 else
                     msgStruct.Time = "";
-                if (strArray.Length > 2)
-                    msgStruct.Ref = strArray[2];
+                if (aryFields.Length > 2)
+                    msgStruct.Ref = aryFields[2];
                 else
                     msgStruct.Ref = "";
-                if (strArray.Length > 3)
-                    msgStruct.To = strArray[3];
+                if (aryFields.Length > 3)
+                    msgStruct.To = aryFields[3];
                 else
                     msgStruct.To = "";
-                if (strArray.Length > 4)
-                    msgStruct.From = strArray[4];
+                if (aryFields.Length > 4)
+                    msgStruct.From = aryFields[4];
                 else
                     msgStruct.From = "";
-                if (strArray.Length > 5)
-                    msgStruct.DataRef = strArray[5];
+                if (aryFields.Length > 5)
+                    msgStruct.DataRef = aryFields[5];
                 else
                     msgStruct.DataRef = "";
-                if (strArray.Length > 6)
-                    msgStruct.Msg = strArray[6];
+                if (aryFields.Length > 6)
+                    msgStruct.Msg = aryFields[6];
                 else
                     msgStruct.Msg = "";
-                if (strArray.Length > 7)
-                    msgStruct.Result = strArray[7];
+                if (aryFields.Length > 7)
+                    msgStruct.Result = aryFields[7];
                 else
                     msgStruct.Result = "";
             }
@@ -2526,7 +2526,7 @@ namespace MA5Client {
 
         private ArrayList Log_LoadMonth(DateTime datDate)
         {
-            ArrayList arrayList = new ArrayList();
+            ArrayList aryMsgs = new ArrayList();
             try
             {
                 string line = "";
@@ -2538,7 +2538,7 @@ namespace MA5Client {
                         while (streamReader.Peek() >= 0)
                         {
                             line = streamReader.ReadLine().Trim();
-                            arrayList.Add((object)this.Msg_LineToMsg(line));
+                            aryMsgs.Add(this.Msg_LineToMsg(line));
                         }
                     }
                 }
@@ -2547,39 +2547,39 @@ namespace MA5Client {
             {
                 this.ErrLog.Add(ex);
             }
-            return arrayList;
+            return aryMsgs;
         }
 
         private void Log_DisplayDay(DateTime datDate)
         {
             try
             {
-                ArrayList arrayList = new ArrayList();
-                string toShortDateString = datDate.ToShortDateString();
-                bool flag = false;
+                ArrayList aryMsgs = new ArrayList();
+                string strDate = datDate.ToShortDateString();
+                bool bolFound = false;
                 this.Log_LoadCurrentMsgs();
                 this.lstLog.Items.Clear();
-                int index1 = 0;
-                while (index1 < this.maryMsgs.Length)
+                int intMonth = 0;
+                while (intMonth < this.maryMsgs.Length)
                 {
-                    if (datDate.ToString(mstrDATE_FORMAT) == this.mdatMsgs.AddMonths(-index1).ToString(mstrDATE_FORMAT))
+                    if (datDate.ToString(mstrDATE_FORMAT) == this.mdatMsgs.AddMonths(-intMonth).ToString(mstrDATE_FORMAT))
                     {
-                        flag = true;
-                        arrayList = this.maryMsgs[index1];
-                        index1 = this.maryMsgs.Length;
+                        bolFound = true;
+                        aryMsgs = this.maryMsgs[intMonth];
+                        intMonth = this.maryMsgs.Length;
                     }
-                    ++index1;
+                    ++intMonth;
                 }
-                if (!flag)
-                    arrayList = this.Log_LoadMonth(datDate);
-                for (int index2 = 0; index2 < arrayList.Count; ++index2)
+                if (!bolFound)
+                    aryMsgs = this.Log_LoadMonth(datDate);
+                for (int intMsg = 0; intMsg < aryMsgs.Count; ++intMsg)
                 {
-                    Form1.MsgStruct msg = (Form1.MsgStruct)arrayList[index2];
-                    if (Information.IsDate((object)msg.Date))
+                    Form1.MsgStruct msg = (Form1.MsgStruct)aryMsgs[intMsg];
+                    if (Information.IsDate(msg.Date))
                     {
-                        DateTime dateTime = DateTime.Parse(msg.Date);
-                        if (toShortDateString == dateTime.ToShortDateString())
-                            this.Log_ListInsert((Form1.MsgStruct)arrayList[index2]);
+                        DateTime datMsg = DateTime.Parse(msg.Date);
+                        if (strDate == datMsg.ToShortDateString())
+                            this.Log_ListInsert(msg);
                     }
                 }
                 this.Log_ListResizeColumns();
@@ -2703,10 +2703,10 @@ namespace MA5Client {
                     if (file.CreationTime.AddHours(1.0) < DateTime.Now)
                         file.Delete();
                 }
-                int num;
-                for (num = 0; File.Exists(this.mstrDataTempFolder + "\\MA5_Report" + num.ToString() + ".html"); ++num)
+                int intFile;
+                for (intFile = 0; File.Exists(this.mstrDataTempFolder + "\\MA5_Report" + intFile.ToString() + ".html"); ++intFile)
                     ;
-                string path = this.mstrDataTempFolder + "\\MA5_Report" + num.ToString() + ".html";
+                string path = this.mstrDataTempFolder + "\\MA5_Report" + intFile.ToString() + ".html";
                 string strValue = this.CreateReport(this.dateTimePicker1.Value, bolDay);
                 using (StreamWriter streamWriter = new StreamWriter(path, false))
                     streamWriter.Write(strValue);
@@ -2729,25 +2729,25 @@ namespace MA5Client {
                     if (file.CreationTime.AddHours(1.0) < DateTime.Now)
                         file.Delete();
                 }
-                string str1 = "";
+                string strRecords = "";
                 string fileName = this.GetMA5RecFile(this.dateTimePicker1.Value);
                 if (File.Exists(fileName))
                 {
                     using (StreamReader streamReader = new StreamReader(fileName))
-                        str1 = streamReader.ReadToEnd();
+                        strRecords = streamReader.ReadToEnd();
                 }
                 int[] ColWidths = new int[1] { 500 };
-                string[] strArray = new string[1];
+                string[] aryCells = new string[1];
                 cHtml cHtml = new cHtml();
                 cHtml.File = this.mstrDataTempFolder + "\\MA5-Rec-" + this.dateTimePicker1.Value.ToString(mstrDATE_FORMAT) + ".html";
                 string strTitle = "MA5 Alarm Files Report for " + this.dateTimePicker1.Value.ToString("MMM yyyy");
                 cHtml.PageStart(strTitle);
-                strArray[0] = strTitle;
+                aryCells[0] = strTitle;
                 cHtml.Add_TableStart(true);
-                cHtml.Add_TableRow(strArray, ColWidths, true, 2, Color.White, Color.Blue);
+                cHtml.Add_TableRow(aryCells, ColWidths, true, 2, Color.White, Color.Blue);
                 cHtml.Add_TableEnd();
-                string str2 = str1.Replace("<", " '");
-                string source = str2.Replace(">", "'").Replace("\r\n", "\r\n<br>");
+                string strEscaped = strRecords.Replace("<", " '");
+                string source = strEscaped.Replace(">", "'").Replace("\r\n", "\r\n<br>");
                 cHtml.Source = cHtml.Source + "\r\n" + source;
                 cHtml.PageEnd();
                 if (lstEmails.Count > 0)
@@ -2779,7 +2779,7 @@ namespace MA5Client {
 
         private List<string> Report_LastEmailsDlg()
         {
-            List<string> stringList = new List<string>();
+            List<string> lstEmails = new List<string>();
             try
             {
                 frmInputBox frmInputBox = new frmInputBox();
@@ -2789,11 +2789,11 @@ namespace MA5Client {
                 if (frmInputBox.ButtonResult() == DialogResult.OK)
                 {
                     this.Report_LastEmail = frmInputBox.Answer;
-                    string[] strArray = frmInputBox.Answer.Split(';');
-                    for (int index = 0; index < strArray.Length; ++index)
+                    string[] aryAddresses = frmInputBox.Answer.Split(';');
+                    for (int index = 0; index < aryAddresses.Length; ++index)
                     {
-                        if (strArray[index].Trim() != "" && strArray[index].IndexOf('@') > 0)
-                            stringList.Add(strArray[index]);
+                        if (aryAddresses[index].Trim() != "" && aryAddresses[index].IndexOf('@') > 0)
+                            lstEmails.Add(aryAddresses[index]);
                     }
                 }
             }
@@ -2801,7 +2801,7 @@ namespace MA5Client {
             {
                 this.ErrLog.Add(ex);
             }
-            return stringList;
+            return lstEmails;
         }
 
         private void mnuRD_Email_Click(object sender, EventArgs e)
@@ -2809,7 +2809,7 @@ namespace MA5Client {
             try
             {
                 string strMsg = this.EmailReport(this.dateTimePicker1.Value, true, this.Report_LastEmailsDlg());
-                if (!(strMsg != ""))
+                if (strMsg == "")
                     return;
                 MessageBox.Show("Error emailing report\r\n\r\n" + strMsg, "Gsm Server Report");
             }
@@ -2835,7 +2835,7 @@ namespace MA5Client {
             try
             {
                 string strMsg = this.EmailReport(this.dateTimePicker1.Value, false, this.Report_LastEmailsDlg());
-                if (!(strMsg != ""))
+                if (strMsg == "")
                     return;
                 MessageBox.Show("Error emailing report\r\n\r\n" + strMsg, "Gsm Server Report");
             }
@@ -3101,7 +3101,7 @@ namespace MA5Client {
                                         maryMsg1.Result = "Ackn'd by " + strUser + " at " + DateTime.Now.ToShortTimeString();
                                         str1 = "(" + strUser + ") (AL:" + strAlarmRef + ")|Ackn rec'd thank you.";
                                     }
-                                    this.maryMsgs[index1][index2] = (object)maryMsg1;
+                                    this.maryMsgs[index1][index2] = maryMsg1;
                                     this.Log_SaveMonth(index1);
                                     if (this.dateTimePicker1.Value.ToShortDateString() == maryMsg1.Date)
                                     {

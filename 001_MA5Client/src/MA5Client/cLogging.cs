@@ -171,7 +171,7 @@ namespace MA5Client
 						// ',' and a quote before writing; the stored name is changed too.
 						log.strName = log.strName.Replace(";", ",").Replace("|", "'");
 
-						strLine = log.strName.ToString() + ";" + Convert.ToInt32(log.bolMA5Log).ToString() + ";" + log.tspSend.ToString() + ";" + log.tspStart.ToString() + "|";
+						strLine = log.strName + ";" + Convert.ToInt32(log.bolMA5Log).ToString() + ";" + log.tspSend.ToString() + ";" + log.tspStart.ToString() + "|";
 						for (int i=0; i<log.aryMsgs.Count; i++)
 						{
 							LogMsgStruct logmsg = (LogMsgStruct) log.aryMsgs[i];
