@@ -351,7 +351,7 @@ namespace MA5Client {
 
         private void Form1_Load(object sender, EventArgs e)
         {
-            bool flag = true;
+            bool bolErrLogOK = true;
             try
             {
                 this.ErrLog = new cErrorLog(new App().AppPath());
@@ -359,13 +359,13 @@ namespace MA5Client {
             catch
             {
                 MessageBox.Show("Error creating ErrLog object", "MA5 Error");
-                flag = false;
+                bolErrLogOK = false;
                 this.Close();
             }
 
             try
             {
-                if (flag == true)
+                if (bolErrLogOK == true)
                 {
                     this.mbolStartup = true;
                     for (int index = 0; index < this.maryMsgs.Length; ++index)
@@ -2924,20 +2924,20 @@ namespace MA5Client {
         {
             get
             {
-                bool flag = false;
+                bool bolValue = false;
                 try
                 {
                     INI ini = new INI();
                     ini.FileName = this.mstrIniFile;
                     ini.AppName = "General";
                     ini.KeyName = "AutoCloseWithWindows";
-                    flag = ini.Value == "1";
+                    bolValue = ini.Value == "1";
                 }
                 catch (Exception ex)
                 {
                     this.ErrLog.Add(ex);
                 }
-                return flag;
+                return bolValue;
             }
             set
             {
@@ -3066,62 +3066,62 @@ namespace MA5Client {
 
         private string Alarms_Accept(string strAlarmRef, string strUser)
         {
-            string str1 = "";
+            string strReply = "";
             try
             {
-                string shortDateString1 = DateTime.Now.ToShortDateString();
-                string shortDateString2 = DateTime.Now.AddDays(-1.0).ToShortDateString();
+                string strToday = DateTime.Now.ToShortDateString();
+                string strYesterday = DateTime.Now.AddDays(-1.0).ToShortDateString();
                 this.Log_LoadCurrentMsgs();
-                for (int index1 = 0; index1 < this.maryMsgs.Length; ++index1)
+                for (int intMonth = 0; intMonth < this.maryMsgs.Length; ++intMonth)
                 {
-                    for (int index2 = this.maryMsgs[index1].Count - 1; index2 > -1; --index2)
+                    for (int intMsg = this.maryMsgs[intMonth].Count - 1; intMsg > -1; --intMsg)
                     {
-                        Form1.MsgStruct maryMsg1 = (Form1.MsgStruct)this.maryMsgs[index1][index2];
-                        if (maryMsg1.Date == shortDateString1 || maryMsg1.Date == shortDateString2)
+                        Form1.MsgStruct msg = (Form1.MsgStruct)this.maryMsgs[intMonth][intMsg];
+                        if (msg.Date == strToday || msg.Date == strYesterday)
                         {
-                            if (maryMsg1.Ref == strAlarmRef)
+                            if (msg.Ref == strAlarmRef)
                             {
-                                if (maryMsg1.Result == "")
+                                if (msg.Result == "")
                                 {
-                                    if (maryMsg1.DataRef != "" && this.ClearScadaAlarms && this.mScada == cScadaData.ScadaBrandEnum.Microscan)
+                                    if (msg.DataRef != "" && this.ClearScadaAlarms && this.mScada == cScadaData.ScadaBrandEnum.Microscan)
                                     {
-                                        if (this.scadaData.Clear_Alarm(maryMsg1.DataRef, "MA5." + strUser, this.mScada))
+                                        if (this.scadaData.Clear_Alarm(msg.DataRef, "MA5." + strUser, this.mScada))
                                         {
-                                            maryMsg1.Result = "Ackn'd to Microscan by " + strUser + " at " + DateTime.Now.ToShortTimeString();
-                                            str1 = "(" + strUser + ") (AL:" + strAlarmRef + ")|Ackn rec'd thank you, Microscan Alarm cleared for " + maryMsg1.Msg;
+                                            msg.Result = "Ackn'd to Microscan by " + strUser + " at " + DateTime.Now.ToShortTimeString();
+                                            strReply = "(" + strUser + ") (AL:" + strAlarmRef + ")|Ackn rec'd thank you, Microscan Alarm cleared for " + msg.Msg;
                                         }
                                         else if (this.mScada == cScadaData.ScadaBrandEnum.Microscan)
                                         {
-                                            maryMsg1.Result = "Ackn'd via Microscan";
-                                            str1 = "(" + strUser + ") (AL:" + strAlarmRef + ")|Already " + maryMsg1.Result;
+                                            msg.Result = "Ackn'd via Microscan";
+                                            strReply = "(" + strUser + ") (AL:" + strAlarmRef + ")|Already " + msg.Result;
                                         }
                                     }
                                     else
                                     {
-                                        maryMsg1.Result = "Ackn'd by " + strUser + " at " + DateTime.Now.ToShortTimeString();
-                                        str1 = "(" + strUser + ") (AL:" + strAlarmRef + ")|Ackn rec'd thank you.";
+                                        msg.Result = "Ackn'd by " + strUser + " at " + DateTime.Now.ToShortTimeString();
+                                        strReply = "(" + strUser + ") (AL:" + strAlarmRef + ")|Ackn rec'd thank you.";
                                     }
-                                    this.maryMsgs[index1][index2] = maryMsg1;
-                                    this.Log_SaveMonth(index1);
-                                    if (this.dateTimePicker1.Value.ToShortDateString() == maryMsg1.Date)
+                                    this.maryMsgs[intMonth][intMsg] = msg;
+                                    this.Log_SaveMonth(intMonth);
+                                    if (this.dateTimePicker1.Value.ToShortDateString() == msg.Date)
                                     {
-                                        for (int index3 = 0; index3 < this.lstLog.Items.Count; ++index3)
+                                        for (int intItem = 0; intItem < this.lstLog.Items.Count; ++intItem)
                                         {
-                                            ListViewItem listViewItem = this.lstLog.Items[index3];
+                                            ListViewItem listViewItem = this.lstLog.Items[intItem];
                                             if (listViewItem.SubItems.Count == 8 && listViewItem.SubItems[2].Text == strAlarmRef)
                                             {
                                                 listViewItem.SubItems.RemoveAt(7);
-                                                listViewItem.SubItems.Add(maryMsg1.Result);
-                                                index3 = this.lstLog.Items.Count;
+                                                listViewItem.SubItems.Add(msg.Result);
+                                                intItem = this.lstLog.Items.Count;
                                             }
                                         }
                                     }
                                     this.alarmsToSend.RemoveAllAlarmRef(strAlarmRef);
                                 }
                                 else
-                                    str1 = "(" + strUser + ") (AL:" + strAlarmRef + ")|Already " + maryMsg1.Result;
-                                index2 = -1;
-                                index1 = this.maryMsgs.Length;
+                                    strReply = "(" + strUser + ") (AL:" + strAlarmRef + ")|Already " + msg.Result;
+                                intMsg = -1;
+                                intMonth = this.maryMsgs.Length;
                             }
                         }
                     }
@@ -3130,116 +3130,114 @@ namespace MA5Client {
             catch
             {
             }
-            return str1;
+            return strReply;
         }
 
         private void Alarms_Scan04_ProcessNewMsgs(List<Form1.MsgStruct> msgs)
         {
-            List<string> stringList = new List<string>();
+            List<string> lstUserNames = new List<string>();
             cHtml cHtml = new cHtml();
             try
             {
-                for (int index = 0; index < msgs.Count; ++index)
+                for (int intMsg = 0; intMsg < msgs.Count; ++intMsg)
                 {
-                    Form1.MsgStruct msg1 = msgs[index];
-                    string strMsg = msgs[index].Msg;
-                    stringList.Clear();
-                    bool flag = true;
-                    this.alarmGroups.IndexByName = msg1.To;
+                    Form1.MsgStruct msg = msgs[intMsg];
+                    string strMsg = msgs[intMsg].Msg;
+                    lstUserNames.Clear();
+                    bool bolUsersFound = true;
+                    this.alarmGroups.IndexByName = msg.To;
                     if (this.alarmGroups.Index == -1)
                     {
-                        flag = false;
-                        msg1.Msg = "Err-Al.Grp NOT FOUND '" + msg1.To + "'. " + msg1.Msg;
-                        msg1.Result = "Err-Al.Grp NOT FOUND";
+                        bolUsersFound = false;
+                        msg.Msg = "Err-Al.Grp NOT FOUND '" + msg.To + "'. " + msg.Msg;
+                        msg.Result = "Err-Al.Grp NOT FOUND";
                     }
                     else
                     {
                         this.rosters.IndexByName = this.alarmGroups.Roster;
                         if (this.rosters.Index == -1)
                         {
-                            flag = false;
-                            msg1.Msg = "Err-Roster NOT FOUND in Al.Grp '" + msg1.To + "'. " + msg1.Msg;
-                            msg1.Result = "Err-Roster NOT FOUND in Al.Grp";
+                            bolUsersFound = false;
+                            msg.Msg = "Err-Roster NOT FOUND in Al.Grp '" + msg.To + "'. " + msg.Msg;
+                            msg.Result = "Err-Roster NOT FOUND in Al.Grp";
                         }
                         else
                         {
                             int indexForNow = this.shifts.GetIndexForNow();
-                            stringList = this.rosters.UsersOnDuty(indexForNow);
-                            if (stringList.Count > 0)
+                            lstUserNames = this.rosters.UsersOnDuty(indexForNow);
+                            if (lstUserNames.Count > 0)
                             {
-                                for (int index1 = stringList.Count - 1; index1 > -1; --index1)
+                                for (int intUser = lstUserNames.Count - 1; intUser > -1; --intUser)
                                 {
-                                    this.users.IndexByName = stringList[index1];
+                                    this.users.IndexByName = lstUserNames[intUser];
                                     if (!this.users.IsEmail && !this.users.IsGsm)
-                                        stringList.RemoveAt(index1);
+                                        lstUserNames.RemoveAt(intUser);
                                 }
                             }
-                            if (stringList.Count == 0)
+                            if (lstUserNames.Count == 0)
                             {
-                                flag = false;
-                                msg1.Msg = "Err-Valid Users NOT FOUND in Al.Grp '" + msg1.To + "'. " + msg1.Msg;
-                                msg1.Result = "Err-Valid Users NOT FOUND in Al.Grp";
+                                bolUsersFound = false;
+                                msg.Msg = "Err-Valid Users NOT FOUND in Al.Grp '" + msg.To + "'. " + msg.Msg;
+                                msg.Result = "Err-Valid Users NOT FOUND in Al.Grp";
                             }
                         }
                     }
-                    msg1.Ref = this.Log_Add(msg1.To, msg1.From, msg1.DataRef, msg1.Msg, msg1.Result);
+                    msg.Ref = this.Log_Add(msg.To, msg.From, msg.DataRef, msg.Msg, msg.Result);
                     if (this.licence.IsOK)
-                        msg1.Msg = "(AL:" + msg1.Ref + ")|" + msg1.Msg;
+                        msg.Msg = "(AL:" + msg.Ref + ")|" + msg.Msg;
                     else
-                        msg1.Msg = "MA5 Licence has expired! Please contact " + this.Company_Contact + " of " + this.Company_Name + ". " + msg1.Msg;
-                    string Text = msg1.Msg.Replace("|", "\r\n");
+                        msg.Msg = "MA5 Licence has expired! Please contact " + this.Company_Contact + " of " + this.Company_Name + ". " + msg.Msg;
+                    string strBody = msg.Msg.Replace("|", "\r\n");
                     if (!this.mbolEmail_IsText)
                     {
                         cHtml.Clear();
-                        cHtml.PageStart("Alarm " + msg1.Ref);
+                        cHtml.PageStart("Alarm " + msg.Ref);
                         cHtml.Add_TableStart(true);
-                        cHtml.Add_TableRow(Text, true, 0, Color.Black, Color.Red);
+                        cHtml.Add_TableRow(strBody, true, 0, Color.Black, Color.Red);
                         cHtml.Add_TableEnd();
                         cHtml.PageEnd();
-                        Text = cHtml.Source;
+                        strBody = cHtml.Source;
                     }
-                    if (flag)
+                    if (bolUsersFound)
                     {
-                        for (int index1 = stringList.Count - 1; index1 > -1; --index1)
+                        for (int intUser = lstUserNames.Count - 1; intUser > -1; --intUser)
                         {
-                            this.users.IndexByName = stringList[index1];
+                            this.users.IndexByName = lstUserNames[intUser];
                             if (this.users.IsEmail)
                             {
                                 string strSubject = "Alarm Msg from " + this.Company_Name + " - " + strMsg;
-                                this.MA5Server_SendEmail(this.users.Address, strSubject, Text);
-                                this.Log_Add(stringList[index1], msg1.From, msg1.DataRef, msg1.Msg, msg1.Result);
-                                stringList.RemoveAt(index1);
+                                this.MA5Server_SendEmail(this.users.Address, strSubject, strBody);
+                                this.Log_Add(lstUserNames[intUser], msg.From, msg.DataRef, msg.Msg, msg.Result);
+                                lstUserNames.RemoveAt(intUser);
                             }
                         }
-                        if (msg1.From != "")
-                            msg1.Msg = "-" + msg1.From + "- " + msg1.Msg;
+                        if (msg.From != "")
+                            msg.Msg = "-" + msg.From + "- " + msg.Msg;
                         if (this.alarmGroups.WaitMins <= 0)
                         {
-                            for (int index1 = 0; index1 < stringList.Count; ++index1)
+                            for (int intUser = 0; intUser < lstUserNames.Count; ++intUser)
                             {
-                                this.MA5Server_SendGsm("(" + stringList[index1] + ") " + msg1.Msg);
-                                this.Log_Add(stringList[index1], msg1.From, msg1.DataRef, msg1.Msg, "Send Alarm Msg");
+                                this.MA5Server_SendGsm("(" + lstUserNames[intUser] + ") " + msg.Msg);
+                                this.Log_Add(lstUserNames[intUser], msg.From, msg.DataRef, msg.Msg, "Send Alarm Msg");
                             }
                         }
-                        else if (stringList.Count > 0)
+                        else if (lstUserNames.Count > 0)
                         {
-                            int num1 = 1;
-                            int count = stringList.Count;
-                            this.MA5Server_SendGsm("(" + stringList[0] + ") " + msg1.Msg);
-                            this.Log_Add(stringList[0], msg1.From, msg1.DataRef, msg1.Msg, "Send Alarm Msg (" + num1.ToString() + " of " + count.ToString() + ")");
+                            int intUsers = lstUserNames.Count;
+                            this.MA5Server_SendGsm("(" + lstUserNames[0] + ") " + msg.Msg);
+                            this.Log_Add(lstUserNames[0], msg.From, msg.DataRef, msg.Msg, "Send Alarm Msg (1 of " + intUsers.ToString() + ")");
                             DateTime date = DateTime.Now;
-                            for (int index1 = 1; index1 < stringList.Count; ++index1)
+                            for (int intUser = 1; intUser < lstUserNames.Count; ++intUser)
                             {
-                                date = date.AddMinutes((double)this.alarmGroups.WaitMins);
-                                int num2 = index1 + 1;
-                                this.alarmsToSend.Add(date, msg1.Ref, stringList[index1], msg1.Msg, "(" + num2.ToString() + " of " + count.ToString() + ")");
+                                date = date.AddMinutes(this.alarmGroups.WaitMins);
+                                this.alarmsToSend.Add(date, msg.Ref, lstUserNames[intUser], msg.Msg, "(" + (intUser + 1).ToString() + " of " + intUsers.ToString() + ")");
                             }
                         }
                     }
                     else
                     {
-                        this.MA5Server_SendEmail(this.mlstWarningEmails, "MA5 - " + msg1.Result, Text);
-                        this.Log_Add(msg1.To, msg1.From, msg1.DataRef, msg1.Msg, msg1.Result);
+                        this.MA5Server_SendEmail(this.mlstWarningEmails, "MA5 - " + msg.Result, strBody);
+                        this.Log_Add(msg.To, msg.From, msg.DataRef, msg.Msg, msg.Result);
                     }
                 }
             }
@@ -3252,42 +3250,41 @@ namespace MA5Client {
         private List<Form1.MsgStruct> Alarms_Scan03_CheckForBatch(
           List<Form1.MsgStruct> msgs)
         {
-            bool flag = false;
-            int count = msgs.Count;
+            bool bolBatch = false;
+            int intMsgs = msgs.Count;
             try
             {
                 if (this.BatchMsgs_Max > 0 && msgs.Count >= this.BatchMsgs_Max && this.mlstWarningEmails.Count > 0)
-                    flag = true;
-                if (flag)
+                    bolBatch = true;
+                if (bolBatch)
                 {
                     int[] Cols = new int[6] { 160, 150, 100, 100, 75, 500 };
-                    string[] strArray = new string[6];
+                    string[] aryCells = new string[6];
                     cHtml cHtml = new cHtml();
                     cHtml.PageStart("MA5 Alarm Batch Page");
                     cHtml.Add_Text("The following alarms have been batched into one email:", true, 1, Color.Red);
                     cHtml.Add_TableStart(false);
-                    strArray[0] = "Created";
-                    strArray[1] = "Processed";
-                    strArray[2] = "To";
-                    strArray[3] = "From";
-                    strArray[4] = "Data Ref";
-                    strArray[5] = "Alarm Message";
-                    cHtml.Add_TableRow(strArray, Cols, true, 0, Color.Black, Color.Red);
-                    Color Pink = Color.Pink;
-                    Color color = Pink;
+                    aryCells[0] = "Created";
+                    aryCells[1] = "Processed";
+                    aryCells[2] = "To";
+                    aryCells[3] = "From";
+                    aryCells[4] = "Data Ref";
+                    aryCells[5] = "Alarm Message";
+                    cHtml.Add_TableRow(aryCells, Cols, true, 0, Color.Black, Color.Red);
+                    Color color = Color.Pink;
                     for (int index = 0; index < msgs.Count; ++index)
                     {
-                        strArray[0] = msgs[index].Created;
-                        strArray[1] = msgs[index].Date + " " + msgs[index].Time;
-                        strArray[2] = msgs[index].To;
-                        strArray[3] = msgs[index].From;
-                        strArray[4] = msgs[index].DataRef;
-                        strArray[5] = msgs[index].Msg;
-                        if (color == Pink)
+                        aryCells[0] = msgs[index].Created;
+                        aryCells[1] = msgs[index].Date + " " + msgs[index].Time;
+                        aryCells[2] = msgs[index].To;
+                        aryCells[3] = msgs[index].From;
+                        aryCells[4] = msgs[index].DataRef;
+                        aryCells[5] = msgs[index].Msg;
+                        if (color == Color.Pink)
                             color = Color.White;
                         else
-                            color = Pink;
-                        cHtml.Add_TableRow(strArray, Cols, false, 0, Color.Black, color);
+                            color = Color.Pink;
+                        cHtml.Add_TableRow(aryCells, Cols, false, 0, Color.Black, color);
                     }
                     cHtml.Add_TableEnd();
                     cHtml.PageEnd();
@@ -3306,7 +3303,7 @@ namespace MA5Client {
                         msg.To = this.BatchMsgs_AlarmGroup;
                         msg.From = "";
                         msg.DataRef = "";
-                        msg.Msg = "MA5 Batch Alarm Warning - " + count.ToString() + " Alarm Msgs have been batched and emailed to: ";
+                        msg.Msg = "MA5 Batch Alarm Warning - " + intMsgs.ToString() + " Alarm Msgs have been batched and emailed to: ";
                         for (int index = 0; index < this.Warning_Email.Count; ++index)
                         {
                             if (index > 0)
@@ -3336,47 +3333,47 @@ namespace MA5Client {
             List<Form1.MsgStruct> msgStructList = new List<Form1.MsgStruct>();
             try
             {
-                for (int index1 = 0; index1 < di.Count; ++index1)
+                for (int intFolder = 0; intFolder < di.Count; ++intFolder)
                 {
-                    bool flag = di[index1].FullName.ToLower() != new DirectoryInfo(this.AlarmFolder).FullName.ToLower();
+                    bool bolSlaveFolder = di[intFolder].FullName.ToLower() != new DirectoryInfo(this.AlarmFolder).FullName.ToLower();
                     string strFrom = this.MA5ClientFolderRefName;
-                    if (flag)
-                        strFrom = this.slaveFolders.GetName(di[index1].FullName);
-                    foreach (FileInfo file in di[index1].GetFiles("*.txt"))
+                    if (bolSlaveFolder)
+                        strFrom = this.slaveFolders.GetName(di[intFolder].FullName);
+                    foreach (FileInfo file in di[intFolder].GetFiles("*.txt"))
                     {
-                        string str = file.LastWriteTime.ToString("dd-MMM-yyyy HH:mm:ss");
-                        List<string> stringList = new List<string>();
+                        string strCreated = file.LastWriteTime.ToString("dd-MMM-yyyy HH:mm:ss");
+                        List<string> lstLines = new List<string>();
                         using (StreamReader streamReader = new StreamReader(file.FullName))
                         {
                             while (streamReader.Peek() >= 0)
-                                stringList.Add(streamReader.ReadLine());
+                                lstLines.Add(streamReader.ReadLine());
                         }
                         using (StreamWriter streamWriter = new StreamWriter(this.GetMA5RecFile(DateTime.Now), true))
                         {
                             streamWriter.WriteLine(file.FullName);
-                            streamWriter.WriteLine("Created " + str);
+                            streamWriter.WriteLine("Created " + strCreated);
                             streamWriter.WriteLine("Processed " + DateTime.Now.ToString("dd-MMM-yyyy HH:mm:ss"));
                             streamWriter.WriteLine("Message Reads:");
-                            for (int index2 = 0; index2 < stringList.Count; ++index2)
-                                streamWriter.WriteLine(stringList[index2]);
+                            for (int intLine = 0; intLine < lstLines.Count; ++intLine)
+                                streamWriter.WriteLine(lstLines[intLine]);
                             streamWriter.WriteLine("------------");
                         }
                         file.Delete();
-                        while (stringList.Count < 6)
-                            stringList.Add("");
+                        while (lstLines.Count < 6)
+                            lstLines.Add("");
                         Form1.MsgStruct msgStruct;
                         msgStruct.Date = DateTime.Now.ToShortDateString();
                         msgStruct.Time = DateTime.Now.ToShortTimeString();
                         msgStruct.Ref = "";
-                        msgStruct.To = stringList[0].Replace("To:<", "").Replace(">", "").Trim();
+                        msgStruct.To = lstLines[0].Replace("To:<", "").Replace(">", "").Trim();
                         msgStruct.From = strFrom;
-                        if (flag)
+                        if (bolSlaveFolder)
                             msgStruct.DataRef = "";
                         else
-                            msgStruct.DataRef = stringList[5].Replace("Source=", "").Trim();
-                        msgStruct.Msg = (stringList[3] + " " + stringList[4]).Trim();
+                            msgStruct.DataRef = lstLines[5].Replace("Source=", "").Trim();
+                        msgStruct.Msg = (lstLines[3] + " " + lstLines[4]).Trim();
                         msgStruct.Result = "";
-                        msgStruct.Created = str;
+                        msgStruct.Created = strCreated;
                         msgStructList.Add(msgStruct);
                     }
                 }
@@ -3390,29 +3387,29 @@ namespace MA5Client {
 
         private void Test_BatchAlarms()
         {
-            int num = this.BatchMsgs_Max * 2;
-            List<string> stringList = new List<string>();
-            stringList.Add(this.AlarmFolder);
-            for (int index = 0; index < this.slaveFolders.Count; ++index)
+            int intFiles = this.BatchMsgs_Max * 2;
+            List<string> lstFolders = new List<string>();
+            lstFolders.Add(this.AlarmFolder);
+            for (int intFolder = 0; intFolder < this.slaveFolders.Count; ++intFolder)
             {
-                this.slaveFolders.Index = index;
-                stringList.Add(this.slaveFolders.AlarmFolder);
+                this.slaveFolders.Index = intFolder;
+                lstFolders.Add(this.slaveFolders.AlarmFolder);
             }
             this.alarmGroups.Index = 0;
-            for (int index = 0; index < stringList.Count; ++index)
+            for (int intFolder = 0; intFolder < lstFolders.Count; ++intFolder)
             {
-                if (Directory.Exists(stringList[index]))
+                if (Directory.Exists(lstFolders[intFolder]))
                 {
-                    for (int index1 = 0; index1 < num; ++index1)
+                    for (int intFile = 0; intFile < intFiles; ++intFile)
                     {
-                        using (StreamWriter streamWriter = new StreamWriter(stringList[index] + "\\BatchTest" + index1.ToString() + ".txt", false))
+                        using (StreamWriter streamWriter = new StreamWriter(lstFolders[intFolder] + "\\BatchTest" + intFile.ToString() + ".txt", false))
                         {
                             streamWriter.WriteLine("To:<" + this.alarmGroups.Name + ">");
                             streamWriter.WriteLine("From:MobileAlarming5 Micro Scan");
                             streamWriter.WriteLine("");
-                            streamWriter.WriteLine("Test Batch Msg Alarms " + index1.ToString());
+                            streamWriter.WriteLine("Test Batch Msg Alarms " + intFile.ToString());
                             streamWriter.WriteLine("Value=99.9 Kg/hr");
-                            streamWriter.WriteLine("Source=T" + index1.ToString());
+                            streamWriter.WriteLine("Source=T" + intFile.ToString());
                         }
                     }
                 }
@@ -3441,17 +3438,17 @@ namespace MA5Client {
                         }
                         else
                         {
-                            bool flag1 = false;
-                            double totalMinutes1 = new TimeSpan(DateTime.Now.Ticks).TotalMinutes - new TimeSpan(this.slaveFolders.NetErr_Time.Ticks).TotalMinutes;
+                            bool bolRaiseAlarm = false;
+                            double dblMinutesMissing = new TimeSpan(DateTime.Now.Ticks).TotalMinutes - new TimeSpan(this.slaveFolders.NetErr_Time.Ticks).TotalMinutes;
                             if (this.slaveFolders.IsNetErr)
                             {
-                                bool flag2 = totalMinutes1 >= (double)this.NetErr_AlarmResetMins && this.NetErr_AlarmResetMins > 0;
-                                if (flag2)
-                                    flag1 = true;
+                                bool bolResetDue = dblMinutesMissing >= this.NetErr_AlarmResetMins && this.NetErr_AlarmResetMins > 0;
+                                if (bolResetDue)
+                                    bolRaiseAlarm = true;
                             }
-                            else if (totalMinutes1 >= (double)this.NetErr_AlarmDelayMins)
-                                flag1 = true;
-                            if (flag1)
+                            else if (dblMinutesMissing >= this.NetErr_AlarmDelayMins)
+                                bolRaiseAlarm = true;
+                            if (bolRaiseAlarm)
                             {
                                 this.slaveFolders.NetErr_Time = DateTime.Now;
                                 this.slaveFolders.IsNetErr = true;
@@ -3551,20 +3548,20 @@ namespace MA5Client {
         {
             try
             {
-                if (!(this.mstrScadaAlarmRef != "") || this.mScada == cScadaData.ScadaBrandEnum.None)
+                if (this.mstrScadaAlarmRef == "" || this.mScada == cScadaData.ScadaBrandEnum.None)
                     return;
-                DateTime dateTime = DateTime.Now.AddMinutes(-5.0);
-                bool flag1 = false;
+                DateTime datTimeOut = DateTime.Now.AddMinutes(-5.0);
+                bool bolGsmAlarm = false;
                 foreach (FileInfo file in new DirectoryInfo(this.mstrMA5ClientDataFolder).GetFiles("*.*"))
                 {
-                    if (file.LastWriteTime < dateTime)
-                        flag1 = true;
+                    if (file.LastWriteTime < datTimeOut)
+                        bolGsmAlarm = true;
                 }
-                if (!this.mbolStartup && flag1 == this.mbolLastGsmAlarm)
+                if (!this.mbolStartup && bolGsmAlarm == this.mbolLastGsmAlarm)
                     return;
                 string strMsg = "";
-                this.mbolLastGsmAlarm = flag1;
-                if (flag1)
+                this.mbolLastGsmAlarm = bolGsmAlarm;
+                if (bolGsmAlarm)
                 {
                     this.scadaData.SetData(this.mstrScadaAlarmRef + "=1", (this.users.Name), this.mScada);
                     strMsg = "Gsm Time Out Alarm = ON";
