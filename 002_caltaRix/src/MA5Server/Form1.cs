@@ -677,15 +677,15 @@ namespace MA5Server
         Log_Add(msg);
         if(strError!="")
         {
-          MsgStruct msg2=new MsgStruct();
-          msg2.Date=System.DateTime.Now.ToShortDateString();
-          msg2.Time=System.DateTime.Now.ToShortTimeString();
-          msg2.GsmRef=this.mySet.NewMsgRef;
-          msg2.To=msg.From;
-          msg2.From="MA5 Server";
-          msg2.Msg=strError+" - "+msg.Msg;
-          msg2.Result="MA5 auto-reply for error notification.";
-          Log_Add(msg2);
+          MsgStruct msgReply=new MsgStruct();
+          msgReply.Date=System.DateTime.Now.ToShortDateString();
+          msgReply.Time=System.DateTime.Now.ToShortTimeString();
+          msgReply.GsmRef=this.mySet.NewMsgRef;
+          msgReply.To=msg.From;
+          msgReply.From="MA5 Server";
+          msgReply.Msg=strError+" - "+msg.Msg;
+          msgReply.Result="MA5 auto-reply for error notification.";
+          Log_Add(msgReply);
           GsmModem.GsmMsgStruct gsmMsg=new GsmModem.GsmMsgStruct();
           gsmMsg.Date=msg.Date;
           gsmMsg.Time=msg.Time;
@@ -694,7 +694,7 @@ namespace MA5Server
           gsmMsg.Msg=strError;
           // The reference of the logged auto-reply replaces the one set above, so a later modem
           // state update edits that log line.
-          gsmMsg.Ref=msg2.GsmRef;
+          gsmMsg.Ref=msgReply.GsmRef;
           this.Gsm_AddMsg(gsmMsg);
         }
       }
