@@ -200,8 +200,6 @@ namespace GsmModem
                         MyComm.DataBits = 8;
                         MyComm.PortName = "COM" + CommPort.ToString();
                         MyComm.Open();
-                        // The IsOpen result is read but never used.
-                        bool test = MyComm.IsOpen;
                         State("", "Setting GSM Modem to text mode");
                         OutputToPort(SET_TEXT_MODE);
                     }
@@ -747,8 +745,6 @@ namespace GsmModem
         {
             try
             {
-                bool test = MyComm.IsOpen;
-
                 if (MyComm.IsOpen == false)
                 {
                     State(msg.Ref, "Error - Gsm Modem Comm Port is NOT open!");
