@@ -51,10 +51,10 @@ namespace MA5Client
         {
             string[] strLine;
             string strGroup = "";
-            AlarmGroupStruct uudtbool;
+            AlarmGroupStruct uudtGroup;
 
             maryAlarmGroups.Clear();
-            uudtbool = new AlarmGroupStruct();
+            uudtGroup = new AlarmGroupStruct();
             try
             {
                 if (File.Exists(mstrSetupFile))
@@ -68,32 +68,32 @@ namespace MA5Client
                             strLine = strGroup.Split(';');
                             if (strGroup != "")
                             {
-                                uudtbool = new AlarmGroupStruct();
-                                uudtbool.strName = strLine[0];
+                                uudtGroup = new AlarmGroupStruct();
+                                uudtGroup.strName = strLine[0];
 
                                 if (strLine.Length > 1)
                                 {
-                                    uudtbool.strRoster = strLine[1];
+                                    uudtGroup.strRoster = strLine[1];
                                 }
                                 else
                                 {
-                                    uudtbool.strRoster = "";
+                                    uudtGroup.strRoster = "";
                                 }
 
                                 if (strLine.Length > 2)
                                 {
                                     // Val reads the leading number and gives 0 for text that is
                                     // not numeric, so a bad wait never throws.
-                                    uudtbool.intWaitMins = (int)Microsoft.VisualBasic.Conversion.Val(strLine[2]);
+                                    uudtGroup.intWaitMins = (int)Microsoft.VisualBasic.Conversion.Val(strLine[2]);
                                 }
                                 else
                                 {
                                     // A line holding only a name, or a name and a roster, gets an
                                     // empty roster and a wait of 0.
-                                    uudtbool.intWaitMins = 0;
+                                    uudtGroup.intWaitMins = 0;
                                 }
 
-                                maryAlarmGroups.Add(uudtbool);
+                                maryAlarmGroups.Add(uudtGroup);
                             }
                         }
                     }
@@ -107,16 +107,16 @@ namespace MA5Client
             try
             {
                 string strGroup = "";
-                AlarmGroupStruct uudtbool;
+                AlarmGroupStruct uudtGroup;
                 using (StreamWriter sw = new StreamWriter(mstrSetupFile, false))
                 {
                     for (int i = 0; i < maryAlarmGroups.Count; i++)
                     {
-                        uudtbool = (AlarmGroupStruct)maryAlarmGroups[i];
+                        uudtGroup = (AlarmGroupStruct)maryAlarmGroups[i];
                         // Written as name;roster;minutes. Unlike the other files, no trailing
                         // space line is added.
-                        strGroup = uudtbool.strName.Replace(";", ",") + ";" +
-                                   uudtbool.strRoster.Replace(";", ",") + ";" + uudtbool.intWaitMins.ToString();
+                        strGroup = uudtGroup.strName.Replace(";", ",") + ";" +
+                                   uudtGroup.strRoster.Replace(";", ",") + ";" + uudtGroup.intWaitMins.ToString();
                         sw.WriteLine(strGroup);
                     }
                 }

@@ -39,7 +39,7 @@ namespace MA5Client
         {
             string[] strLine;
             string strGroup = "";
-            UserStruct uudtRoster = new UserStruct();
+            UserStruct uudtUser = new UserStruct();
             maryUsers.Clear();
             try
             {
@@ -57,16 +57,16 @@ namespace MA5Client
                                 // holding an extra ';', are silently dropped.
                                 if (strLine.Length == 6)
                                 {
-                                    uudtRoster = new UserStruct();
-                                    uudtRoster.strName = strLine[0];
-                                    uudtRoster.strAddress = strLine[1];
+                                    uudtUser = new UserStruct();
+                                    uudtUser.strName = strLine[0];
+                                    uudtUser.strAddress = strLine[1];
                                     // Rights are true only for the exact text "1"; anything else
                                     // reads as false.
-                                    uudtRoster.bolAlarms = (strLine[2] == "1");
-                                    uudtRoster.bolGetValue = (strLine[3] == "1");
-                                    uudtRoster.bolSetValue = (strLine[4] == "1");
-                                    uudtRoster.bolLogging = (strLine[5] == "1");
-                                    maryUsers.Add(uudtRoster);
+                                    uudtUser.bolAlarms = (strLine[2] == "1");
+                                    uudtUser.bolGetValue = (strLine[3] == "1");
+                                    uudtUser.bolSetValue = (strLine[4] == "1");
+                                    uudtUser.bolLogging = (strLine[5] == "1");
+                                    maryUsers.Add(uudtUser);
                                 }
                             }
                         }
@@ -83,20 +83,20 @@ namespace MA5Client
             try
             {
                 string strGroup = "";
-                UserStruct uudtRoster;
+                UserStruct uudtUser;
                 using (StreamWriter sw = new StreamWriter(mstrSetupFile, false))
                 {
                     for (int i = 0; i < maryUsers.Count; i++)
                     {
-                        uudtRoster = (UserStruct)maryUsers[i];
+                        uudtUser = (UserStruct)maryUsers[i];
                         // Field order must match the loader: name, address, alarms, get, set,
                         // logging. ';' in the text becomes ',' so the count stays at six.
-                        strGroup = uudtRoster.strName.Replace(";", ",") + ";" +
-                                    uudtRoster.strAddress.Replace(";", ",") + ";" +
-                                    Convert.ToInt32(uudtRoster.bolAlarms).ToString() + ";" +
-                                    Convert.ToInt32(uudtRoster.bolGetValue).ToString() + ";" +
-                                    Convert.ToInt32(uudtRoster.bolSetValue).ToString() + ";" +
-                                    Convert.ToInt32(uudtRoster.bolLogging).ToString(); 
+                        strGroup = uudtUser.strName.Replace(";", ",") + ";" +
+                                    uudtUser.strAddress.Replace(";", ",") + ";" +
+                                    Convert.ToInt32(uudtUser.bolAlarms).ToString() + ";" +
+                                    Convert.ToInt32(uudtUser.bolGetValue).ToString() + ";" +
+                                    Convert.ToInt32(uudtUser.bolSetValue).ToString() + ";" +
+                                    Convert.ToInt32(uudtUser.bolLogging).ToString(); 
                         sw.WriteLine(strGroup);
                     }
                     // The trailing one-space line is trimmed to blank on load and skipped.
