@@ -546,21 +546,21 @@ namespace MA5Client
 				//----------------
 				for (int i = 0; i < maryRosters.Count; i++)
 				{
-					RosterStruct rosterstrX = (RosterStruct)maryRosters[i];
+					RosterStruct thisRoster = (RosterStruct)maryRosters[i];
 
-					while (rosterstrX.aryShifts.Count < maryShifts.Count)
+					while (thisRoster.aryShifts.Count < maryShifts.Count)
 					{
-						System.Collections.ArrayList mal = new System.Collections.ArrayList();
-						rosterstrX.aryShifts.Add(mal);
+						System.Collections.ArrayList aryShiftUsers = new System.Collections.ArrayList();
+						thisRoster.aryShifts.Add(aryShiftUsers);
 					}
-					while (rosterstrX.aryShifts.Count > maryShifts.Count)
+					while (thisRoster.aryShifts.Count > maryShifts.Count)
 					{
-						rosterstrX.aryShifts.RemoveAt(rosterstrX.aryShifts.Count - 1);
+						thisRoster.aryShifts.RemoveAt(thisRoster.aryShifts.Count - 1);
 					}
 
 					// RosterStruct is a struct, so the modified copy has to be written back into
 					// the list.
-					maryRosters[i] = rosterstrX;
+					maryRosters[i] = thisRoster;
 				}
 
 				// The form is shown and its pending events are handled before the long help text
@@ -568,11 +568,11 @@ namespace MA5Client
 				this.Show();
 				System.Windows.Forms.Application.DoEvents();
 				txtAlGrpWaitMins.Text = "When an alarm message is received:\r\n" + 
-				((char)13).ToString() + ((char)10).ToString() + "1. The alarm will be sent immediately to all of the email users assigned to the roster." + 
-				((char)13).ToString() + ((char)10).ToString() + "2. The alarm will be sent immediately to the first Gsm user assigned to the roster." + 
-				((char)13).ToString() + ((char)10).ToString() + "3. If the 'Wait mins' is set to '0' then the alarm will be sent immediately to all of the remaining Gsm users assigned to the roster." + 
-				((char)13).ToString() + ((char)10).ToString() + "4. If the 'Wait mins' is greater than '0' then the alarm will be sent in turn to the next Gsm user assigned to the roster after a delay of 'Wait mins' minutes until either an acknowledgment has been received or there are no more Gsm users assigned to the roster." + 
-				((char)13).ToString() + ((char)10).ToString() + "5. 'Wait mins' will only apply to Microscan 'Latched' alarms and alarm messages beginning with '!'.";
+				"\r\n" + "1. The alarm will be sent immediately to all of the email users assigned to the roster." + 
+				"\r\n" + "2. The alarm will be sent immediately to the first Gsm user assigned to the roster." + 
+				"\r\n" + "3. If the 'Wait mins' is set to '0' then the alarm will be sent immediately to all of the remaining Gsm users assigned to the roster." + 
+				"\r\n" + "4. If the 'Wait mins' is greater than '0' then the alarm will be sent in turn to the next Gsm user assigned to the roster after a delay of 'Wait mins' minutes until either an acknowledgment has been received or there are no more Gsm users assigned to the roster." + 
+				"\r\n" + "5. 'Wait mins' will only apply to Microscan 'Latched' alarms and alarm messages beginning with '!'.";
 
 				this.MyResize();
 			}

@@ -15,11 +15,11 @@ namespace MA5Client
 				int intIndex = Logging_GetIndex();
 				if (intIndex > -1)
 				{
-                    cLogging.LoggingStruct i;
-					i = (cLogging.LoggingStruct) maryLoggings[intIndex];
+                    cLogging.LoggingStruct logging;
+					logging = (cLogging.LoggingStruct) maryLoggings[intIndex];
 					
 					frmInputBox.frmInputBox frm = new frmInputBox.frmInputBox();
-					frm.Answer = i.strName;
+					frm.Answer = logging.strName;
 					frm.Text = "Enter new name";
 					frm.ShowDialog();
 					if (frm.ButtonResult() == DialogResult.OK)
@@ -27,8 +27,8 @@ namespace MA5Client
 						frm.Answer = frm.Answer.Replace(";", ",").Replace("|", "'");
 						if (Logging_IsNameUnique(frm.Answer))
 						{
-							i.strName = frm.Answer;
-							maryLoggings[intIndex] = i;
+							logging.strName = frm.Answer;
+							maryLoggings[intIndex] = logging;
 							lstLogging.Items[lstLogging.SelectedIndex] = frm.Answer;
 						}
 					}
@@ -94,10 +94,10 @@ namespace MA5Client
 							TimeSpan tsp;
 							tsp = new TimeSpan(0, dte.Hour, dte.Minute, 0);
 							
-							cLogging.LoggingStruct i;
-							i = (cLogging.LoggingStruct) (maryLoggings[intIndex]);
-							i.tspSend = tsp;
-							maryLoggings[intIndex] = i;
+							cLogging.LoggingStruct logging;
+							logging = (cLogging.LoggingStruct) (maryLoggings[intIndex]);
+							logging.tspSend = tsp;
+							maryLoggings[intIndex] = logging;
 
 							lblLog_Send.Text = tsp.Hours.ToString("00") + ":" + tsp.Minutes.ToString("00");
 						} else {
@@ -133,10 +133,10 @@ namespace MA5Client
 							TimeSpan tsp;
 							tsp = new TimeSpan(0, dte.Hour, dte.Minute, 0);
 							
-							cLogging.LoggingStruct i;
-							i = (cLogging.LoggingStruct) (maryLoggings[intIndex]);
-							i.tspStart = tsp;
-							maryLoggings[intIndex] = i;
+							cLogging.LoggingStruct logging;
+							logging = (cLogging.LoggingStruct) (maryLoggings[intIndex]);
+							logging.tspStart = tsp;
+							maryLoggings[intIndex] = logging;
 							
 							lblLog_Start.Text = tsp.Hours.ToString("00") + ":" + tsp.Minutes.ToString("00");
 						} else {
@@ -160,19 +160,19 @@ namespace MA5Client
 					frm.ShowDialog();
 					if (frm.ButtonResult() == DialogResult.OK)
 					{
-						cLogging.LoggingStruct i;
+						cLogging.LoggingStruct logging;
 						ArrayList aryMsgs;
-						i = (cLogging.LoggingStruct) maryLoggings[intIndex];
-						aryMsgs = i.aryMsgs;
+						logging = (cLogging.LoggingStruct) maryLoggings[intIndex];
+						aryMsgs = logging.aryMsgs;
 
-                        cLogging.LogMsgStruct o = new cLogging.LogMsgStruct();
-						o.strFrom = frm.Answer.Replace(";", ",").Replace("|", "'");
-						o.strTo = o.strFrom;;
-						aryMsgs.Add(o);
+                        cLogging.LogMsgStruct logMsg = new cLogging.LogMsgStruct();
+						logMsg.strFrom = frm.Answer.Replace(";", ",").Replace("|", "'");
+						logMsg.strTo = logMsg.strFrom;;
+						aryMsgs.Add(logMsg);
 
-						i.aryMsgs = aryMsgs;
+						logging.aryMsgs = aryMsgs;
 
-						maryLoggings[intIndex] = i;
+						maryLoggings[intIndex] = logging;
 
 						Log_UpdateLogMsgList();
 						

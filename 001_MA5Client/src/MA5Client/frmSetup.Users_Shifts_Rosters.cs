@@ -263,23 +263,23 @@ namespace MA5Client
         // Local variables
         // ------------------------------------------------------------
         int intIndex = lstShifts.SelectedIndex;
-        ShiftStruct thisUser;
+        ShiftStruct thisShift;
         // ------------------------------------------------------------
         if(intIndex>-1)
         {
-          thisUser = (ShiftStruct)maryShifts[intIndex];
-          lblShiftName.Text=thisUser.strName;
+          thisShift = (ShiftStruct)maryShifts[intIndex];
+          lblShiftName.Text=thisShift.strName;
           lblShiftStart.Text=Shift_TimeText(intIndex);
 
           // Day flags are indexed Sunday = 0 to Saturday = 6, matching the checkboxes in
           // Shift_EditDays.
-          chkShift_Sun.Checked=thisUser.bolDays[0];
-          chkShift_Mon.Checked=thisUser.bolDays[1];
-          chkShift_Tue.Checked=thisUser.bolDays[2];
-          chkShift_Wed.Checked=thisUser.bolDays[3];
-          chkShift_Thu.Checked=thisUser.bolDays[4];
-          chkShift_Fri.Checked=thisUser.bolDays[5];
-          chkShift_Sat.Checked=thisUser.bolDays[6];
+          chkShift_Sun.Checked=thisShift.bolDays[0];
+          chkShift_Mon.Checked=thisShift.bolDays[1];
+          chkShift_Tue.Checked=thisShift.bolDays[2];
+          chkShift_Wed.Checked=thisShift.bolDays[3];
+          chkShift_Thu.Checked=thisShift.bolDays[4];
+          chkShift_Fri.Checked=thisShift.bolDays[5];
+          chkShift_Sat.Checked=thisShift.bolDays[6];
         }
         else
         {
