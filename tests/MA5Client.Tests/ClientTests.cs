@@ -282,7 +282,10 @@ public class ClientPagingTests : IDisposable
         Alarm("A1", "G2", "Pump 2 tripped; reset it");
         Assert.True(Ui.Wait(() => Sent("ToGsm", "(Bob)") != null, 30000));
         Assert.Null(Sent("ToGsm", "(Cy)"));
-        // a restart reads the queued page, ';' in its text, back from its file
+        // a restart reads the queued page, ';' in its text, back from its file: once the tick that
+        // paged Bob has written it (Log_Add's DoEvents would let the restart in before that)
+        string queue = root + "/Data/MA5Client/AlarmsToSend.txt";
+        Assert.True(Ui.Wait(() => File.Exists(queue) && File.ReadAllText(queue).Contains(";Cy;"), 30000));
         Ui.End(form);
         form = ClientTests.NewClient();
         Assert.True(Ui.Wait(() => Sent("ToGsm", "(Cy)") != null, 100000));
